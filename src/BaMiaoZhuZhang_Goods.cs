@@ -1,0 +1,79 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// 物件脚本
+/// </summary>
+public class BaMiaoZhuZhang_Goods : MonoBehaviour
+{
+    private Renderer[] renderers;
+    public BaMiaoZhuZhang_Goods UpLv;
+    public BaMiaoZhuZhang_Goods NextLv;
+    private Animator Animator;
+
+    public float Speed = 2f;
+
+    private void Awake()
+    {
+        renderers = GetComponentsInChildren<Renderer>();
+        Animator = GetComponent<Animator>();
+    }
+
+    private void Start()
+    {
+        OnReset();
+    }
+
+
+    /// <summary>
+    /// 显示物体
+    /// </summary>
+    /// <param name="color">目标透明度</param>
+    public void ShowItem(float color)
+    {      
+        StartCoroutine(ChangeColor(color));
+    }
+
+    /// <summary>
+    /// Fades every renderer to the target alpha at Speed per second; starting from 0 at speed 2, a
+    /// full fade takes about half a second.
+    /// </summary>
+    IEnumerator ChangeColor(float color)
+    {
+        Color Color = Color.white;
+        Color.a = renderers[0].material.color.a;
+        while (Mathf.Abs(Color.a - color) > 0.01f)
+        {
+            Color.a = Mathf.MoveTowards(Color.a, color, Speed * Time.deltaTime);
+            for (int i = 0; i <renderers.Length; i++)
+            {
+                renderers[i].material.color = Color;
+            }
+            yield return null;
+        }
+    }
+
+    public void OnReset()
+    {
+        // Starts fully transparent, so each stage stays hidden until its tool reaches it.
+        for (int i = 0; i < renderers.Length; i++)
+        {
+            renderers[i].material.color = Color.clear;
+        }
+        if(Animator)
+        {
+            Animator.Play("Idle");
+        }
+    }
+
+    /// <summary>
+    /// 丰收动画
+    /// </summary>
+    public void End()
+    {
+        if (Animator)
+        {
+            Animator.Play("Move");
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using Common;
+public class BingQiPlane : ItemTooltipPlane
+{
+    AudioSource AudioSource;
+    public override bool OnItemButtonClick(ButtonType buttonType)
+    {
+        #region 判断声道是否在运行
+        // Switching is refused while the narration plays.
+        if (AudioSource != null && AudioSource.isPlaying)
+        {
+            return true;
+        }
+
+        #endregion
+        // Narration id is the button number plus 9701; Type1 gives 9702.
+        AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)((int)buttonType + 9701));
+        GameManager.Instance.OnButtonClick(buttonType);
+        return false;
+    }
+}

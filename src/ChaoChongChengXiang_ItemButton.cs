@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/*
+ * 曹冲称象
+ */
+
+public class ChaoChongChengXiang_ItemButton : ItemButton {
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/*
+*程门立雪
+*
+*/
+
+public class ChengMenLiXu_Item : Item {
+
+}

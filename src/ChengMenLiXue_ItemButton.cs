@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChengMenLiXue_ItemButton : ItemButton
+{
+    protected override void OnClick()
+    {
+        GameManager.Instance.OnButtonClick(ButtonType);
+        // Each button works once until reset.
+        SetInteractable(false);
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using DG.Tweening;
+
+namespace DG.Tweening
+{
+    public static class DOTweenAnimationExtensions
+    {
+        /// <summary>
+        /// True when the component is a T or derives from T; null gives false.
+        /// </summary>
+        public static bool IsSameOrSubclassOf<T>(this Component t)
+        {
+            return (t is T);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Adds nothing to Item.
+/// </summary>
+public class DGQL_Item : Item
+{
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DuiChengDeBeiJingCheng_Item : Item
+{
+    public GameObject Line;
+    public override void ShowItem(bool show)
+    {
+        Line.SetActive(show);
+    }
+}

@@ -1,0 +1,4 @@
+public class FengCHuiCheLun_ClickItem : Item
+{
+
+}

@@ -1,0 +1,9 @@
+public class FengChuiCheLunPlane : ItemTooltipPlane
+{
+    protected override void Start()
+    {
+        base.Start();
+        CameraController.Instance.LockCameraRotateAndScale(true);
+        GameManager.Instance.PlayBGM(SoundTypeEnum.BGM_FengChuiCheLun);
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class FuJingQingZui_Item : Item
+{
+    /// <summary>
+    /// Type1Button actors pick "Start" for Type1 and "Talk" otherwise; any other actor always gets
+    /// "Start".
+    /// </summary>
+    public override void ChangeType(AnimatorType type)
+    {
+        if (ButtonType == global::ButtonType.Type1Button)
+        {
+            var name = type == AnimatorType.Type1 ? "Start" : "Talk";
+            Animator.SetTrigger(name);
+        }
+        else
+        {
+            Animator.SetTrigger("Start");
+        }
+    }
+
+    public override void OnReset()
+    {
+        Animator.SetTrigger("Reset");
+    }
+}

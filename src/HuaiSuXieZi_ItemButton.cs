@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HuaiSuXieZi_ItemButton : ItemButton
+{
+    /// <summary>
+    /// Never set here, so the guard only matters if a subclass or base sets it.
+    /// </summary>
+    private bool click;
+
+    protected override void Start()
+    {
+        base.Start();
+        OnReset();
+    }
+
+    protected override void OnClick()
+    {
+        if (click)
+        {
+            return;
+        }
+
+        SetInteractable(false);
+        // The next button in sequence becomes clickable as this one locks.
+        SetNextButton();
+        if (ButtonType == ButtonType.Type1Button)
+        {
+            ItemTooltipPlane.OnItemButtonClick();
+        }
+        GameManager.Instance.OnButtonClick(ButtonType);
+    }
+
+    public override void OnReset()
+    {
+        base.OnReset();
+        // After reset only the first button is clickable, forcing buttons in order.
+        SetInteractable(ButtonType == ButtonType.Type1Button);
+    }
+}

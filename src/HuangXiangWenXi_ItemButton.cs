@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class HuangXiangWenXi_ItemButton : ItemButton
+{
+    protected override void OnClick()
+    {
+        // A true return means the plane handled the click; nothing further runs.
+        if (ItemTooltipPlane.OnItemButtonClick(ButtonType))
+        {
+            return;
+        }
+
+        // Repeated clicks on the selected button are ignored.
+        if (IsCurentButton(Button))
+        {
+            return;
+        }
+
+        GameManager.Instance.OnButtonClick(ButtonType);
+        SetChooseButton(gameObject);
+    }
+}

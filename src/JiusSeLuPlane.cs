@@ -1,0 +1,7 @@
+/// <summary>
+/// Panel that uses only the base tooltip behaviour.
+/// </summary>
+public class JiusSeLuPlane : ItemTooltipPlane
+{
+
+}

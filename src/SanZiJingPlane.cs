@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// All behaviour comes from ItemTooltipPlane.
+/// </summary>
+public class SanZiJingPlane : ItemTooltipPlane {
+    
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SunWuKong_ItemButton : ItemButton
+{
+    protected override void OnClick()
+    {
+        GameManager.Instance.OnButtonClick(ButtonType);
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// This takes no arguments and returns an IJsonWrapper.
+/// </summary>
+public delegate IJsonWrapper WrapperFactory();

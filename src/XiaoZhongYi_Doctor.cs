@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no behaviour beyond Item.
+/// </summary>
+public class XiaoZhongYi_Doctor : Item
+{
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class YongE_ItemButton : ItemButton
+{
+  
+    protected override void OnClick()
+    {
+        this.ItemTooltipPlane.OnItemButtonClick(ButtonType);
+    }
+}

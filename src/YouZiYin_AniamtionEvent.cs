@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class YouZiYin_AniamtionEvent : MonoBehaviour
+{
+
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ZuanMuQuHuo_ItemButton : ItemButton
+{
+    protected override void OnClick()
+    {
+        GameManager.Instance.OnButtonClick(ButtonType);
+        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
+        // The sound id is the button value plus a fixed offset, so the enums must stay aligned.
+        GameManager.Instance.PlaySound((SoundTypeEnum)((int)ButtonType+5801), AudioType.UI);
+    }
+
+}
