@@ -313,7 +313,7 @@ public class BaoJiaoZiPlane : ItemTooltipPlane
         // Restarting locks the camera again and restores step one's buttons and empty selections.
         CameraController.Instance.LockCameraRotateAndScale(true);
         NextButton.SetActive(true);
-        UIManager.ShowEffectPlane(Common.EffectType.Strong, true);
+        UIManager.ShowEffectPlane(EffectType.Strong, true);
         Lv1Item.Clear();
         Lv2Item.Clear();
         Lv3Item = ButtonType.None;

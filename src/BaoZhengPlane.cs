@@ -10,7 +10,7 @@ public class BaoZhengPlane : ItemTooltipPlane
         ChangeCamera(0, 60, 5, 5, 3, 10, -80, 80, 30, 70);
         CameraController.Instance.LockCameraRotateAndScale(true);
         ShowScaleButton(false);
-        GameManager.Instance.ShowHelper(Common.HelperType.Spin, false);
+        GameManager.Instance.ShowHelper(HelperType.Spin, false);
         // Cancels a pending WriteEnd so a reset during writing does not unlock the camera later.
         CancelInvoke("WriteEnd");
         ChooseButton = null;
@@ -54,6 +54,6 @@ public class BaoZhengPlane : ItemTooltipPlane
     {
         ShowScaleButton(true);
         CameraController.Instance.LockCameraRotateAndScale(false);
-       GameManager.Instance.ShowHelper(Common.HelperType.Spin, true);
+       GameManager.Instance.ShowHelper(HelperType.Spin, true);
     }
 }

@@ -27,4 +27,9 @@ public enum ChangeTargetTypeEnum : byte
     /// 直接改变目标对象(用于任务相机的自动转换)使用Itween插件
     /// </summary>
     ChangeTargetImmediatelyWithITween,
+
+    /// <summary>
+    /// 操作物体：相机回到环绕目标(课件的lookTarget)的状态，由拖动旋转、缩放(用于设置新的相机参数之前)
+    /// </summary>
+    OperateObject,
 }

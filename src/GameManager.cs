@@ -129,7 +129,7 @@ public sealed class GameManager : MonoBehaviour
     {
         // Dev mode loads build index 1 and does not call GameStart here; the courseware is started
         // from elsewhere.
-        if(appRunModle == AppRunModle.Dev)
+        if(appRunModle == AppRunModle.DeveloperMode)
         {
             // Loading by build index ties this call to the order of scenes in the build settings.
             SceneManager.LoadScene(1);
@@ -155,7 +155,7 @@ public sealed class GameManager : MonoBehaviour
     public void GameStart()
     {
         //开发环境
-        if (appRunModle == AppRunModle.Dev)
+        if (appRunModle == AppRunModle.DeveloperMode)
         {
             //场景加载地点
             if (CoursewareName != CoursewareName.None)

@@ -1,3 +1,5 @@
+using LitJson;
+
 /// <summary>
 /// This takes no arguments and returns an IJsonWrapper.
 /// </summary>

@@ -1,0 +1,51 @@
+// Stand-in for Unity's Rect: a 2-D rectangle by position and size.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public struct Rect : IEquatable<Rect>
+    {
+        private float m_XMin, m_YMin, m_Width, m_Height;
+
+        public Rect(float x, float y, float width, float height) { m_XMin = x; m_YMin = y; m_Width = width; m_Height = height; }
+        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
+
+        public static Rect zero => new Rect(0f, 0f, 0f, 0f);
+
+        public float x { get => m_XMin; set => m_XMin = value; }
+        public float y { get => m_YMin; set => m_YMin = value; }
+        public float width { get => m_Width; set => m_Width = value; }
+        public float height { get => m_Height; set => m_Height = value; }
+
+        public float xMin { get => m_XMin; set { float max = xMax; m_XMin = value; m_Width = max - m_XMin; } }
+        public float yMin { get => m_YMin; set { float max = yMax; m_YMin = value; m_Height = max - m_YMin; } }
+        public float xMax { get => m_Width + m_XMin; set => m_Width = value - m_XMin; }
+        public float yMax { get => m_Height + m_YMin; set => m_Height = value - m_YMin; }
+
+        public Vector2 position { get => new Vector2(m_XMin, m_YMin); set { m_XMin = value.x; m_YMin = value.y; } }
+        public Vector2 size { get => new Vector2(m_Width, m_Height); set { m_Width = value.x; m_Height = value.y; } }
+
+        public Vector2 center
+        {
+            get => new Vector2(x + m_Width / 2f, y + m_Height / 2f);
+            set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; }
+        }
+
+        /// <summary>True when the point lies inside (min edges included, max edges excluded).</summary>
+        public bool Contains(Vector2 point) => point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+
+        public bool Contains(Vector3 point) => Contains((Vector2)point);
+
+        public static bool operator ==(Rect lhs, Rect rhs)
+            => lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height;
+        public static bool operator !=(Rect lhs, Rect rhs) => !(lhs == rhs);
+
+        public bool Equals(Rect other) => this == other;
+        public override bool Equals(object other) => other is Rect r && this == r;
+        public override int GetHashCode() => HashCode.Combine(x, y, width, height);
+
+        public override string ToString()
+            => string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
+    }
+}

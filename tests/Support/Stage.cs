@@ -1,0 +1,140 @@
+// The one builder the tests share: it starts the program as example/ does and supplies, in code, the objects a job
+// looks up (panel prefabs, lesson scenes, asset bundles), registered with the stand-in.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Stage
+{
+    /// <summary>Resets the stand-in and registers the boot scene: GameManager and the persistent CameraController.</summary>
+    public static void Boot(AppRunModle mode, string packageId = "1")
+    {
+        Host.Reset();
+        Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "coursewares-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Host.PersistentDataPath);
+        Host.RegisterScene(0, "Boot", () =>
+        {
+            GameManager gameManager = new GameObject("GameManager").AddComponent<GameManager>();
+            gameManager.appRunModle = mode;
+            gameManager.PackageId = packageId;
+            new GameObject("CameraController").AddComponent<CameraController>();
+        });
+    }
+
+    /// <summary>Starts the player and runs the given frames.</summary>
+    public static void Start(int frames = 5)
+    {
+        Host.Start();
+        Host.RunFrames(frames);
+    }
+
+    /// <summary>A UI node at a path below parent, made with the components given; missing nodes on the way are made.</summary>
+    public static GameObject Node(GameObject parent, string path, params Type[] components)
+    {
+        Transform current = parent.transform;
+        string[] parts = path.Split('/');
+        for (int i = 0; i < parts.Length; i++)
+        {
+            Transform next = current.Find(parts[i]);
+            if (next == null)
+            {
+                GameObject go = new GameObject(parts[i], typeof(RectTransform));
+                go.transform.SetParent(current, false);
+                next = go.transform;
+            }
+            current = next;
+        }
+        foreach (Type t in components)
+            if (current.GetComponent(t) == null)
+                current.gameObject.AddComponent(t);
+        return current.gameObject;
+    }
+
+    /// <summary>A button with an Image and, where given, an ItemButton type.</summary>
+    public static GameObject Button(GameObject parent, string path, Type itemButton = null, ButtonType type = ButtonType.None)
+    {
+        GameObject go = Node(parent, path, typeof(Image), typeof(Button));
+        if (itemButton != null)
+            ((ItemButton)go.AddComponent(itemButton)).ButtonType = type;
+        return go;
+    }
+
+    /// <summary>Registers the panel prefab of a UIType at UI/&lt;name&gt;: a RectTransform with the panel class and a "root" child.</summary>
+    public static GameObject Panel<T>(UIType type, Action<GameObject, T> fill = null) where T : UIBase
+    {
+        return Host.RegisterPrefab("UI/" + type, () =>
+        {
+            GameObject go = new GameObject(type.ToString(), typeof(RectTransform));
+            Node(go, "root");
+            T panel = go.AddComponent<T>();
+            fill?.Invoke(go, panel);
+            return go;
+        });
+    }
+
+    /// <summary>The shared panels: MainPlane with its four buttons, MessageBox, LoadSceneMask, PicPlane, EffectPlane, ScreenShotPlane, MaskPlane.</summary>
+    public static void SharedPanels()
+    {
+        Panel<MainPlane>(UIType.MainPlane, (go, plane) =>
+        {
+            plane.Text = Node(go, "root/Text", typeof(Text)).GetComponent<Text>();
+            foreach (string b in new[] { "UpRightButton/PhotoButton", "UpRightButton/ChangeCameraButton", "UpRightButton/BGMButton", "UpLeftButton/EixtButton" })
+                Button(go, "root/Button/" + b, typeof(ItemButton));
+        });
+        Panel<MessageBox>(UIType.MessageBox, (go, box) =>
+        {
+            Node(go, "root/Text", typeof(Text));
+            box.ShowTime = 2f;
+        });
+        Panel<LoadSceneMask>(UIType.LoadSceneMask);
+    }
+
+    /// <summary>The children every lesson panel (ItemTooltipPlane) looks up.</summary>
+    public static void LessonPanelButtons(GameObject go)
+    {
+        Button(go, "root/Button/DownLeftButton/LookButton");
+        Button(go, "root/Button/DownLeftButton/ControlButton");
+        Node(Button(go, "root/Button/DownLeftButton/SoundButton"), "Image", typeof(Image));
+        Button(go, "root/Button/DownLeftButton/ReSetButton");
+        Node(go, "root/Button/ButtonEffect", typeof(TweenScale));
+        Button(go, "root/Button/DownRightButton/ScaleButton/ZoomInButton");
+        Button(go, "root/Button/DownRightButton/ScaleButton/ZoomOutButton");
+    }
+
+    /// <summary>
+    /// Puts a lesson's asset bundles (scene and gameobject, plus sound and texture when given) at
+    /// persistentDataPath/AssetsBundles/&lt;name&gt;/Android/ and registers its scene under build index 10 + id.
+    /// </summary>
+    public static void Lesson(CoursewareName lesson, Action build, IDictionary<string, UnityEngine.Object> sounds = null)
+    {
+        string folder = Path.Combine(Host.PersistentDataPath, "AssetsBundles", lesson.ToString(), "Android");
+        Directory.CreateDirectory(folder);
+        string scenePath = "Assets/Scenes/" + lesson + ".unity";
+        Bundle(Path.Combine(folder, "scene.u3d"), new[] { scenePath }, null);
+        Bundle(Path.Combine(folder, "gameobject.u3d"), null, null);
+        if (sounds != null)
+            Bundle(Path.Combine(folder, "sound.u3d"), null, sounds);
+        Host.RegisterScene(10 + (int)lesson, scenePath, build);
+    }
+
+    static void Bundle(string path, string[] scenes, IDictionary<string, UnityEngine.Object> assets)
+    {
+        File.WriteAllBytes(path, new byte[0]);
+        Host.RegisterAssetBundle(path, scenes, assets);
+    }
+
+    /// <summary>The open panels of a type.</summary>
+    public static T[] Open<T>() where T : UIBase
+    {
+        return Array.FindAll(UnityEngine.Object.FindObjectsOfType<T>(), p => p.gameObject.activeInHierarchy);
+    }
+
+    public static bool Logged(string text)
+    {
+        return Host.Logs.Exists(l => l.message.Contains(text));
+    }
+}
