@@ -22,4 +22,9 @@ public enum AppRunModle
     /// 发布模式
     /// </summary>
     Release,
+
+    /// <summary>
+    /// VR模式：GameStart不加载课件；课件场景中按Esc回到场景1，离开课件场景时清理GameManager
+    /// </summary>
+    vrmodle,
 }

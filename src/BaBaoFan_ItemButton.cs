@@ -18,11 +18,11 @@ public class BaBaoFan_ItemButton : ItemButton
         // cannot be queued over each other.
         if (ItemTooltipPlane.ButtonAudioSourceIsPlaying()) return;
         // The ninth button gets neither the placing sound nor a narration clip; the clip is picked
-        // by offset from BaBaoFan_Type1, so the enum order must match the button order.
+        // by offset from BaBaoFan_PutItem, so the enum order must match the button order.
         if (ButtonType!= ButtonType.Type9Button)
         {
             GameManager.Instance.PlaySound(SoundTypeEnum.BaBaoFan_PutItem, AudioType.Common, false, 0.5f);
-            ItemTooltipPlane.PlayButtonSound(SoundTypeEnum.BaBaoFan_Type1 + (int)ButtonType);
+            ItemTooltipPlane.PlayButtonSound(SoundTypeEnum.BaBaoFan_PutItem + (int)ButtonType);
         }
         BaBaoFan_ItemPlane.OnItemButtonClick(ButtonType);
         // Each ingredient button can be used once per round; only the reset re-enables it.

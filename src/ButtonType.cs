@@ -6,6 +6,11 @@ public enum ButtonType
     #region 公共按钮类型
 
     /// <summary>
+    /// 下一步（包饺子）
+    /// </summary>
+    Type0Button = -1,
+
+    /// <summary>
     /// 无
     /// </summary>
     None = 0,

@@ -123,6 +123,14 @@ public class CATControl : MonoBehaviour
     }
 
     /// <summary>
+    /// 爬树、爬墙后归位：回到原来的老虎，同None按钮
+    /// </summary>
+    void ResetCamera()
+    {
+        OnButtonClick(ButtonType.None);
+    }
+
+    /// <summary>
     /// 捉到老鼠生成两个东西 老虎物体疼 老虎带老鼠
     /// </summary>
     public void CatchMouse()

@@ -53,4 +53,20 @@ public enum CatTypeEnum
     /// 跑步
     /// </summary>
     Run = 1112,
+
+    /// <summary>
+    /// 舔舐. TianShi to ZhuanQuan keep the values of the SoundTypeEnum members of the same
+    /// names, since CATControl.PlaySound casts one enum to the other.
+    /// </summary>
+    TianShi = 1154,
+
+    /// <summary>
+    /// 挠痒
+    /// </summary>
+    NaoYang = 1155,
+
+    /// <summary>
+    /// 转圈
+    /// </summary>
+    ZhuanQuan = 1156,
 }

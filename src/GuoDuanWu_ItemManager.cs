@@ -27,7 +27,7 @@ public class GuoDuanWu_ItemManager : IteManager
         }
         makeType = buttonType;
         // Type1Button picks the sweet voice line; any other button picks salty.
-        AudioSource = GameManager.Instance.PlaySound(makeType == ButtonType.Type1Button ? SoundTypeEnum.GuoDuanWu_Tang : SoundTypeEnum.GuoDuanWu_Xian);
+        AudioSource = GameManager.Instance.PlaySound(makeType == ButtonType.Type1Button ? SoundTypeEnum.GuoDuanWu_Sweet : SoundTypeEnum.GuoDuanWu_Salty);
         GameManager.Instance.ShowHelper(HelperType.Touch,true);
     }
 

@@ -305,7 +305,7 @@ public abstract class ItemTooltipPlane : UIBase
         CameraController.Instance.CameraFixedInOut(-ZoomSpeed);
 
     }
-    public virtual void SetNextBotton(ButtonType curButotnType, bool interactable)
+    public virtual void SetNextBotton(ButtonType curButotnType, bool interactable = true)
     {
         foreach (ItemButton button in ItemButton)
         {

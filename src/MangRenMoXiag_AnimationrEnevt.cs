@@ -21,7 +21,7 @@ public class MangRenMoXiag_AnimationrEnevt : MonoBehaviour
 
         // Walk sounds are chosen by adding index to the first walk entry, so the walk entries must
         // be consecutive.
-        GameManager.Instance.PlaySound(SoundTypeEnum.MangRenMoXiang_walk1 + index, AudioType.UI, false, 1.0f);
+        GameManager.Instance.PlaySound(SoundTypeEnum.MangRenMoXiange_Lftfoot2 + index, AudioType.UI, false, 1.0f);
     }
 
     void Eat(int index)

@@ -53,8 +53,8 @@ public class TouLaiDeLuoGu_Item : Item
         gameObject.SetActive(show);
         if (show)
         {
-            // Showing an item plays a cue for its type: Mix_Sound for gongs, ZhongGu for drums.
-            SoundTypeEnum st = ButtonType == ButtonType.Type1Button ? SoundTypeEnum.Mix_Sound : SoundTypeEnum.ZhongGu;
+            // Showing an item plays a cue for its type: TouLaiDeLuo for gongs, TouLaiDeGu for drums.
+            SoundTypeEnum st = ButtonType == ButtonType.Type1Button ? SoundTypeEnum.TouLaiDeLuo : SoundTypeEnum.TouLaiDeGu;
             GameManager.Instance.PlaySound(st,AudioType.UI, false);
         }
         else

@@ -16,9 +16,9 @@ public class XiaoChaHu_ItemButton : ItemButton
         ItemTooltipPlane.OnItemButtonClick(ButtonType);
         if (ButtonType != ButtonType.Type3Button)
         {
-            // Sound = XiaoChaHu_Button1 + the button's enum value, so the button sounds must
+            // Sound = BGM_XiaoChaHu + the button's enum value, so the button sounds must
             // follow that order in SoundTypeEnum.
-            GameManager.Instance.PlaySound( (SoundTypeEnum)((int)ButtonType + (int)SoundTypeEnum.XiaoChaHu_Button1));
+            GameManager.Instance.PlaySound( (SoundTypeEnum)((int)ButtonType + (int)SoundTypeEnum.BGM_XiaoChaHu));
         }
         SetInteractable(false);
         // After ResetTime the next button in the sequence is enabled.

@@ -29,9 +29,9 @@ public class XiaoChahu_ItemManager : IteManager
                 XiaoChaHu_Item item = raycastHit.transform.GetComponent<XiaoChaHu_Item>();
                 if (item)
                 {
-                    // Uses the same offset as the buttons: XiaoChaHu_Button1 plus the item's
+                    // Uses the same offset as the buttons: BGM_XiaoChaHu plus the item's
                     // ButtonType.
-                    SoundTypeEnum soundTypeEnum = (SoundTypeEnum)(item.ButtonType + (int)SoundTypeEnum.XiaoChaHu_Button1);
+                    SoundTypeEnum soundTypeEnum = (SoundTypeEnum)(item.ButtonType + (int)SoundTypeEnum.BGM_XiaoChaHu);
                     AudioSource = GameManager.Instance.PlaySound(soundTypeEnum);
                 }
             }

@@ -28,7 +28,7 @@ public class XiaoZhongYi_Box : Item
             item.SetActive(false);
         }
         StartCoroutine(ShowPic(ok));
-        SoundTypeEnum soundTypeEnum = ok ? SoundTypeEnum.XiaoZhongYi_TipCorrect : SoundTypeEnum.XiaoZhongYi_TipWrong;
+        SoundTypeEnum soundTypeEnum = ok ? SoundTypeEnum.XiaoZhongYi_True : SoundTypeEnum.XiaoZhongYi_False;
         GameManager.Instance.PlaySound(soundTypeEnum,AudioType.UI,false);
         return ok;
     }

@@ -127,6 +127,40 @@ public static class Stage
         Host.RegisterAssetBundle(path, scenes, assets);
     }
 
+    /// <summary>
+    /// A lesson scene's InitGameManagerData for the lesson, with its lookTarget (filled by items first) and a 3-D
+    /// camera with TP_Camera. Its fields are set before it wakes, as a loaded scene's are.
+    /// </summary>
+    public static InitGameManagerData LessonScene(CoursewareName lesson, Action<Transform> items = null)
+    {
+        GameObject go = new GameObject("InitGameManagerData");
+        InitGameManagerData data = go.AddComponent<InitGameManagerData>();
+        data.id = (int)lesson;
+        data.lookTarget = new GameObject("lookTarget").transform;
+        items?.Invoke(data.lookTarget);
+        data.d3Camera = new GameObject("3DCamera").AddComponent<Camera>();
+        data.d3Camera.gameObject.AddComponent<TP_Camera>();
+        return data;
+    }
+
+    /// <summary>An Item of type T with its ButtonType at a path below parent; missing scene objects on the way are made.</summary>
+    public static T SceneItem<T>(Transform parent, string path, ButtonType type = ButtonType.None) where T : Item
+    {
+        foreach (string part in path.Split('/'))
+        {
+            Transform next = parent.Find(part);
+            if (next == null)
+            {
+                next = new GameObject(part).transform;
+                next.SetParent(parent, false);
+            }
+            parent = next;
+        }
+        T item = parent.gameObject.AddComponent<T>();
+        item.ButtonType = type;
+        return item;
+    }
+
     /// <summary>The open panels of a type.</summary>
     public static T[] Open<T>() where T : UIBase
     {
