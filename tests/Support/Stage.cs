@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -158,7 +159,58 @@ public static class Stage
         }
         T item = parent.gameObject.AddComponent<T>();
         item.ButtonType = type;
+        parent.gameObject.AddComponent<BoxCollider>();
         return item;
+    }
+
+    /// <summary>
+    /// Starts a lesson in PackageMateril mode as the program does: the shared panels, the lesson's panel prefab (the
+    /// ItemTooltipPlane children plus what buttons adds) and its scene (InitGameManagerData with what items puts under
+    /// lookTarget), then runs frames until both panels are open.
+    /// </summary>
+    public static InitGameManagerData StartLesson<TPanel>(CoursewareName lesson, Action<GameObject> buttons, Action<Transform> items) where TPanel : ItemTooltipPlane
+    {
+        Boot(AppRunModle.PackageMateril, ((int)lesson).ToString());
+        SharedPanels();
+        Panel<TPanel>((UIType)((int)lesson + 10000), (go, p) =>
+        {
+            LessonPanelButtons(go);
+            buttons?.Invoke(go);
+        });
+        InitGameManagerData scene = null;
+        Lesson(lesson, () => scene = LessonScene(lesson, items));
+        Start(10);
+        return scene;
+    }
+
+    /// <summary>The open lesson panel.</summary>
+    public static TPanel Plane<TPanel>() where TPanel : UIBase
+    {
+        return Open<TPanel>()[0];
+    }
+
+    /// <summary>Clicks a panel button as a pointer does (nothing happens while it is not interactable), then runs a frame.</summary>
+    public static void Click(Component panel, string path)
+    {
+        Transform button = panel.transform.Find(path) ?? panel.transform.Find("root/Button/DownLeftButton/" + path);
+        button.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        Host.RunFrames(1);
+    }
+
+    /// <summary>Taps the 3-D scene at the target's screen position, as a press and release through CameraController.</summary>
+    public static void Tap(Component target)
+    {
+        Host.SetMousePosition(GameManager.Instance.d3Camera.WorldToScreenPoint(target.transform.position));
+        Host.PressMouse(0);
+        Host.RunFrames(1);
+        Host.ReleaseMouse(0);
+        Host.RunFrames(1);
+    }
+
+    /// <summary>Whether a clip of this sound is playing on any source.</summary>
+    public static bool Playing(SoundTypeEnum sound)
+    {
+        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name == sound.ToString());
     }
 
     /// <summary>The open panels of a type.</summary>
