@@ -127,16 +127,8 @@ public class AudioManager : MonoBehaviour
         // 设置音频
         audioSource.clip = audioClip;
         SetAudio(audioSource, audioType, valume);
-        // Play is put off by one frame through the coroutine below, so isPlaying stays false until
-        // then. That means GetAudioSource could hand out the same source twice in the same frame.
-        StartCoroutine(PlaySound(audioSource));
-        return audioSource;
-    }
-
-    IEnumerator PlaySound(AudioSource audioSource)
-    {
-        yield return 0;
         audioSource.Play();
+        return audioSource;
     }
 
     public void PlayBGM(SoundTypeEnum soundTypeEnum,bool smooth=true, float valume = 0.65f)
@@ -568,12 +560,9 @@ public class AudioManager : MonoBehaviour
     {
         // A new stop also cancels a running smooth play, so a fade-out is not undone by a fade-in
         // still running.
-        if (stop != null)
+        if (SmoothSound != null)
         {
-            if (SmoothSound != null)
-            {
-                StopCoroutine(SmoothSound);
-            }
+            StopCoroutine(SmoothSound);
         }
         stop= StartCoroutine(StopAudio(audioSource,speed));
     }
@@ -618,11 +607,13 @@ public class AudioManager : MonoBehaviour
             pause = !pause;
             if (stop)
             {
-                UpAudioClip = BGMSource.clip;
                 StopAuidoSmooth(BGMSource, 0.02f);
             }
             else
             {
+                // A fade-out still running would fight the fade-in.
+                if (this.stop != null)
+                    StopCoroutine(this.stop);
                 PlaySoundSmooth(BGMSource, this.UpAudioClip, AudioType.AudioBGM, true, BGMStartvalume);
             }
         }

@@ -77,7 +77,7 @@ public static class Stage
         });
     }
 
-    /// <summary>The shared panels: MainPlane with its four buttons, MessageBox, LoadSceneMask, PicPlane, EffectPlane, ScreenShotPlane, MaskPlane.</summary>
+    /// <summary>The shared panels the start opens: MainPlane with its four buttons, MessageBox, LoadSceneMask.</summary>
     public static void SharedPanels()
     {
         Panel<MainPlane>(UIType.MainPlane, (go, plane) =>
@@ -210,7 +210,7 @@ public static class Stage
     /// <summary>Whether a clip of this sound is playing on any source.</summary>
     public static bool Playing(SoundTypeEnum sound)
     {
-        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name == sound.ToString());
+        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name.Replace("(Clone)", "") == sound.ToString());
     }
 
     /// <summary>The open panels of a type.</summary>
