@@ -47,5 +47,9 @@ public class HouZiXueYangPlane : ItemTooltipPlane
     {
         GameManager.Instance.ShowHelper(HelperType.Touch, true);
         GameManager.Instance.PlayBGM(SoundTypeEnum.BGM_HouZiXueYang);
+        // The song stopped the music through MainPlane's button, and PlayBGM does nothing while it
+        // is stopped, so the same button turns it back on.
+        if (MainPlane.BGMStop)
+            MainPlane.OnBGMButtonClick();
     }
 }

@@ -11,7 +11,7 @@ public class JingYeSi_ItemButton : ItemButton
         GameManager.Instance.OnButtonClick(open ? ButtonType.Type1Button : ButtonType.None);
         if (open)
         {
-            // Re-enables the button at once while the lamp is on.
+            // Locks the button for ResetTime while the lamp comes on.
             ButtonDisebleAndEnable(0);
         }
     }

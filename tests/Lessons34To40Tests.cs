@@ -1,0 +1,256 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Lessons 34–40, each started in PackageMateril mode and driven through its panel buttons and 3-D taps.</summary>
+public class Lessons34To40Tests
+{
+    /// <summary>34 GuoNianLa: a button brings out its figure with its sounds and the running Nian, locking the buttons; then the first figure comes back and talks when tapped.</summary>
+    [Fact]
+    public void GuoNianLa()
+    {
+        GuonianLa_Man[] men = new GuonianLa_Man[2];
+        Stage.StartLesson<GuoNianLaPlane>(CoursewareName.GuoNianLa, go =>
+        {
+            Buttons(go, typeof(GuoNianLa_ItemButton), 2);
+            go.GetComponent<GuoNianLaPlane>().ButtonTime = 2;
+        }, look =>
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                men[i] = Stage.SceneItem<GuonianLa_Man>(look, "Scene/man/" + i, ButtonType.Type1Button + i);
+                men[i].Renderer = men[i].gameObject.AddComponent<MeshRenderer>();
+                men[i].Cloth = new[] { new Texture2D(2, 2), new Texture2D(2, 2) };
+            }
+            Stage.SceneItem<GuoNianLa_NianShou>(look, "Scene/nianshou_待机").gameObject.AddComponent<Animator>();
+        });
+        GuoNianLaPlane plane = Stage.Plane<GuoNianLaPlane>();
+        Assert.True(men[0].gameObject.activeSelf);
+        Assert.False(men[1].gameObject.activeSelf);
+
+        Stage.Click(plane, "B2");
+        Host.RunFrames(1);
+        Assert.True(men[1].gameObject.activeSelf);
+        Assert.False(men[0].gameObject.activeSelf);
+        Assert.True(Playing(SoundTypeEnum.GuoNianLa_Hei) && Playing(SoundTypeEnum.GuoNianLa_NianShou));
+        Assert.False(Btn(plane, "B1").interactable);
+
+        Host.RunSeconds(2.1f);
+        Assert.True(Btn(plane, "B1").interactable);
+        Assert.True(men[0].gameObject.activeSelf);
+        Assert.False(men[1].gameObject.activeSelf);
+        Stage.Tap(men[0]);
+        Assert.True(Playing(SoundTypeEnum.GuoNianLa_Talk));
+        NoExceptions();
+    }
+
+    /// <summary>35 HouZiXueYang: a tap on the monkey plays a trick and locks taps; the song button turns the music off and makes the monkey dance; a second click stops both and the music returns.</summary>
+    [Fact]
+    public void HouZiXueYang()
+    {
+        HouZiXueYang_Item monkey = null;
+        Stage.StartLesson<HouZiXueYangPlane>(CoursewareName.HouZiXueYang, go => Inspector(go, "ShowSoundButton", true), look =>
+        {
+            monkey = Stage.SceneItem<HouZiXueYang_Item>(look, "Scene/猴子_stand");
+            monkey.gameObject.AddComponent<Animator>();
+        });
+        HouZiXueYangPlane plane = Stage.Plane<HouZiXueYangPlane>();
+        BoxCollider collider = monkey.GetComponent<BoxCollider>();
+
+        Stage.Tap(monkey);
+        Assert.False(collider.enabled);
+        Assert.True(Playing(SoundTypeEnum.HouZiXueYang_DDT) || Playing(SoundTypeEnum.HuoZiXueYang_LLS)
+            || Playing(SoundTypeEnum.HouZiXueYang_PPS) || Playing(SoundTypeEnum.HouZiXueYang_DGG));
+        Host.RunSeconds(2.6f);
+        Assert.True(collider.enabled);
+
+        Stage.Click(plane, "SoundButton");
+        Host.RunFrames(1);
+        Assert.True(Stage.Plane<MainPlane>().BGMStop);
+        Assert.True(Playing(SoundTypeEnum.HouZiXueYang_Song));
+        Assert.False(collider.enabled);
+        Stage.Click(plane, "SoundButton");
+        Assert.False(Playing(SoundTypeEnum.HouZiXueYang_Song));
+        Assert.True(collider.enabled);
+        Host.RunSeconds(1);
+        Assert.True(Playing(SoundTypeEnum.BGM_HouZiXueYang));
+        NoExceptions();
+    }
+
+    /// <summary>36 HuaMuLan: a button shows its scene's figures (Type2 shouts) and locks the buttons; after `time` the start figures return.</summary>
+    [Fact]
+    public void HuaMuLan()
+    {
+        HuaMuLan_Item[] items = new HuaMuLan_Item[3];
+        Stage.StartLesson<HuaLuManPlane>(CoursewareName.HuaMuLan, go =>
+        {
+            Buttons(go, typeof(HuaMuLan_ItemButton), 2);
+            go.GetComponent<HuaLuManPlane>().time = 1;
+        }, look =>
+        {
+            for (int i = 0; i < 3; i++)
+                items[i] = Stage.SceneItem<HuaMuLan_Item>(look, "Scene/" + i, ButtonType.None + i);
+        });
+        HuaLuManPlane plane = Stage.Plane<HuaLuManPlane>();
+        Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
+
+        Stage.Click(plane, "B2");
+        Assert.Equal(new[] { false, false, true }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
+        Assert.True(Playing(SoundTypeEnum.HuaMuLan_Hei));
+        Assert.False(Btn(plane, "B1").interactable);
+
+        Host.RunSeconds(1.1f);
+        Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
+        Assert.True(Btn(plane, "B1").interactable);
+        Stage.Click(plane, "B1");
+        Assert.True(items[1].gameObject.activeSelf);
+        NoExceptions();
+    }
+
+    /// <summary>37 JingYeSi: the lamp button switches the lamp's two lights on in turn with a click sound, and off again.</summary>
+    [Fact]
+    public void JingYeSi()
+    {
+        GameObject[] lights = null;
+        Stage.StartLesson<JingYeSiPlane>(CoursewareName.JingYeSi, go => Buttons(go, typeof(JingYeSi_ItemButton), 1), look =>
+        {
+            JingYeSi_Item lamp = Stage.SceneItem<JingYeSi_Item>(look, "Scene/Light");
+            lights = lamp.lights = new[] { new GameObject("l0"), new GameObject("l1") };
+            Array.ForEach(lights, l => l.SetActive(false));
+        });
+        JingYeSiPlane plane = Stage.Plane<JingYeSiPlane>();
+
+        Stage.Click(plane, "B1");
+        Assert.True(Playing(SoundTypeEnum.JingYeSi_Light));
+        Host.RunSeconds(0.7f);
+        Assert.True(lights[0].activeSelf && lights[1].activeSelf);
+        Stage.Click(plane, "B1");
+        Assert.False(lights[0].activeSelf || lights[1].activeSelf);
+        NoExceptions();
+    }
+
+    /// <summary>38 kongRongRangLi: a tap on the boy makes him talk and locks the buttons; the "yes" button then gives his answer and keeps only itself free.</summary>
+    [Fact]
+    public void KongRongRangLi()
+    {
+        KongRongRangLi_Item boy = null;
+        Stage.StartLesson<KongRongRangLiPlane>(CoursewareName.kongRongRangLi, go =>
+        {
+            foreach (GameObject b in Buttons(go, typeof(KongRongRangLi_ItemButton), 3))
+                b.GetComponent<ItemButton>().ResetTime = 2;
+            go.GetComponent<KongRongRangLiPlane>().Time = 1;
+        }, look =>
+        {
+            boy = Stage.SceneItem<KongRongRangLi_Item>(look, "Scene/krrl_boy_待机");
+            boy.gameObject.AddComponent<Animator>();
+        });
+        KongRongRangLiPlane plane = Stage.Plane<KongRongRangLiPlane>();
+
+        Stage.Tap(boy);
+        Assert.True(Playing(SoundTypeEnum.KongRongRangLi_Talk));
+        Assert.False(Btn(plane, "B3").interactable);
+
+        Host.RunSeconds(1.1f);
+        Stage.Click(plane, "B3");
+        Assert.True(Playing(SoundTypeEnum.KongRongRangLi_Yes));
+        Assert.True(Btn(plane, "B3").interactable);
+        Assert.False(Btn(plane, "B1").interactable);
+        NoExceptions();
+    }
+
+    /// <summary>39 SanGeHeShang: a button shows its monks' scene with narration and locks buttons and reset for ResetTime; reset brings back the start scene.</summary>
+    [Fact]
+    public void SanGeHeShang()
+    {
+        SanGeHeShang_Item[] items = new SanGeHeShang_Item[3];
+        Stage.StartLesson<SanGeHeShangPlane>(CoursewareName.SanGeHeShang, go =>
+        {
+            Inspector(go, "ShowResetButton", true);
+            Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset);
+            foreach (GameObject b in Buttons(go, typeof(SanGeHeShang_ItemButton), 2))
+                b.GetComponent<ItemButton>().ResetTime = 1;
+        }, look =>
+        {
+            for (int i = 0; i < 3; i++)
+                items[i] = Stage.SceneItem<SanGeHeShang_Item>(look, "Scene/" + i, ButtonType.None + i);
+        });
+        SanGeHeShangPlane plane = Stage.Plane<SanGeHeShangPlane>();
+        Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
+        Assert.False(Btn(plane, "ReSetButton").interactable);
+
+        Stage.Click(plane, "B2");
+        Assert.Equal(new[] { false, false, true }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
+        Assert.True(Playing(SoundTypeEnum.SanGeHeShang_1));
+        Assert.False(Btn(plane, "B1").interactable || Btn(plane, "ReSetButton").interactable);
+
+        Host.RunSeconds(1.1f);
+        Assert.True(Btn(plane, "B1").interactable && Btn(plane, "ReSetButton").interactable);
+        Stage.Click(plane, "ReSetButton");
+        Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
+        Assert.False(Btn(plane, "ReSetButton").interactable);
+        NoExceptions();
+    }
+
+    /// <summary>40 YanErDaoLing: the control button sends the thief for the bell (Atk) and locks itself for `time`; a tap rings the bell and blocks taps for the bell's time.</summary>
+    [Fact]
+    public void YanErDaoLing()
+    {
+        YanErDaoLing_Item bell = null;
+        Stage.StartLesson<YanErDaoLingPlane>(CoursewareName.YanErDaoLing, go =>
+        {
+            Inspector(go, "ShowControlButton", true);
+            go.GetComponent<YanErDaoLingPlane>().time = 1;
+        }, look =>
+        {
+            bell = Stage.SceneItem<YanErDaoLing_Item>(look, "Scene/zhong");
+            bell.gameObject.AddComponent<Animator>();
+            bell.BoxCollider = bell.GetComponent<BoxCollider>();
+            bell.time = 1;
+        });
+        YanErDaoLingPlane plane = Stage.Plane<YanErDaoLingPlane>();
+
+        Stage.Click(plane, "ControlButton");
+        Assert.True(bell.GetComponent<Animator>().GetBool("Atk"));
+        Assert.False(Btn(plane, "ControlButton").interactable);
+        Stage.Tap(bell);
+        Assert.True(Playing(SoundTypeEnum.YanErDaoLing_ZhongChu));
+        Assert.False(bell.BoxCollider.enabled);
+
+        Host.RunSeconds(1.1f);
+        Assert.True(bell.BoxCollider.enabled && Btn(plane, "ControlButton").interactable);
+        NoExceptions();
+    }
+
+    /// <summary>Item buttons B1..Bn of the given type, ButtonType Type1..Typen, under DownLeftButton.</summary>
+    static GameObject[] Buttons(GameObject panel, Type type, int count)
+    {
+        GameObject[] buttons = new GameObject[count];
+        for (int i = 0; i < count; i++)
+            buttons[i] = Stage.Button(panel, "root/Button/DownLeftButton/B" + (i + 1), type, ButtonType.Type1Button + i);
+        return buttons;
+    }
+
+    /// <summary>Sets a private inspector field of the panel prefab's ItemTooltipPlane.</summary>
+    static void Inspector(GameObject panel, string field, object value)
+    {
+        typeof(ItemTooltipPlane).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
+    }
+
+    static Button Btn(Component panel, string name)
+    {
+        return panel.transform.Find("root/Button/DownLeftButton/" + name).GetComponent<Button>();
+    }
+
+    /// <summary>Stage.Playing, also for a clip copied from Resources (named "(Clone)").</summary>
+    static bool Playing(SoundTypeEnum sound)
+    {
+        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name.Replace("(Clone)", "") == sound.ToString());
+    }
+
+    static void NoExceptions()
+    {
+        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+    }
+}
