@@ -47,6 +47,20 @@ public class HuoBaJie_Item : Item
         StartCoroutine(Move(iteManager));
     }
 
+    /// <summary>
+    /// Stops the bus sequence and takes away the talking person and the picture.
+    /// </summary>
+    public override void OnReset()
+    {
+        base.OnReset();
+        StopAllCoroutines();
+        if (People.activeSelf)
+        {
+            People.SetActive(false);
+            GameManager.Instance.ShowPicPlane(string.Empty, false);
+        }
+    }
+
     IEnumerator Move(IteManager iteManager)
     {
         GameManager.Instance.PlaySound(SoundTypeEnum.HuoBaJie_DuDu);

@@ -29,5 +29,8 @@ public class HuoBaJie_ItemManager : IteManager
     public override void OnReSet()
     {
         Click = false;
+        // Stops a bus that is on its way.
+        foreach (var item in Items)
+            item.OnReset();
     }
 }

@@ -378,14 +378,18 @@ public class InitGameManagerData : MonoBehaviour
             case CoursewareName.CaiDengMi:
                 GameManager.Instance.OnGetDate(new CaiDengMi_ItemManager(lookTarget));
                 break;
-            // These four lessons reach a case but create nothing, exactly like default.
+            // TieNianHua gets its own manager; the display lessons get an empty one, so no earlier lesson's manager stays.
             case CoursewareName.TieNianHua:
+                GameManager.Instance.OnGetDate(new TieNianHua_ItemManager(lookTarget));
                 break;
             case CoursewareName.ZhongGuoHong:
+                GameManager.Instance.OnGetDate(new NullItemManager(lookTarget));
                 break;
             case CoursewareName.JingJuLianPu:
+                GameManager.Instance.OnGetDate(new NullItemManager(lookTarget));
                 break;
             case CoursewareName.WuGangFaGui:
+                GameManager.Instance.OnGetDate(new NullItemManager(lookTarget));
                 break;
             default:
                 break;

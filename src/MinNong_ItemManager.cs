@@ -32,7 +32,7 @@ public class MinNong_ItemManager : IteManager
             }
         }
 
-        // Type6 has no case, so it keeps None for both sounds.
+        // Type6 has no narration among the lesson's sounds, so nothing is played for it.
         SoundTypeEnum Sound1 = SoundTypeEnum.None;
         SoundTypeEnum Sound2 = SoundTypeEnum.None;
         switch (buttonType)
@@ -60,7 +60,8 @@ public class MinNong_ItemManager : IteManager
         }
 
         // Throws if no item matches the pressed button type.
-        show.PlaySound(Sound1, Sound2);
+        if (Sound1 != SoundTypeEnum.None)
+            show.PlaySound(Sound1, Sound2);
     }
 
     public override void OnReSet()

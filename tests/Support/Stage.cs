@@ -77,7 +77,7 @@ public static class Stage
         });
     }
 
-    /// <summary>The shared panels the start opens: MainPlane with its four buttons, MessageBox, LoadSceneMask.</summary>
+    /// <summary>The shared panels: MainPlane with its four buttons, MessageBox, LoadSceneMask, PicPlane, EffectPlane.</summary>
     public static void SharedPanels()
     {
         Panel<MainPlane>(UIType.MainPlane, (go, plane) =>
@@ -92,6 +92,25 @@ public static class Stage
             box.ShowTime = 2f;
         });
         Panel<LoadSceneMask>(UIType.LoadSceneMask);
+        Panel<PicPlane>(UIType.PicPlane, (go, plane) => Node(go, "root/picFrame/pic", typeof(Image)));
+        Panel<EffectPlane>(UIType.EffectPlane, (go, plane) =>
+        {
+            foreach (EffectType type in Enum.GetValues(typeof(EffectType)))
+                Node(go, "root/" + type);
+        });
+    }
+
+    /// <summary>Sets a private inspector field of a panel prefab's ItemTooltipPlane (ShowSoundButton, ShowResetButton, StartEnterType, ...).</summary>
+    public static void Inspector(GameObject panel, string field, object value)
+    {
+        typeof(ItemTooltipPlane).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
+    }
+
+    /// <summary>No exception was logged.</summary>
+    public static void NoExceptions()
+    {
+        Xunit.Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
     }
 
     /// <summary>The children every lesson panel (ItemTooltipPlane) looks up.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for Unity's LayerMask: the layer names are Unity's built-in ones plus any the host adds.
+// Stand-in for Unity's LayerMask: the layer names are Unity's built-in ones, the project's layers that lesson code names, and any the host adds.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,7 +11,10 @@ namespace UnityEngine
             { "TransparentFX", 1 },
             { "Ignore Raycast", 2 },
             { "Water", 4 },
-            { "UI", 5 }
+            { "UI", 5 },
+            // The project's layers that lesson code names (ARCameraIgnore as in LayerMaskEnum).
+            { "ARCameraIgnore", 8 },
+            { "Drag", 10 }
         };
 
         int m_Mask;
