@@ -77,11 +77,9 @@ public class CanBaoBao_AnimationEnevt : MonoBehaviour {
         while (Color.a < 1)
         {
             Color.a = Mathf.MoveTowards(Color.a, 1, 1/ time * Time.deltaTime);
+            MeshRenderer.material.color = Color;
             yield return null;
         }
-        // The material only gets the final colour after the loop, so the fade is not visible frame
-        // by frame.
-        MeshRenderer.material.color = Color;
         yield return new WaitForSeconds(2);
         CanBaoBao.gameObject.SetActive(false);
         // Hides the silkworm two seconds after the fade, then restarts the animator trigger.
