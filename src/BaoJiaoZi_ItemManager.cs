@@ -12,7 +12,7 @@ public class BaoJiaoZi_ItemManager : IteManager
     /// <summary>
     /// 当前步骤
     /// </summary>
-    private int lv;
+    private int lv = 1;
 
     /// <summary>
     /// 第一步 
@@ -40,8 +40,6 @@ public class BaoJiaoZi_ItemManager : IteManager
 
     public override void OnButtonClick(ButtonType buttonType)
     {
-        // lv starts at 0 until OnReSet sets it to 1, so clicks before a reset fall through to
-        // default and do nothing.
         switch (lv)
         {
             case 1:

@@ -50,7 +50,9 @@ namespace UnityEngine
             MethodInfo m = FindMethod(GetType(), name, args.Length);
             if (m == null)
                 return;
-            Invoke(m, args);
+            // A magic method written as IEnumerator (e.g. IEnumerator Start) runs as a coroutine.
+            if (Invoke(m, args) is IEnumerator routine)
+                StartCoroutine(routine);
         }
 
         internal object Invoke(MethodInfo m, object[] args)
