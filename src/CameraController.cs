@@ -83,7 +83,9 @@ public class CameraController : MonoBehaviour
                 // Dragging right turns the orbit to the right; dragging up lowers the camera.
                 tpCameraScript.Rotate((mouse.x - lastPosition.x) * xSpeed, -(mouse.y - lastPosition.y) * ySpeed);
             }
-            lastPosition = mouse;
+            // Until it is a drag, lastPosition stays at the press, so a drag turns by its whole way.
+            if (dragging)
+                lastPosition = mouse;
         }
         // A press and release in the same frame is a tap too.
         if (pressed && Input.GetMouseButtonUp(0))

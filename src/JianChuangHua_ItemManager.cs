@@ -46,16 +46,15 @@ public class JianChuangHua_ItemManager : IteManager
         if (isClick)
         {
             GameObject go = Pool.GetGameObject(prefaName);
-            // Creates a new instance when the pool has none free.
+            // Creates a new instance when the pool has none free, and registers it in the pool so
+            // reset can hide it and later taps can reuse it.
             if (go == null)
             {
                 go = ResourcesManager.CreateGameObject(prefaName);
+                Pool.AddGameObject(prefaName, go);
             }
             go.transform.position = raycastHit.point;
             go.transform.SetParent(parent);
-            // Each placed object is registered in the pool so reset can hide it and later taps can
-            // reuse it.
-            Pool.AddGameObject(prefaName, go);
             GameManager.Instance.PlaySound(SoundTypeEnum.JianChuangHua_Show);
         }
     }

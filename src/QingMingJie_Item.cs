@@ -10,12 +10,11 @@ public class QingMingJie_Item : Item
     }
 
     /// <summary>
-    /// Rain loop plays when show is false and stops when true, the opposite of the flag; keep that
-    /// pairing with ShowItem.
+    /// The rain loop plays while the rain is shown and stops when it is hidden.
     /// </summary>
     protected override void OnShow(bool show)
     {
-        if (!show)
+        if (show)
         {
             GameManager.Instance.PlaySound(SoundTypeEnum.QingMingJie_Rain,AudioType.Loop);
         }

@@ -61,11 +61,11 @@ public class QingMingJie_Passerby : MonoBehaviour
 
         foreach (var p in plist)
         {
-            // Null check skips destroyed entries; an inactive one is reused as-is, not moved back
-            // to starPos.
+            // Null check skips destroyed entries; an inactive one is reused, moved back to starPos.
             if (p != null && !p.activeSelf)
             {
                 p.SetActive(true);
+                p.transform.position = starPos.position;
                 returnPeople = p;
                 break;
             }
@@ -76,7 +76,7 @@ public class QingMingJie_Passerby : MonoBehaviour
             string perFabPath = prefabsPath[index];
             returnPeople = ResourcesManager.CreateGameObject(perFabPath);
             returnPeople.transform.SetParent(parent);
-            // Only new instances are put at starPos.
+            // New instances start at starPos too.
             returnPeople.transform.position = starPos.position;
             plist.Add(returnPeople);
         }

@@ -59,23 +59,23 @@ public class SMG1_ItemManager : IteManager
         {
             case ButtonType.Type1Button:
                 Bucket.ShowBucket();
-                WaterPlane.ShowItem();
+                WaterPlane.ShowItem(true);
                 WaterPlane.PlayAnimator("Move");
                 break;
             case ButtonType.Type2Button:
-                Rain.ShowItem();
-                WaterPlane.ShowItem();
+                Rain.ShowItem(true);
+                WaterPlane.ShowItem(true);
                 WaterPlane.PlayAnimator("Move");
                 break;
             case ButtonType.Type3Button:
-                WaterPlane.ShowItem();
+                WaterPlane.ShowItem(true);
                 WaterPlane.PlayAnimator("Idle");
-                Flower.ShowItem();
+                Flower.ShowItem(true);
                 break;
             case ButtonType.Type4Button:
-                WaterPlane.ShowItem();
+                WaterPlane.ShowItem(true);
                 WaterPlane.PlayAnimator("Idle");
-                Fish.ShowItem();
+                Fish.ShowItem(true);
                 break;
         }
     }
