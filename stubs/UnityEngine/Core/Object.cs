@@ -252,7 +252,10 @@ namespace UnityEngine
                 foreach (GameObject go in made)
                     foreach (Component c in go.components)
                         if (!(c is Transform))
+                        {
                             Remap(c, map);
+                            FillSerialized(c);
+                        }
                 Transform t = root.transform;
                 Vector3 localPos = source.transform.localPosition;
                 Quaternion localRot = source.transform.localRotation;
@@ -330,6 +333,30 @@ namespace UnityEngine
                         f.SetValue(c, copied);
                 }
             }
+        }
+
+        /// <summary>
+        /// As Unity's loading of a scene or prefab does: a serialized field (public or [SerializeField]) left null gets
+        /// an empty value: "" for a string, an empty array or list, a new instance of a [Serializable] class.
+        /// </summary>
+        internal static void FillSerialized(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(c) != null)
+                        continue;
+                    Type ft = f.FieldType;
+                    if (ft == typeof(string))
+                        f.SetValue(c, string.Empty);
+                    else if (ft.IsArray && ft.GetArrayRank() == 1)
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft)
+                        && ft.GetConstructor(Type.EmptyTypes) != null)
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                }
         }
 
         static object CopyValue(object value, Dictionary<Object, Object> map)

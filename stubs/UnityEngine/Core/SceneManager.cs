@@ -176,6 +176,10 @@ namespace UnityEngine.SceneManagement
                 {
                     Host.ResumeLifecycle();
                 }
+                foreach (GameObject go in Host.LiveObjects())
+                    if (go.scene == active)
+                        foreach (Component c in go.components)
+                            Object.FillSerialized(c);
                 foreach (GameObject root in active.GetRootGameObjects())
                     root.RefreshActivation();
             }
