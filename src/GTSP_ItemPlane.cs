@@ -47,4 +47,11 @@ public class GTSP_ItemPlane : ItemTooltipPlane
     {
         WinEffect.SetActive(false);
     }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        if (GameManager.Instance)
+            GameManager.Instance.Callback -= PlayWinEffect;
+    }
 }

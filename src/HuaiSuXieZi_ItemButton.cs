@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class HuaiSuXieZi_ItemButton : ItemButton
 {
     /// <summary>
-    /// Never set here, so the guard only matters if a subclass or base sets it.
+    /// Set by a click, cleared by reset: each step runs once until reset.
     /// </summary>
     private bool click;
 
@@ -21,6 +21,7 @@ public class HuaiSuXieZi_ItemButton : ItemButton
             return;
         }
 
+        click = true;
         SetInteractable(false);
         // The next button in sequence becomes clickable as this one locks.
         SetNextButton();
@@ -34,6 +35,7 @@ public class HuaiSuXieZi_ItemButton : ItemButton
     public override void OnReset()
     {
         base.OnReset();
+        click = false;
         // After reset only the first button is clickable, forcing buttons in order.
         SetInteractable(ButtonType == ButtonType.Type1Button);
     }

@@ -69,8 +69,8 @@ using UnityEngine;
                 Animator.enabled = true;
             if (ButtonType == ButtonType.Type1Button)
             {
-                // This branch does not check Animator for null, unlike the other branch.
-                Animator.Play("啼叫");
+                if (Animator)
+                    Animator.Play("啼叫");
             }
             else if (Animator)
             {

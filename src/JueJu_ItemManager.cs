@@ -52,12 +52,12 @@ using UnityEngine;
             {
                 clone = Object.Instantiate(EgretPrefabs, bailuPos);
                 clone.SetActive(true);
+                // A new clone is registered with the pool once, while it is still playing.
+                PoolManager.AddGameObject(EgretPrefabs.name, clone); //加回收铲
             }
 
             if (clone)
             {
-                // The clone is registered with the pool right away, even while it is playing.
-                PoolManager.AddGameObject(EgretPrefabs.name, clone); //加回收铲
                 // Each flock restarts at the spawn point, whether it is new or reused.
                 clone.transform.position = bailuPos.position;
                 clone.transform.rotation = bailuPos.rotation;

@@ -29,9 +29,11 @@ public class ShenQiDeZhongCaoYao_ItemManager : IteManager
         if (isClick && !Boy.Istalk())
         {
             Item sl = raycastHit.transform.GetComponent<Item>();
-            Boy.Talk(sl.ButtonType);
             if (sl is SQDZCY_Item)
+            {
+                Boy.Talk(sl.ButtonType);
                 (sl as SQDZCY_Item).OnClick(Boy.GetBagPos());
+            }
         }
     }
 
@@ -39,7 +41,7 @@ public class ShenQiDeZhongCaoYao_ItemManager : IteManager
     {
         // The count is not tied to a button type, so the Boy finishes after six arrivals.
         itemCount++;
-        GameManager.Instance.PlaySound(SoundTypeEnum.SQDZCY_GetItem, AudioType.UI);
+        // The bag icon plays the get-item sound as it appears.
         GameManager.Instance.ButtonCallback(buttonType);
         if (itemCount >= 6)
             Boy.Finish();

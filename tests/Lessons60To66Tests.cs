@@ -44,8 +44,7 @@ public class Lessons60To66Tests
         }, look =>
         {
             Ground(look);
-            Prefabs("MeiHua", "XueHua");
-        });
+        }, Prefabs("MeiHua", "XueHua"));
         JianChuangHuaPlane plane = Stage.Plane<JianChuangHuaPlane>();
         TapAt(new Vector3(3, -0.5f, 0));
         GameObject plum = GameObject.Find("MeiHua(Clone)");
@@ -212,13 +211,12 @@ public class Lessons60To66Tests
         {
             rain = Stage.SceneItem<QingMingJie_Item>(look, "Scene/Rain");
             start = Child(look, "Scene/Start", 5, 0, 0).transform;
-            Prefabs("Walker");
             QingMingJie_Passerby passerby = Child(look, "Scene/Passerby").AddComponent<QingMingJie_Passerby>();
             passerby.starPos = start;
             passerby.prefabsPath = new[] { "Walker" };
             passerby.StartWaitTime = 0.5f;
             passerby.repetTIme = 1;
-        });
+        }, Prefabs("Walker"));
         QingMingJiePlane plane = Stage.Plane<QingMingJiePlane>();
         Assert.False(rain.gameObject.activeSelf);
         Stage.Click(plane, "ControlButton");
@@ -244,7 +242,7 @@ public class Lessons60To66Tests
     }
 
     /// <summary>Prefabs of the lesson's gameobject bundle, as ResourcesManager.CreateGameObject loads them; a walker carries QingMingJie_People.</summary>
-    static void Prefabs(params string[] names)
+    static Dictionary<string, UnityEngine.Object> Prefabs(params string[] names)
     {
         var assets = new Dictionary<string, UnityEngine.Object>();
         foreach (string name in names)
@@ -255,7 +253,7 @@ public class Lessons60To66Tests
                     go.AddComponent<Animator>().gameObject.AddComponent<QingMingJie_People>().time = 0.5f;
                 return go;
             });
-        ResourcesManager.GameObjectAB = Host.RegisterAssetBundle(Path.Combine(Host.PersistentDataPath, "prefabs.u3d"), null, assets);
+        return assets;
     }
 
     /// <summary>A wide floor under the lesson whose top is at y = -0.5.</summary>

@@ -126,16 +126,17 @@ public static class Stage
     }
 
     /// <summary>
-    /// Puts a lesson's asset bundles (scene and gameobject, plus sound and texture when given) at
+    /// Puts a lesson's asset bundles (scene and gameobject with the prefabs given, plus sound when given) at
     /// persistentDataPath/AssetsBundles/&lt;name&gt;/Android/ and registers its scene under build index 10 + id.
     /// </summary>
-    public static void Lesson(CoursewareName lesson, Action build, IDictionary<string, UnityEngine.Object> sounds = null)
+    public static void Lesson(CoursewareName lesson, Action build, IDictionary<string, UnityEngine.Object> sounds = null,
+        IDictionary<string, UnityEngine.Object> gameObjects = null)
     {
         string folder = Path.Combine(Host.PersistentDataPath, "AssetsBundles", lesson.ToString(), "Android");
         Directory.CreateDirectory(folder);
         string scenePath = "Assets/Scenes/" + lesson + ".unity";
         Bundle(Path.Combine(folder, "scene.u3d"), new[] { scenePath }, null);
-        Bundle(Path.Combine(folder, "gameobject.u3d"), null, null);
+        Bundle(Path.Combine(folder, "gameobject.u3d"), null, gameObjects);
         if (sounds != null)
             Bundle(Path.Combine(folder, "sound.u3d"), null, sounds);
         Host.RegisterScene(10 + (int)lesson, scenePath, build);
@@ -187,7 +188,8 @@ public static class Stage
     /// ItemTooltipPlane children plus what buttons adds) and its scene (InitGameManagerData with what items puts under
     /// lookTarget), then runs frames until both panels are open.
     /// </summary>
-    public static InitGameManagerData StartLesson<TPanel>(CoursewareName lesson, Action<GameObject> buttons, Action<Transform> items) where TPanel : ItemTooltipPlane
+    public static InitGameManagerData StartLesson<TPanel>(CoursewareName lesson, Action<GameObject> buttons, Action<Transform> items,
+        IDictionary<string, UnityEngine.Object> gameObjects = null) where TPanel : ItemTooltipPlane
     {
         Boot(AppRunModle.PackageMateril, ((int)lesson).ToString());
         SharedPanels();
@@ -197,7 +199,7 @@ public static class Stage
             buttons?.Invoke(go);
         });
         InitGameManagerData scene = null;
-        Lesson(lesson, () => scene = LessonScene(lesson, items));
+        Lesson(lesson, () => scene = LessonScene(lesson, items), null, gameObjects);
         Start(10);
         return scene;
     }
