@@ -22,8 +22,8 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
     {
         CurType = buttonType;
         // The sound is picked by offset from BaMiaoZhuZhang_Seeds, so the enum order must follow
-        // the tool order.
-        GameManager.Instance.PlaySound(SoundTypeEnum.BaMiaoZhuZhang_Seeds + (int) buttonType);
+        // the tool order: Type1 plays Seeds; Type4 (10511) has no sound.
+        GameManager.Instance.PlaySound(SoundTypeEnum.BaMiaoZhuZhang_Seeds + (int) buttonType - 1);
         GameManager.Instance.ShowHelper(HelperType.Touch, true);
 
         // Seeding opens every unsown circle to clicks; other tools move along the path already
@@ -46,9 +46,10 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
            {
             if (isClick)
             {
-                // Assumes the hit object belongs to a circle; otherwise curClick is null and the
-                // loop throws.
+                // A hit on anything but a circle is ignored.
                 BaMiaoZhuZhang_ClickItem curClick = raycastHit.transform.GetComponentInParent<BaMiaoZhuZhang_ClickItem>();
+                if (curClick == null)
+                    return;
 
                 for (int i = 0; i < baMiaoZhuZhang_Items.Length; i++)
                 {                                  

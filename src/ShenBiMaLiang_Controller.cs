@@ -65,7 +65,7 @@ public class ShenBiMaLiang_Controller : Item
 
     private void SetRenderTexture(Renderer[] renderers, Texture texture)
     {
-        foreach (var item in Ship1)
+        foreach (var item in renderers)
         {
             item.material.mainTexture = texture;
         }
