@@ -57,8 +57,8 @@ public class GuonianLa_Man : Item
         if (show && action)
         {
             SoundTypeEnum s = SoundTypeEnum.None;
-            // Both sounds default to None; Type1Button sets only the first, Type2Button and
-            // Type3Button set both, other button types play nothing.
+            // Both sounds default to None; Type1Button sets only the first, other button types
+            // play nothing.
             SoundTypeEnum s1 = s;
             switch (ButtonType)
             {

@@ -11,7 +11,7 @@ public class JingYeSi_ItemButton : ItemButton
         GameManager.Instance.OnButtonClick(open ? ButtonType.Type1Button : ButtonType.None);
         if (open)
         {
-            // Locks the button for ResetTime while the lamp comes on.
+            // Re-enables the button at once while the lamp is on.
             ButtonDisebleAndEnable(0);
         }
     }

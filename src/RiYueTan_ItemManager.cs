@@ -6,7 +6,7 @@ public class RiYueTan_ItemManager : IteManager
 
     public RiYueTan_ItemManager(Transform lookat) : base(lookat)
     {
-        // Items found once, while still active (inactive ones are skipped); the constructor hides them all.
+        // Items found once, inactive ones included; the constructor hides them all.
         RiYueTan_Item = lookat.GetComponentsInChildren<RiYueTan_Item>();
         for (int i = 0; i < RiYueTan_Item.Length; i++)
         {

@@ -11,7 +11,7 @@ public class TouLaiDeLuoGuPlane : ItemTooltipPlane
 
     public void ShowEffect()
     {
-        // Flashes the Strong effect, without its sound, whenever a gong or drum button is chosen.
+        // Hides the Strong effect panel whenever a gong or drum button is chosen.
         UIManager.ShowEffectPlane(EffectType.Strong, false);
     }
 }

@@ -5,8 +5,8 @@ public class ZuanMuQuHuo_ItemManager : IteManager
     private ZuanMuQuHuo_Item[] ZuanMuQuHuo_Item;
     public ZuanMuQuHuo_ItemManager(Transform lookat) : base(lookat)
     {
-        // Finds the items under this path while all are still active: the manager is made in the
-        // scene's Awake, before each typed item's Start hides it.
+        // Finds every item under this path, inactive ones included, since only the base one starts
+        // active.
         ZuanMuQuHuo_Item = lookat.Find("Scene/钻木取火").GetComponentsInChildren<ZuanMuQuHuo_Item>();
     }
 
