@@ -25,5 +25,6 @@ public class PaChangCheng_ItemManager : IteManager
     public override void OnReSet()
     {
         item.OnReset();
+        Object.FindObjectOfType<PaChangCheng_Camera>().OnReset();
     }
 }

@@ -18,7 +18,8 @@ public class SaiLongZhou_ItemManager : IteManager
         // Values 3 and above are outcomes: Type3Button means the player won, others a loss.
         if ((int)buttonType >= 3)
         {
-            // win starts as the player's result; each boat then gets a value based on its type.
+            // win is the player's result: the player's boat (Type2Button) gets it, every other boat
+            // the opposite.
             var win = buttonType == ButtonType.Type3Button ? true : false;
             for (int i = 0; i < SaiLongZhou_BackGround.Length; i++)
             {
@@ -26,17 +27,7 @@ public class SaiLongZhou_ItemManager : IteManager
             }
             for (int i = 0; i < chuan.Length; i++)
             {
-                // The player's boat gets the flipped value and every boat after it gets that
-                // flipped value too, since win itself is changed; boat order decides each result.
-                if (win && chuan[i].ButtonType == ButtonType.Type2Button)
-                {
-                    win = false;
-                }
-                else if (!win && chuan[i].ButtonType == ButtonType.Type2Button)
-                {
-                    win = true;
-                }
-                chuan[i].GameOver(win);
+                chuan[i].GameOver(chuan[i].ButtonType == ButtonType.Type2Button ? win : !win);
             }
         }
         else
