@@ -46,4 +46,13 @@ public class DiDongYiPlane : ItemTooltipPlane
     {
         CanClick = canClick;
     }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        if (GameManager.Instance)
+        {
+            GameManager.Instance.CallbackBool -= CallBack;
+        }
+    }
 }

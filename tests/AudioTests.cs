@@ -49,7 +49,7 @@ public class AudioTests
         game.StopAudio(first, 0.5f);
         Host.RunFrames(2);
         Assert.False(first.isPlaying);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -87,7 +87,7 @@ public class AudioTests
         Assert.True(bgm.isPlaying);
         Assert.Equal("BGM_Cao(Clone)", bgm.clip.name);
         Assert.Equal(0.5f, bgm.volume, 3);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -106,7 +106,7 @@ public class AudioTests
         Host.RunSeconds(1f);
         Assert.False(song.isPlaying);
         Assert.Equal("Nuts(Clone)", song.clip.name);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -136,6 +136,6 @@ public class AudioTests
 
         Assert.Null(game.PlaySound(SoundTypeEnum.Raisins, AudioType.Common));
         Assert.True(Host.Logs.Exists(l => l.type == LogType.Error && l.message == "目录：Audios/Raisins没有找到！"));
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,13 +17,6 @@ public class CameraTests
             scene?.Invoke(data);
         });
         Stage.Start(10);
-    }
-
-    /// <summary>Sets private inspector fields of the panel prefab, as the inspector would.</summary>
-    static void Inspector(GameObject prefab, params (string field, object value)[] fields)
-    {
-        foreach (var (field, value) in fields)
-            typeof(ItemTooltipPlane).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prefab.GetComponent<ItemTooltipPlane>(), value);
     }
 
     /// <summary>A left-button drag over the 3-D scene: press, move over ten frames, release.</summary>
@@ -73,13 +65,13 @@ public class CameraTests
             Stage.Click(plane, "root/Button/DownRightButton/ScaleButton/ZoomOutButton");
         Assert.Equal(20f, tp.curDis);
         AssertSettled(tp);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
     public void ThePanelsResetTakesItsPresetOnTheLookTargetAndLocksTheCamera()
     {
-        Begin<BaBaoFan_ItemPlane>(CoursewareName.BaBaoFan, go => Inspector(go, ("ShowResetButton", true), ("LockCamera", false)),
+        Begin<BaBaoFan_ItemPlane>(CoursewareName.BaBaoFan, go => Stage.Inspector(go, ("ShowResetButton", true), ("LockCamera", false)),
             s => s.d3Camera.GetComponent<TP_Camera>().target = new GameObject("Plate").transform);
         TP_Camera tp = CameraController.Instance.tpCameraScript;
         Assert.Equal("Plate", tp.target.name);
@@ -95,7 +87,7 @@ public class CameraTests
         Host.RunSeconds(1);
         Assert.Equal((0f, 30f, 20f), (tp.mouseX, tp.mouseY, tp.curDis));
         Assert.Equal(position, tp.transform.position);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -108,7 +100,7 @@ public class CameraTests
             GameObject helper = Stage.Node(go, "root/Helper/Touch", typeof(ShowHelp));
             helper.GetComponent<ShowHelp>().HelperType = HelperType.Touch;
             Stage.Node(helper, "Icon", typeof(UnityEngine.UI.Image));
-            Inspector(go, ("ShowHelper", HelperType.Touch));
+            Stage.Inspector(go, ("ShowHelper", HelperType.Touch));
         }, s =>
         {
             touchPos = new GameObject("TouchPos").transform;
@@ -137,6 +129,6 @@ public class CameraTests
         Assert.False(touch.Find("Icon").gameObject.activeSelf);
         // The laugh comes in as BGM, after the silent scene's BGM source has faded out.
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.LanYuChongShu_Laugh), 3));
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 }

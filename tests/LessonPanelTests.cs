@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -19,13 +18,6 @@ public class LessonPanelTests
             scene?.Invoke(data);
         });
         Host.Start();
-    }
-
-    /// <summary>Sets private inspector fields of the panel prefab, as the inspector would.</summary>
-    static void Inspector(GameObject prefab, params (string field, object value)[] fields)
-    {
-        foreach (var (field, value) in fields)
-            typeof(ItemTooltipPlane).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prefab.GetComponent<ItemTooltipPlane>(), value);
     }
 
     static Transform Child(Transform parent, string name, params Type[] components)
@@ -49,7 +41,7 @@ public class LessonPanelTests
     [Fact]
     public void ThePanelShowsTheButtonsItsSettingsAskRunsItsStartActionAFrameAfterStartAndZoomsByZoomSpeed()
     {
-        Begin<BaBaoFan_ItemPlane>(CoursewareName.BaBaoFan, go => Inspector(go, ("ShowSoundButton", true), ("ShowLookButton", true),
+        Begin<BaBaoFan_ItemPlane>(CoursewareName.BaBaoFan, go => Stage.Inspector(go, ("ShowSoundButton", true), ("ShowLookButton", true),
             ("StartEnterType", ItemTooltipPlane.FuncyionButton.Look), ("LockCamera", false), ("ZoomSpeed", 3f)));
         Assert.True(Host.RunUntil(() => Stage.Open<BaBaoFan_ItemPlane>().Length == 1));
         BaBaoFan_ItemPlane plane = Stage.Plane<BaBaoFan_ItemPlane>();
@@ -68,13 +60,13 @@ public class LessonPanelTests
         Stage.Click(plane, "root/Button/DownRightButton/ScaleButton/ZoomOutButton");
         Host.RunSeconds(3);
         Assert.Equal(10f, Vector3.Distance(camera.position, target.position), 1);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
     public void TheSoundButtonPlaysTheSongWithItsEffectUntilASecondPressOrItsEnd()
     {
-        Begin<LCX_ItemPlane>(CoursewareName.LiuChiXiang, go => Inspector(go, ("ShowSoundButton", true)));
+        Begin<LCX_ItemPlane>(CoursewareName.LiuChiXiang, go => Stage.Inspector(go, ("ShowSoundButton", true)));
         Host.RunFrames(10);
         LCX_ItemPlane plane = Stage.Plane<LCX_ItemPlane>();
         GameObject effect = At(plane, "SoundButton/ButtonEffect(Clone)");
@@ -91,7 +83,7 @@ public class LessonPanelTests
         // The end turned the song off, so the next press plays it again.
         Stage.Click(plane, "SoundButton");
         Assert.True(Stage.Playing(SoundTypeEnum.LCX_Song));
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -109,7 +101,7 @@ public class LessonPanelTests
                 helper.GetComponent<ShowHelp>().HelperType = type;
                 Stage.Node(helper, "Icon", typeof(Image));
             }
-            Inspector(go, ("ShowHelper", HelperType.Spin), ("HelperStartPos", new Vector3(40, 50, 0)));
+            Stage.Inspector(go, ("ShowHelper", HelperType.Spin), ("HelperStartPos", new Vector3(40, 50, 0)));
         }, s =>
         {
             Transform scene = Child(s.lookTarget, "Scene");
@@ -137,7 +129,7 @@ public class LessonPanelTests
         Stage.Click(plane, "Mode3");
         Assert.True(scenes[0].activeSelf && hit.activeSelf && tip.activeSelf);
         Assert.Same(At(plane, "Mode3").transform, effect.transform.parent);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -164,7 +156,7 @@ public class LessonPanelTests
         Host.RunSeconds(0.2f);
         Assert.True(On(plane, "Pear1") && On(plane, "Pear2") && On(plane, "Pear3"));
         Assert.False(plane.IsCurentButton(pear1) || effect.activeSelf);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -175,7 +167,7 @@ public class LessonPanelTests
         {
             for (int i = 1; i <= 3; i++)
                 Stage.Button(go, "root/Button/DownLeftButton/Step" + i, typeof(MinNong_ItemButton), (ButtonType)i);
-            Inspector(go, ("ShowResetButton", true));
+            Stage.Inspector(go, ("ShowResetButton", true));
         }, s =>
         {
             for (int i = 0; i < 3; i++)
@@ -193,6 +185,6 @@ public class LessonPanelTests
         Stage.Click(plane, "Step2");
         Assert.True(items[1].gameObject.activeSelf && !items[0].gameObject.activeSelf);
         Assert.True(!On(plane, "Step2") && On(plane, "Step3"));
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 }

@@ -22,20 +22,19 @@ public class Lessons01To07Tests
         {
             dragon = Stage.SceneItem<DragonController>(look, "Dragon");
             dragon.gameObject.AddComponent<Animator>();
-            dragon.fireEffectGo = Child(dragon.transform, "Fire");
-            dragon.cloudTween = Child(look, "Cloud").AddComponent<TweenPosition>();
-            head = Child(dragon.transform, "Head", 2).transform;
+            dragon.fireEffectGo = Stage.Child(dragon.transform, "Fire");
+            dragon.cloudTween = Stage.Child(look, "Cloud").AddComponent<TweenPosition>();
+            head = Stage.Child(dragon.transform, "Head", 2).transform;
             head.gameObject.AddComponent<BoxCollider>();
-            tip = Child(Child(look, "Tips").AddComponent<TipPiont>().transform, "Tip");
+            tip = Stage.Child(Stage.Child(look, "Tips").AddComponent<TipPiont>().transform, "Tip");
         });
         TheChineseDragonPlane plane = Stage.Plane<TheChineseDragonPlane>();
-        PicPanel();
         TP_Camera camera = GameManager.Instance.d3Camera.GetComponent<TP_Camera>();
 
         Stage.Click(plane, "B1");
         Host.RunSeconds(1.5f);
         Assert.True(dragon.GetComponent<Animator>().GetBool("Fire") && dragon.fireEffectGo.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.BGM_Fire));
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_Fire));
         Assert.False(tip.activeSelf);
         Assert.Equal(17f, camera.mouseY);
 
@@ -46,7 +45,7 @@ public class Lessons01To07Tests
         Stage.Tap(head);
         PicPlane pic = Assert.Single(Stage.Open<PicPlane>());
         Assert.StartsWith("Head", pic.transform.Find("root/picFrame/pic").GetComponent<Image>().sprite.name);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>2 LaoHuBaiShi: a button swaps in the tiger with the mouse and locks the buttons, the mouse squeaks, then the tiger comes back; a tap makes it play a trick with its sound.</summary>
@@ -56,32 +55,32 @@ public class Lessons01To07Tests
         CATControl cat = null;
         Stage.StartLesson<LaoHuBaiShiPlane>(CoursewareName.LaoHuBaiShi, go =>
         {
-            foreach (GameObject b in Buttons(go, typeof(LaoHuBaiShi_ItemButton), 2))
+            foreach (GameObject b in Stage.Buttons(go, typeof(LaoHuBaiShi_ItemButton), 2))
                 b.GetComponent<ItemButton>().ResetTime = 4;
         }, look =>
         {
-            cat = Child(look, "Tiger").AddComponent<CATControl>();
+            cat = Stage.Child(look, "Tiger").AddComponent<CATControl>();
             cat.gameObject.AddComponent<BoxCollider>();
             cat.gameObject.AddComponent<Animator>().Play("Idle");
-            cat.OriginalCat = Child(cat.transform, "Cat");
-            cat.Mouse = Child(cat.transform, "Mouse");
-            cat.Treen = Child(cat.transform, "Tree");
-            cat.Wall = Child(cat.transform, "Wall");
+            cat.OriginalCat = Stage.Child(cat.transform, "Cat");
+            cat.Mouse = Stage.Child(cat.transform, "Mouse");
+            cat.Treen = Stage.Child(cat.transform, "Tree");
+            cat.Wall = Stage.Child(cat.transform, "Wall");
         });
         LaoHuBaiShiPlane plane = Stage.Plane<LaoHuBaiShiPlane>();
 
         Stage.Click(plane, "B1");
         Assert.True(cat.Mouse.activeSelf);
-        Assert.False(cat.OriginalCat.activeSelf || Btn(plane, "B2").interactable);
+        Assert.False(cat.OriginalCat.activeSelf || Stage.Btn(plane, "B2").interactable);
         Host.RunSeconds(3.05f);
-        Assert.True(Playing(SoundTypeEnum.LH_Mouse));
+        Assert.True(Stage.Playing(SoundTypeEnum.LH_Mouse));
 
         Host.RunSeconds(1f);
-        Assert.True(cat.OriginalCat.activeSelf && Btn(plane, "B2").interactable);
+        Assert.True(cat.OriginalCat.activeSelf && Stage.Btn(plane, "B2").interactable);
         Assert.False(cat.Mouse.activeSelf);
         Stage.Tap(cat);
-        Assert.True(Playing(SoundTypeEnum.TianShi) || Playing(SoundTypeEnum.NaoYang) || Playing(SoundTypeEnum.ZhuanQuan));
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.TianShi) || Stage.Playing(SoundTypeEnum.NaoYang) || Stage.Playing(SoundTypeEnum.ZhuanQuan));
+        Stage.NoExceptions();
     }
 
     /// <summary>3 BaBaoFan: after a reset only the rice is free; it shows the rice with its narration and frees the other ingredients but not the last step.</summary>
@@ -91,8 +90,8 @@ public class Lessons01To07Tests
         BaBaoFan_Item[] items = new BaBaoFan_Item[2];
         Stage.StartLesson<BaBaoFan_ItemPlane>(CoursewareName.BaBaoFan, go =>
         {
-            Inspector(go, "ShowResetButton", true);
-            Buttons(go, typeof(BaBaoFan_ItemButton), 2);
+            Stage.Inspector(go, "ShowResetButton", true);
+            Stage.Buttons(go, typeof(BaBaoFan_ItemButton), 2);
             Stage.Button(go, "root/Button/DownLeftButton/B9", typeof(BaBaoFan_ItemButton), ButtonType.Type9Button);
         }, look =>
         {
@@ -103,16 +102,16 @@ public class Lessons01To07Tests
 
         Stage.Click(plane, "ReSetButton");
         Assert.False(items[0].gameObject.activeSelf || items[1].gameObject.activeSelf);
-        Assert.False(Btn(plane, "B2").interactable || Btn(plane, "B9").interactable);
+        Assert.False(Stage.Btn(plane, "B2").interactable || Stage.Btn(plane, "B9").interactable);
         Stage.Click(plane, "B2");
         Assert.False(items[1].gameObject.activeSelf);
 
         Stage.Click(plane, "B1");
         Assert.True(items[0].gameObject.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.Glutinousrice) && Playing(SoundTypeEnum.BaBaoFan_PutItem));
-        Assert.False(Btn(plane, "B1").interactable || Btn(plane, "B9").interactable);
-        Assert.True(Btn(plane, "B2").interactable);
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.Glutinousrice) && Stage.Playing(SoundTypeEnum.BaBaoFan_PutItem));
+        Assert.False(Stage.Btn(plane, "B1").interactable || Stage.Btn(plane, "B9").interactable);
+        Assert.True(Stage.Btn(plane, "B2").interactable);
+        Stage.NoExceptions();
     }
 
     /// <summary>4 ShenQiDeZhongCaoYao: the boy asks for help; a tapped herb is named by him and flies to his bag, whose icon appears with one get-item sound; a tap on the boy does nothing.</summary>
@@ -123,33 +122,33 @@ public class Lessons01To07Tests
         ShenQiDeZhaongCaoYao_Boy boy = null;
         Stage.StartLesson<ShenQiDeZhongCaoYao_ItemPlane>(CoursewareName.ShenQiDeZhongCaoYao, go =>
         {
-            Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset);
+            Stage.Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset);
             Stage.Button(go, "root/Bag/H1", typeof(SQDZCY_ItemButton), ButtonType.Type1Button);
             go.GetComponent<ShenQiDeZhongCaoYao_ItemPlane>().WinEffect = Stage.Node(go, "root/Win");
         }, look =>
         {
             herb = Stage.SceneItem<SQDZCY_Item>(look, "Herb", ButtonType.Type1Button);
             herb.transform.position = new Vector3(-2, 0, 0);
-            herb.ItemGO = Child(herb.transform, "Go").AddComponent<SQDZCY_ItemGo>();
+            herb.ItemGO = Stage.Child(herb.transform, "Go").AddComponent<SQDZCY_ItemGo>();
             boy = Stage.SceneItem<ShenQiDeZhaongCaoYao_Boy>(look, "Boy");
             boy.transform.position = new Vector3(2, 0, 0);
             boy.gameObject.AddComponent<Animator>();
-            Child(boy.transform, "BagPos", 0, 1);
+            Stage.Child(boy.transform, "BagPos", 0, 1);
         });
         GameObject icon = Stage.Plane<ShenQiDeZhongCaoYao_ItemPlane>().transform.Find("root/Bag/H1").gameObject;
         Assert.False(icon.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.SQDZCY_Help));
-        Host.RunUntil(() => !Playing(SoundTypeEnum.SQDZCY_Help));
+        Assert.True(Stage.Playing(SoundTypeEnum.SQDZCY_Help));
+        Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.SQDZCY_Help));
 
         Stage.Tap(herb);
-        Assert.True(Playing(SoundTypeEnum.SQDZCY_Chrysanthemum));
+        Assert.True(Stage.Playing(SoundTypeEnum.SQDZCY_Chrysanthemum));
         Assert.True(Host.RunUntil(() => icon.activeSelf));
         Assert.Single(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name.StartsWith("SQDZCY_GetItem"));
 
-        Host.RunUntil(() => !Playing(SoundTypeEnum.SQDZCY_Chrysanthemum));
+        Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.SQDZCY_Chrysanthemum));
         Stage.Tap(boy);
-        Assert.False(Playing(SoundTypeEnum.SQDZCY_PickItem) || Playing(SoundTypeEnum.SQDZCY_Help));
-        NoExceptions();
+        Assert.False(Stage.Playing(SoundTypeEnum.SQDZCY_PickItem) || Stage.Playing(SoundTypeEnum.SQDZCY_Help));
+        Stage.NoExceptions();
     }
 
     /// <summary>5 Cao: a tap on the ground grows grass there with its sound; the control button shows the stone (its sound a second later), clears the grass and locks itself.</summary>
@@ -157,10 +156,10 @@ public class Lessons01To07Tests
     public void Cao()
     {
         Cao_Item stone = null;
-        Stage.StartLesson<Cao_ItemPlane>(CoursewareName.Cao, go => Inspector(go, "ShowControlButton", true), look =>
+        Stage.StartLesson<Cao_ItemPlane>(CoursewareName.Cao, go => Stage.Inspector(go, "ShowControlButton", true), look =>
         {
             stone = Stage.SceneItem<Cao_Item>(look, "Stone");
-            GameObject ground = Child(look, "Ground", 0, -1);
+            GameObject ground = Stage.Child(look, "Ground", 0, -1);
             ground.transform.localScale = new Vector3(20, 1, 20);
             ground.AddComponent<BoxCollider>();
         }, new System.Collections.Generic.Dictionary<string, UnityEngine.Object> { ["Grass"] = Host.CreatePrefab(() => new GameObject("Grass")) });
@@ -170,14 +169,14 @@ public class Lessons01To07Tests
         TapAt(new Vector3(3, -0.5f, 0));
         GameObject grass = GameObject.Find("Grass(Clone)");
         Assert.Equal(3f, grass.transform.position.x, 1);
-        Assert.True(Playing(SoundTypeEnum.Cao_Grow));
+        Assert.True(Stage.Playing(SoundTypeEnum.Cao_Grow));
 
         Stage.Click(plane, "ControlButton");
         Assert.True(stone.gameObject.activeSelf);
-        Assert.False(grass.activeSelf || Btn(plane, "ControlButton").interactable);
+        Assert.False(grass.activeSelf || Stage.Btn(plane, "ControlButton").interactable);
         Host.RunSeconds(1.05f);
-        Assert.True(Playing(SoundTypeEnum.Cao_Stone));
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.Cao_Stone));
+        Stage.NoExceptions();
     }
 
     /// <summary>6 DengGuanQueLou: a tapped place shows its model, its picture and its narration; a tap on nothing slides the picture out.</summary>
@@ -186,27 +185,26 @@ public class Lessons01To07Tests
     {
         GameObject place = null;
         DGQL_Item model = null;
-        Stage.StartLesson<DGQL_ItemPlane>(CoursewareName.DengGuanQueLou, go => Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset), look =>
+        Stage.StartLesson<DGQL_ItemPlane>(CoursewareName.DengGuanQueLou, go => Stage.Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset), look =>
         {
-            place = Child(look, "Birthplace");
+            place = Stage.Child(look, "Birthplace");
             place.AddComponent<BoxCollider>();
-            model = Child(place.transform, "Model").AddComponent<DGQL_Item>();
+            model = Stage.Child(place.transform, "Model").AddComponent<DGQL_Item>();
             model.ButtonType = ButtonType.Type2Button;
         });
-        PicPanel();
         Assert.False(model.gameObject.activeSelf);
 
         Stage.Tap(place.transform);
         Assert.True(model.gameObject.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.DGQL_Birthplace));
+        Assert.True(Stage.Playing(SoundTypeEnum.DGQL_Birthplace));
         Transform frame = Assert.Single(Stage.Open<PicPlane>()).transform.Find("root/picFrame");
         Assert.StartsWith("Birthplace", frame.Find("pic").GetComponent<Image>().sprite.name);
 
-        Host.RunUntil(() => !Playing(SoundTypeEnum.DGQL_Birthplace));
+        Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.DGQL_Birthplace));
         TapAt(new Vector3(0, 20, 0));
         Host.RunSeconds(0.6f);
         Assert.Equal(-1200f, frame.localPosition.x, 1);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>7 GuiTuSaiPao: the control button starts the race and locks itself; the hare falls asleep, a tap wakes him, and his finish shows the win effect with its sound.</summary>
@@ -216,12 +214,12 @@ public class Lessons01To07Tests
         GTSP_TuZi hare = null;
         Stage.StartLesson<GTSP_ItemPlane>(CoursewareName.GuiTuSaiPao, go =>
         {
-            Inspector(go, "ShowControlButton", true);
+            Stage.Inspector(go, "ShowControlButton", true);
             (go.GetComponent<GTSP_ItemPlane>().WinEffect = Stage.Node(go, "root/Win")).SetActive(false);
         }, look =>
         {
             hare = Racer<GTSP_TuZi>(look, "tu", 10, 0, -5, -4, -3, 1.5f);
-            hare.SleepEffect = Child(hare.transform, "Zzz");
+            hare.SleepEffect = Stage.Child(hare.transform, "Zzz");
             hare.SleepTime = 0.3f;
             hare.MoveAudio = hare.gameObject.AddComponent<AudioSource>();
             hare.TanQiAudio = hare.gameObject.AddComponent<AudioSource>();
@@ -233,7 +231,7 @@ public class Lessons01To07Tests
         GameObject win = plane.transform.Find("root/Win").gameObject;
 
         Stage.Click(plane, "ControlButton");
-        Assert.False(Btn(plane, "ControlButton").interactable);
+        Assert.False(Stage.Btn(plane, "ControlButton").interactable);
         Assert.True(Host.RunUntil(() => hare.Sleep, 2));
         Assert.True(hare.SleepEffect.activeSelf);
         Host.RunFrames(5);
@@ -242,8 +240,8 @@ public class Lessons01To07Tests
         Stage.Tap(hare);
         Assert.False(hare.Sleep);
         Assert.True(Host.RunUntil(() => win.activeSelf, 2));
-        Assert.True(hare.End && Playing(SoundTypeEnum.GTSP_Win));
-        NoExceptions();
+        Assert.True(hare.End && Stage.Playing(SoundTypeEnum.GTSP_Win));
+        Stage.NoExceptions();
     }
 
     /// <summary>A racer at GuiTuSaiPao/name, at x0 on row z, with waypoints at the given x.</summary>
@@ -253,59 +251,13 @@ public class Lessons01To07Tests
         racer.transform.position = new Vector3(x0, 0, z);
         racer.gameObject.AddComponent<Animator>();
         racer.Speed = speed;
-        racer.MovePos = Array.ConvertAll(xs, x => Child(look, name + x, x, 0, z).transform);
+        racer.MovePos = Array.ConvertAll(xs, x => Stage.Child(look, name + x, x, 0, z).transform);
         return racer;
     }
 
     /// <summary>Taps the screen where a world point shows.</summary>
     static void TapAt(Vector3 point)
     {
-        Stage.Tap(Child(null, "Point", point.x, point.y, point.z).transform);
-    }
-
-    static GameObject Child(Transform parent, string name, float x = 0, float y = 0, float z = 0)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        go.transform.localPosition = new Vector3(x, y, z);
-        return go;
-    }
-
-    /// <summary>The PicPlane prefab: the sliding frame and its image.</summary>
-    static void PicPanel()
-    {
-        Stage.Panel<PicPlane>(UIType.PicPlane, (go, plane) => Stage.Node(go, "root/picFrame/pic", typeof(Image)));
-    }
-
-    /// <summary>Item buttons B1..Bn of the given type, ButtonType Type1..Typen, under DownLeftButton.</summary>
-    static GameObject[] Buttons(GameObject panel, Type type, int count)
-    {
-        GameObject[] buttons = new GameObject[count];
-        for (int i = 0; i < count; i++)
-            buttons[i] = Stage.Button(panel, "root/Button/DownLeftButton/B" + (i + 1), type, ButtonType.Type1Button + i);
-        return buttons;
-    }
-
-    /// <summary>Sets a private inspector field of the panel prefab's ItemTooltipPlane.</summary>
-    static void Inspector(GameObject panel, string field, object value)
-    {
-        typeof(ItemTooltipPlane).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find("root/Button/DownLeftButton/" + name).GetComponent<Button>();
-    }
-
-    /// <summary>Stage.Playing, also for a clip copied from Resources (named "(Clone)").</summary>
-    static bool Playing(SoundTypeEnum sound)
-    {
-        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name.Replace("(Clone)", "") == sound.ToString());
-    }
-
-    static void NoExceptions()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.TapScreen(GameManager.Instance.d3Camera.WorldToScreenPoint(point));
     }
 }

@@ -39,11 +39,7 @@ public class Lessons08To13Tests
         Stage.Click(plane, "root/Button/LeftButton/Up");
         Assert.Equal(4f, gong.transform.localEulerAngles.z, 3);
         // The shot is a tap that the lesson camera sees as a miss, raycast again through the bow's camera.
-        Host.SetMousePosition(gong.GetComponentInParent<Camera>().WorldToScreenPoint(gong.transform.position));
-        Host.PressMouse(0);
-        Host.RunFrames(1);
-        Host.ReleaseMouse(0);
-        Host.RunFrames(1);
+        Stage.TapScreen(gong.GetComponentInParent<Camera>().WorldToScreenPoint(gong.transform.position));
         Assert.True(gong.GetComponent<Animator>().GetBool("Shot") && Stage.Playing(SoundTypeEnum.HYSR_Pull));
         Assert.False(up.interactable);
 
@@ -82,7 +78,7 @@ public class Lessons08To13Tests
         HedgehogTeam.EasyTouch.QuickSwipe swipe = null;
         Stage.StartLesson<SMG1_ItemPlane>(CoursewareName.SiMaGuang1, go =>
         {
-            Buttons(go, typeof(SMG1_ItemButton), 2);
+            Stage.Buttons(go, typeof(SMG1_ItemButton), 2);
             Stage.Inspector(go, "ShowLookButton", true);
         }, look =>
         {
@@ -180,7 +176,7 @@ public class Lessons08To13Tests
         JinFuTou_FuTou axe = null;
         Stage.StartLesson<JinFuTouYinFuTouPlane>(CoursewareName.JinFuTouYinFuTou, go =>
         {
-            foreach (GameObject b in Buttons(go, typeof(JinFuTou_ItemButton), 3))
+            foreach (GameObject b in Stage.Buttons(go, typeof(JinFuTou_ItemButton), 3))
                 b.GetComponent<Button>().interactable = false;
         }, look =>
         {
@@ -200,11 +196,11 @@ public class Lessons08To13Tests
         Host.RunSeconds(2.1f);
         Assert.True(Stage.Playing(SoundTypeEnum.JinFuTou_Help));
         Host.RunSeconds(3f);
-        Assert.True(Btn(plane, "B1").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable);
 
         Stage.Click(plane, "B1");
         Assert.True(axe.GetComponent<Animator>().GetBool("Jin") && boy.GetComponent<Animator>().GetBool("Talk"));
-        Assert.False(Btn(plane, "B3").interactable || boy.TieFuTou.activeSelf);
+        Assert.False(Stage.Btn(plane, "B3").interactable || boy.TieFuTou.activeSelf);
         Host.RunSeconds(1.1f);
         Assert.True(Stage.Playing(SoundTypeEnum.JinFuTou_IsNotMy));
         Host.RunSeconds(4f);
@@ -213,23 +209,9 @@ public class Lessons08To13Tests
         Stage.NoExceptions();
     }
 
-    /// <summary>Item buttons B1..Bn of the given type, ButtonType Type1..Typen, under DownLeftButton.</summary>
-    static GameObject[] Buttons(GameObject panel, Type type, int count)
-    {
-        GameObject[] buttons = new GameObject[count];
-        for (int i = 0; i < count; i++)
-            buttons[i] = Stage.Button(panel, "root/Button/DownLeftButton/B" + (i + 1), type, ButtonType.Type1Button + i);
-        return buttons;
-    }
-
     static void Scroll(float y)
     {
         Host.SetScroll(new Vector2(0, y));
         Host.RunFrames(1);
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find("root/Button/DownLeftButton/" + name).GetComponent<Button>();
     }
 }

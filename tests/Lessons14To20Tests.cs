@@ -1,7 +1,5 @@
 using System;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Lessons 14–20, each started in PackageMateril mode and worked through its panel buttons and 3-D taps.</summary>
@@ -28,14 +26,14 @@ public class Lessons14To20Tests
         Assert.Equal(new[] { false, true, false, true }, Shown(items));
         Assert.True(On(plane, "Rat"));
         Assert.False(On(plane, "Ox"));
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>TieNianHua: a display with its music and a locked camera; its own manager takes the reset.</summary>
     [Fact]
     public void TieNianHua()
     {
-        Stage.StartLesson<TieNianHuaPlane>(CoursewareName.TieNianHua, go => Flag(go, "ShowResetButton"), t => { });
+        Stage.StartLesson<TieNianHuaPlane>(CoursewareName.TieNianHua, go => Stage.Inspector(go, "ShowResetButton", true), t => { });
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.BGM_TieNianHua)));
         TP_Camera camera = GameManager.Instance.d3Camera.GetComponent<TP_Camera>();
         Drag(new Vector3(100, 100, 0), new Vector3(500, 300, 0));
@@ -43,7 +41,7 @@ public class Lessons14To20Tests
 
         Stage.Click(Stage.Plane<TieNianHuaPlane>(), "ReSetButton");
         Assert.False(Stage.Logged("还没有创建"));
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>XiaoLiYuYueLongMen: a tap sends every carp to the centre, where each leaps and lands.</summary>
@@ -58,7 +56,7 @@ public class Lessons14To20Tests
         Assert.All(fish, f => Assert.True(f.IsClick));
         Assert.True(Host.RunUntil(() => Array.TrueForAll(fish, f => !f.IsClick)));
         Assert.All(fish, f => Assert.True(f.GetComponent<Animator>().GetBool("Jump")));
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>XueZuoXiaoZhongYi: a tool dragged onto the wrong box snaps back with ✗; onto its box it says its name and goes in.</summary>
@@ -67,7 +65,7 @@ public class Lessons14To20Tests
     {
         XiaozhongYi_Item tool = null;
         XiaoZhongYi_Box west = null, tcm = null;
-        Stage.StartLesson<XiaoZhongYiPlane>(CoursewareName.XueZuoXiaoZhongYi, go => Flag(go, "ShowResetButton"), t =>
+        Stage.StartLesson<XiaoZhongYiPlane>(CoursewareName.XueZuoXiaoZhongYi, go => Stage.Inspector(go, "ShowResetButton", true), t =>
         {
             tool = Stage.SceneItem<XiaozhongYi_Item>(t, "Tools/Knife", ButtonType.Type1Button);
             tool.ItemType = ItemType.One;
@@ -93,7 +91,7 @@ public class Lessons14To20Tests
         Stage.Click(Stage.Plane<XiaoZhongYiPlane>(), "ReSetButton");
         Assert.True(tool.gameObject.activeSelf);
         Assert.False(tool.BoxItem.activeSelf);
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>XueBaiNian: tapping the boy or the girl starts their talk, New-Year greeting and picture.</summary>
@@ -101,8 +99,7 @@ public class Lessons14To20Tests
     public void XueBaiNian()
     {
         XueBaiNian_Item boy = null, girl = null;
-        Stage.StartLesson<XueBaiNianPlane>(CoursewareName.XueBaiNian,
-            go => Stage.Panel<PicPlane>(UIType.PicPlane, (p, _) => Stage.Node(p, "root/picFrame/pic", typeof(Image))),
+        Stage.StartLesson<XueBaiNianPlane>(CoursewareName.XueBaiNian, null,
             t => { boy = Child(t, "Boy", ButtonType.Type1Button, -1); girl = Child(t, "Girl", ButtonType.Type2Button, 1); });
 
         Stage.Tap(boy);
@@ -112,7 +109,7 @@ public class Lessons14To20Tests
         Stage.Tap(girl);
         Assert.True(girl.GetComponent<Animator>().GetBool("Talk"));
         Assert.True(Stage.Playing(SoundTypeEnum.XueBaiNian_Girl));
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>ZiLuRanBu: a colour button locks the buttons, recolours the vat, dips and dyes the cloth with a splash; reset undoes it.</summary>
@@ -124,7 +121,7 @@ public class Lessons14To20Tests
         {
             Stage.Button(go, Left + "Red", typeof(ZiLuRanBu_ItemButton), ButtonType.Type1Button).GetComponent<ItemButton>().ResetTime = 100;
             Stage.Button(go, Left + "Blue", typeof(ZiLuRanBu_ItemButton), ButtonType.Type2Button).GetComponent<ItemButton>().ResetTime = 100;
-            Flag(go, "ShowResetButton");
+            Stage.Inspector(go, "ShowResetButton", true);
         }, t => vat = Vat(t));
         ZiLuRanBuPlane plane = Stage.Plane<ZiLuRanBuPlane>();
 
@@ -140,7 +137,7 @@ public class Lessons14To20Tests
         Assert.True(On(plane, "Red") && On(plane, "Blue"));
         Assert.False(vat.WaterEffect.activeSelf);
         Assert.Same(vat.WaterTexture[0], vat.WaterRender.material.mainTexture);
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>MinNong: the steps go in order; each shows its model and narration and unlocks the next button.</summary>
@@ -164,7 +161,7 @@ public class Lessons14To20Tests
         Stage.Click(plane, "Peel");
         Assert.Equal(new[] { false, true }, Shown(steps));
         Assert.True(Stage.Playing(SoundTypeEnum.MinNong_QuPi));
-        NoException();
+        Stage.NoExceptions();
     }
 
     const string Left = "root/Button/DownLeftButton/";
@@ -222,12 +219,6 @@ public class Lessons14To20Tests
         return step;
     }
 
-    /// <summary>Sets an ItemTooltipPlane inspector flag of the panel prefab.</summary>
-    static void Flag(GameObject panel, string field)
-    {
-        typeof(ItemTooltipPlane).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel.GetComponent<ItemTooltipPlane>(), true);
-    }
-
     static void Drag(Vector3 from, Vector3 to)
     {
         Host.SetMousePosition(from);
@@ -251,11 +242,6 @@ public class Lessons14To20Tests
 
     static bool On(Component panel, string button)
     {
-        return panel.transform.Find(Left + button).GetComponent<Button>().interactable;
-    }
-
-    static void NoException()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        return Stage.Btn(panel, button).interactable;
     }
 }

@@ -12,11 +12,11 @@ public class Lessons21To26Tests
     {
         Stage.StartLesson<ZhongGuoHongPlane>(CoursewareName.ZhongGuoHong, null, null);
         Host.RunSeconds(1.5f);
-        Assert.True(Playing(SoundTypeEnum.BGM_ZhongGuoHong));
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_ZhongGuoHong));
         Assert.Equal(0f, Wheel());
         Drag();
         Assert.Equal(0f, Camera().mouseX);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>22 BaiNiaoChaoFeng: Look shows the birds, Control the phoenix and the fire place with its sound, Reset the bonfire; each sets the camera preset.</summary>
@@ -27,7 +27,7 @@ public class Lessons21To26Tests
         Stage.StartLesson<BaiNiaoChaoFengPlane>(CoursewareName.BaiNiaoChaoFeng, go =>
         {
             foreach (string show in new[] { "ShowLookButton", "ShowControlButton", "ShowResetButton" })
-                Inspector(go, show, true);
+                Stage.Inspector(go, show, true);
         }, look =>
         {
             birds = Stage.SceneItem<BaiNiaoChaoFeng_Item>(look, "Scene/Birds", ButtonType.Type1Button);
@@ -55,7 +55,7 @@ public class Lessons21To26Tests
         Stage.Click(plane, "ReSetButton");
         Assert.Equal(new[] { false, false, true }, Array.ConvertAll(new[] { birds, phoenix, fire }, i => i.gameObject.activeSelf));
         Assert.True(fire.Dahuo.activeSelf);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>23 HuoBaJie: a tapped stop sounds the horn, brings the bus and its talking person with a picture; Reset stops that bus, and another stop can be tapped.</summary>
@@ -63,7 +63,7 @@ public class Lessons21To26Tests
     public void HuoBaJie()
     {
         HuoBaJie_Item[] stops = new HuoBaJie_Item[2];
-        Stage.StartLesson<HuoBaJiePlane>(CoursewareName.HuoBaJie, go => Inspector(go, "ShowResetButton", true), look =>
+        Stage.StartLesson<HuoBaJiePlane>(CoursewareName.HuoBaJie, go => Stage.Inspector(go, "ShowResetButton", true), look =>
         {
             for (int i = 0; i < 2; i++)
             {
@@ -77,16 +77,15 @@ public class Lessons21To26Tests
                 stop.PicPath = "Stop" + i;
             }
         });
-        Stage.Panel<PicPlane>(UIType.PicPlane, (go, p) => Stage.Node(go, "root/picFrame/pic", typeof(Image)));
         HuoBaJiePlane plane = Stage.Plane<HuoBaJiePlane>();
 
         Stage.Tap(stops[0]);
-        Assert.True(Playing(SoundTypeEnum.HuoBaJie_DuDu));
+        Assert.True(Stage.Playing(SoundTypeEnum.HuoBaJie_DuDu));
         Host.RunSeconds(1.05f);
         Assert.True(stops[0].BusAnimator.GetBool("Come"));
         Host.RunSeconds(1f);
         Assert.True(stops[0].People.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.HuoBaJie_DaiZhu));
+        Assert.True(Stage.Playing(SoundTypeEnum.HuoBaJie_DaiZhu));
         Assert.StartsWith("Stop0", Stage.Plane<PicPlane>().transform.Find("root/picFrame/pic").GetComponent<Image>().sprite.name);
 
         Stage.Click(plane, "ReSetButton");
@@ -96,8 +95,8 @@ public class Lessons21To26Tests
         Stage.Tap(stops[1]);
         Host.RunSeconds(2.05f);
         Assert.True(stops[1].People.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.HuoBaJie_MiaoZhu));
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.HuoBaJie_MiaoZhu));
+        Stage.NoExceptions();
     }
 
     /// <summary>24 JingJuLianPu: a display of opera masks with its own music and a free camera that the drag turns and the wheel zooms.</summary>
@@ -106,11 +105,11 @@ public class Lessons21To26Tests
     {
         Stage.StartLesson<LianPuPlane>(CoursewareName.JingJuLianPu, null, null);
         Host.RunSeconds(1.5f);
-        Assert.True(Playing(SoundTypeEnum.BGM_LianPu));
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_LianPu));
         Assert.Equal(1f, Wheel());
         Drag();
         Assert.NotEqual(0f, Camera().mouseX);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>25 QingHuaCi: a pattern button retextures the vase and narrates it; the other patterns wait for the narration; Reset brings back the plain vase.</summary>
@@ -120,7 +119,7 @@ public class Lessons21To26Tests
         QingHuaCi_Item vase = null;
         Stage.StartLesson<QingHuaCiPlane>(CoursewareName.QingHuaCi, go =>
         {
-            Inspector(go, "ShowResetButton", true);
+            Stage.Inspector(go, "ShowResetButton", true);
             for (int i = 1; i <= 4; i++)
                 Stage.Button(go, "root/Button/DownLeftButton/P" + i, typeof(QingHuaCi_ItemButton), (ButtonType)i);
         }, look =>
@@ -135,19 +134,19 @@ public class Lessons21To26Tests
 
         Stage.Click(plane, "P1");
         Assert.Same(vase.texture2Ds[1], vase.Renderer.material.mainTexture);
-        Assert.True(Playing(SoundTypeEnum.QingHuaCi_ChanZhiHuaHui));
+        Assert.True(Stage.Playing(SoundTypeEnum.QingHuaCi_ChanZhiHuaHui));
         Stage.Click(plane, "P3");
         Assert.Same(vase.texture2Ds[1], vase.Renderer.material.mainTexture);
 
-        Assert.True(Host.RunUntil(() => !Playing(SoundTypeEnum.QingHuaCi_ChanZhiHuaHui)));
+        Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.QingHuaCi_ChanZhiHuaHui)));
         Stage.Click(plane, "P3");
         Assert.Same(vase.texture2Ds[3], vase.Renderer.material.mainTexture);
-        Assert.True(Playing(SoundTypeEnum.QingHuaCi_JuanCaoWen));
+        Assert.True(Stage.Playing(SoundTypeEnum.QingHuaCi_JuanCaoWen));
 
-        Assert.True(Host.RunUntil(() => !Playing(SoundTypeEnum.QingHuaCi_JuanCaoWen)));
+        Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.QingHuaCi_JuanCaoWen)));
         Stage.Click(plane, "ReSetButton");
         Assert.Same(vase.texture2Ds[0], vase.Renderer.material.mainTexture);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>26 SunWuKong: the cloud button swaps Wukong for his cloud for a while (taps wait); then a tap on him changes him into something else.</summary>
@@ -173,23 +172,23 @@ public class Lessons21To26Tests
         SunWuKongPlane plane = Stage.Plane<SunWuKongPlane>();
 
         Stage.Click(plane, "Cloud");
-        Assert.True(Playing(SoundTypeEnum.SunWuKong_Yun));
+        Assert.True(Stage.Playing(SoundTypeEnum.SunWuKong_Yun));
         Host.RunSeconds(1.05f);
         Assert.True(wukong.CloudWuKong.activeSelf);
         Assert.False(wukong.ShowWuKong.activeSelf);
         Assert.True(wukong.ShowWuKongAnimator.GetBool("Atk"));
         Stage.Tap(wukong);
-        Assert.False(Playing(SoundTypeEnum.SunWuKong_Change));
+        Assert.False(Stage.Playing(SoundTypeEnum.SunWuKong_Change));
 
         Host.RunSeconds(2.5f);
         Assert.False(wukong.CloudWuKong.activeSelf);
         Assert.True(wukong.ShowWuKong.activeSelf);
         Stage.Tap(wukong);
-        Assert.True(Playing(SoundTypeEnum.SunWuKong_Change));
+        Assert.True(Stage.Playing(SoundTypeEnum.SunWuKong_Change));
         Host.RunSeconds(0.55f);
         Assert.False(wukong.ShowWuKong.activeSelf);
         Assert.Contains(wukong.ClickChangeItem, c => c.activeSelf);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     static TP_Camera Camera()
@@ -216,23 +215,5 @@ public class Lessons21To26Tests
         Host.RunFrames(1);
         Host.ReleaseMouse(0);
         Host.RunFrames(1);
-    }
-
-    /// <summary>Sets a private inspector field of the panel prefab's ItemTooltipPlane.</summary>
-    static void Inspector(GameObject panel, string field, object value)
-    {
-        typeof(ItemTooltipPlane).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
-    }
-
-    /// <summary>Stage.Playing, also for a clip copied from Resources (named "(Clone)").</summary>
-    static bool Playing(SoundTypeEnum sound)
-    {
-        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name.Replace("(Clone)", "") == sound.ToString());
-    }
-
-    static void NoExceptions()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
     }
 }

@@ -1,29 +1,16 @@
 using System;
-using System.Reflection;
 using HedgehogTeam.EasyTouch;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Lessons 27 to 33, each started in PackageMateril mode and driven through its panel and 3-D taps.</summary>
 public class Lessons27To33Tests
 {
-    /// <summary>Sets an inspector flag of the panel prefab (ShowSoundButton, ShowResetButton, ...).</summary>
-    static void Flag(GameObject panel, string name)
-    {
-        typeof(ItemTooltipPlane).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel.GetComponent<ItemTooltipPlane>(), true);
-    }
-
     static Animator Animated(Transform parent, string path, string state)
     {
         Animator animator = Stage.Node(parent.gameObject, path, typeof(Animator)).GetComponent<Animator>();
         animator.Play(state);
         return animator;
-    }
-
-    static void NoException()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
     }
 
     /// <summary>YongE: the sing, paddle and flap buttons set the goose's animation, lock its swipe and set the camera preset.</summary>
@@ -52,7 +39,7 @@ public class Lessons27To33Tests
         Assert.True(animator.GetBool("isHua"));
         Host.RunSeconds(5.1f);
         Assert.False(animator.GetBool("isHua"));
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>WuGangFaGui: a display with its music; the song button sings both songs in turn, and a reset finds the lesson's manager.</summary>
@@ -61,8 +48,8 @@ public class Lessons27To33Tests
     {
         Stage.StartLesson<WuGangFaGuiPlane>(CoursewareName.WuGangFaGui, go =>
         {
-            Flag(go, "ShowSoundButton");
-            Flag(go, "ShowResetButton");
+            Stage.Inspector(go, "ShowSoundButton", true);
+            Stage.Inspector(go, "ShowResetButton", true);
         }, null);
         WuGangFaGuiPlane plane = Stage.Plane<WuGangFaGuiPlane>();
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.BGM_WuGangFaGui), 2f));
@@ -72,7 +59,7 @@ public class Lessons27To33Tests
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.WuGangFaGui_Song), 2f));
         Stage.Click(plane, "ReSetButton");
         Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Error);
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>HouZiLaoYue: a tap on the water starts a ripple that fades out; a new tap restarts it.</summary>
@@ -95,7 +82,7 @@ public class Lessons27To33Tests
         Stage.Tap(water);
         Assert.InRange(material.GetFloat("_Distortion"), 4.9f, 5f);
         Assert.True(Host.RunUntil(() => material.GetFloat("_Distortion") == 0f, 11f));
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>MeiHua: taps on a branch put plum blossoms at the tapped point, two per branch; reset takes them away.</summary>
@@ -103,7 +90,7 @@ public class Lessons27To33Tests
     public void MeiHua()
     {
         MeiHua_Item branch = null;
-        Stage.StartLesson<MeiHuaPlane>(CoursewareName.MeiHua, go => Flag(go, "ShowResetButton"), look =>
+        Stage.StartLesson<MeiHuaPlane>(CoursewareName.MeiHua, go => Stage.Inspector(go, "ShowResetButton", true), look =>
         {
             Stage.Node(look.gameObject, "MeiHua");
             branch = Stage.SceneItem<MeiHua_Item>(look, "Branch");
@@ -119,7 +106,7 @@ public class Lessons27To33Tests
         Stage.Click(Stage.Plane<MeiHuaPlane>(), "ReSetButton");
         Assert.Equal(0, blossoms());
         Assert.True(branch.GetComponent<BoxCollider>().enabled);
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>BaiJiaXing: next opens the book and writes the first twenty surnames, then turns to the next page; reset closes it.</summary>
@@ -129,7 +116,7 @@ public class Lessons27To33Tests
         BaiJiaXing_Item book = null;
         Stage.StartLesson<BaiJiaXingPlane>(CoursewareName.BaiJiaXing, go =>
         {
-            Flag(go, "ShowResetButton");
+            Stage.Inspector(go, "ShowResetButton", true);
             Stage.Button(go, "root/Button/DownLeftButton/Prev", typeof(BaiJiaXing_ItemButton), ButtonType.Type1Button);
             Stage.Button(go, "root/Button/DownLeftButton/Next", typeof(BaiJiaXing_ItemButton), ButtonType.Type2Button);
         }, look =>
@@ -141,16 +128,15 @@ public class Lessons27To33Tests
                 Stage.Node(book.gameObject, "Text/" + i, typeof(TextMesh));
         });
         BaiJiaXingPlane plane = Stage.Plane<BaiJiaXingPlane>();
-        Func<string, Button> button = name => plane.transform.Find("root/Button/DownLeftButton/" + name).GetComponent<Button>();
         TextMesh first = book.transform.Find("Text/0").GetComponent<TextMesh>();
 
         Stage.Click(plane, "Next");
-        Assert.False(button("Next").interactable);
+        Assert.False(Stage.Btn(plane, "Next").interactable);
         Host.RunSeconds(1.1f);
         Assert.True(book.Animation.IsPlaying("open") && Stage.Playing(SoundTypeEnum.BaiJiXing_OpenBook));
         Host.RunSeconds(1f);
         Assert.Equal("李", first.text);
-        Assert.True(button("Prev").interactable && button("ReSetButton").interactable);
+        Assert.True(Stage.Btn(plane, "Prev").interactable && Stage.Btn(plane, "ReSetButton").interactable);
         Stage.Click(plane, "Next");
         Assert.True(book.Animation.IsPlaying("fankai1") && Stage.Playing(SoundTypeEnum.BaiJiaXing_Change));
         Host.RunSeconds(1.4f);
@@ -160,9 +146,9 @@ public class Lessons27To33Tests
         Assert.True(book.Animation.IsPlaying("open2"));
         Assert.Equal("", first.text);
         Host.RunSeconds(2.1f);
-        Assert.False(button("Prev").interactable || button("ReSetButton").interactable);
-        Assert.True(button("Next").interactable);
-        NoException();
+        Assert.False(Stage.Btn(plane, "Prev").interactable || Stage.Btn(plane, "ReSetButton").interactable);
+        Assert.True(Stage.Btn(plane, "Next").interactable);
+        Stage.NoExceptions();
     }
 
     /// <summary>DuiChengDeBeiJingCheng: each press of the control button shows or hides the symmetry axis.</summary>
@@ -170,7 +156,7 @@ public class Lessons27To33Tests
     public void DuiChengDeBeiJingCheng()
     {
         GameObject line = null;
-        Stage.StartLesson<DuiChengDeBeiJingChengPlane>(CoursewareName.DuiChengDeBeiJingCheng, go => Flag(go, "ShowControlButton"), look =>
+        Stage.StartLesson<DuiChengDeBeiJingChengPlane>(CoursewareName.DuiChengDeBeiJingCheng, go => Stage.Inspector(go, "ShowControlButton", true), look =>
         {
             DuiChengDeBeiJingCheng_Item city = Stage.SceneItem<DuiChengDeBeiJingCheng_Item>(look, "Scene/对称的北京城");
             city.Line = line = Stage.Node(city.gameObject, "Line");
@@ -182,7 +168,7 @@ public class Lessons27To33Tests
         Assert.True(line.activeSelf);
         Stage.Click(plane, "ControlButton");
         Assert.False(line.activeSelf);
-        NoException();
+        Stage.NoExceptions();
     }
 
     /// <summary>GuoGuoQuQu: a tap on the katydid or the cricket makes it talk in its own voice; a tap while a voice plays is ignored.</summary>
@@ -209,6 +195,6 @@ public class Lessons27To33Tests
         Stage.Tap(ququ);
         Assert.True(ququ.GetComponent<Animator>().GetBool("talk"));
         Assert.True(Stage.Playing(SoundTypeEnum.GuoGuoQuQu_QuQu));
-        NoException();
+        Stage.NoExceptions();
     }
 }

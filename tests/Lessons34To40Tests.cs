@@ -13,7 +13,7 @@ public class Lessons34To40Tests
         GuonianLa_Man[] men = new GuonianLa_Man[2];
         Stage.StartLesson<GuoNianLaPlane>(CoursewareName.GuoNianLa, go =>
         {
-            Buttons(go, typeof(GuoNianLa_ItemButton), 2);
+            Stage.Buttons(go, typeof(GuoNianLa_ItemButton), 2);
             go.GetComponent<GuoNianLaPlane>().ButtonTime = 2;
         }, look =>
         {
@@ -33,16 +33,16 @@ public class Lessons34To40Tests
         Host.RunFrames(1);
         Assert.True(men[1].gameObject.activeSelf);
         Assert.False(men[0].gameObject.activeSelf);
-        Assert.True(Playing(SoundTypeEnum.GuoNianLa_Hei) && Playing(SoundTypeEnum.GuoNianLa_NianShou));
-        Assert.False(Btn(plane, "B1").interactable);
+        Assert.True(Stage.Playing(SoundTypeEnum.GuoNianLa_Hei) && Stage.Playing(SoundTypeEnum.GuoNianLa_NianShou));
+        Assert.False(Stage.Btn(plane, "B1").interactable);
 
         Host.RunSeconds(2.1f);
-        Assert.True(Btn(plane, "B1").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable);
         Assert.True(men[0].gameObject.activeSelf);
         Assert.False(men[1].gameObject.activeSelf);
         Stage.Tap(men[0]);
-        Assert.True(Playing(SoundTypeEnum.GuoNianLa_Talk));
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.GuoNianLa_Talk));
+        Stage.NoExceptions();
     }
 
     /// <summary>35 HouZiXueYang: a tap on the monkey plays a trick and locks taps; the song button turns the music off and makes the monkey dance; a second click stops both and the music returns.</summary>
@@ -50,7 +50,7 @@ public class Lessons34To40Tests
     public void HouZiXueYang()
     {
         HouZiXueYang_Item monkey = null;
-        Stage.StartLesson<HouZiXueYangPlane>(CoursewareName.HouZiXueYang, go => Inspector(go, "ShowSoundButton", true), look =>
+        Stage.StartLesson<HouZiXueYangPlane>(CoursewareName.HouZiXueYang, go => Stage.Inspector(go, "ShowSoundButton", true), look =>
         {
             monkey = Stage.SceneItem<HouZiXueYang_Item>(look, "Scene/猴子_stand");
             monkey.gameObject.AddComponent<Animator>();
@@ -60,22 +60,22 @@ public class Lessons34To40Tests
 
         Stage.Tap(monkey);
         Assert.False(collider.enabled);
-        Assert.True(Playing(SoundTypeEnum.HouZiXueYang_DDT) || Playing(SoundTypeEnum.HuoZiXueYang_LLS)
-            || Playing(SoundTypeEnum.HouZiXueYang_PPS) || Playing(SoundTypeEnum.HouZiXueYang_DGG));
+        Assert.True(Stage.Playing(SoundTypeEnum.HouZiXueYang_DDT) || Stage.Playing(SoundTypeEnum.HuoZiXueYang_LLS)
+            || Stage.Playing(SoundTypeEnum.HouZiXueYang_PPS) || Stage.Playing(SoundTypeEnum.HouZiXueYang_DGG));
         Host.RunSeconds(2.6f);
         Assert.True(collider.enabled);
 
         Stage.Click(plane, "SoundButton");
         Host.RunFrames(1);
         Assert.True(Stage.Plane<MainPlane>().BGMStop);
-        Assert.True(Playing(SoundTypeEnum.HouZiXueYang_Song));
+        Assert.True(Stage.Playing(SoundTypeEnum.HouZiXueYang_Song));
         Assert.False(collider.enabled);
         Stage.Click(plane, "SoundButton");
-        Assert.False(Playing(SoundTypeEnum.HouZiXueYang_Song));
+        Assert.False(Stage.Playing(SoundTypeEnum.HouZiXueYang_Song));
         Assert.True(collider.enabled);
         Host.RunSeconds(1);
-        Assert.True(Playing(SoundTypeEnum.BGM_HouZiXueYang));
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_HouZiXueYang));
+        Stage.NoExceptions();
     }
 
     /// <summary>36 HuaMuLan: a button shows its scene's figures (Type2 shouts) and locks the buttons; after `time` the start figures return.</summary>
@@ -85,7 +85,7 @@ public class Lessons34To40Tests
         HuaMuLan_Item[] items = new HuaMuLan_Item[3];
         Stage.StartLesson<HuaLuManPlane>(CoursewareName.HuaMuLan, go =>
         {
-            Buttons(go, typeof(HuaMuLan_ItemButton), 2);
+            Stage.Buttons(go, typeof(HuaMuLan_ItemButton), 2);
             go.GetComponent<HuaLuManPlane>().time = 1;
         }, look =>
         {
@@ -97,15 +97,15 @@ public class Lessons34To40Tests
 
         Stage.Click(plane, "B2");
         Assert.Equal(new[] { false, false, true }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
-        Assert.True(Playing(SoundTypeEnum.HuaMuLan_Hei));
-        Assert.False(Btn(plane, "B1").interactable);
+        Assert.True(Stage.Playing(SoundTypeEnum.HuaMuLan_Hei));
+        Assert.False(Stage.Btn(plane, "B1").interactable);
 
         Host.RunSeconds(1.1f);
         Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
-        Assert.True(Btn(plane, "B1").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable);
         Stage.Click(plane, "B1");
         Assert.True(items[1].gameObject.activeSelf);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>37 JingYeSi: the lamp button switches the lamp's two lights on in turn with a click sound, and off again.</summary>
@@ -113,7 +113,7 @@ public class Lessons34To40Tests
     public void JingYeSi()
     {
         GameObject[] lights = null;
-        Stage.StartLesson<JingYeSiPlane>(CoursewareName.JingYeSi, go => Buttons(go, typeof(JingYeSi_ItemButton), 1), look =>
+        Stage.StartLesson<JingYeSiPlane>(CoursewareName.JingYeSi, go => Stage.Buttons(go, typeof(JingYeSi_ItemButton), 1), look =>
         {
             JingYeSi_Item lamp = Stage.SceneItem<JingYeSi_Item>(look, "Scene/Light");
             lights = lamp.lights = new[] { new GameObject("l0"), new GameObject("l1") };
@@ -122,12 +122,12 @@ public class Lessons34To40Tests
         JingYeSiPlane plane = Stage.Plane<JingYeSiPlane>();
 
         Stage.Click(plane, "B1");
-        Assert.True(Playing(SoundTypeEnum.JingYeSi_Light));
+        Assert.True(Stage.Playing(SoundTypeEnum.JingYeSi_Light));
         Host.RunSeconds(0.7f);
         Assert.True(lights[0].activeSelf && lights[1].activeSelf);
         Stage.Click(plane, "B1");
         Assert.False(lights[0].activeSelf || lights[1].activeSelf);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>38 kongRongRangLi: a tap on the boy makes him talk and locks the buttons; the "yes" button then gives his answer and keeps only itself free.</summary>
@@ -137,7 +137,7 @@ public class Lessons34To40Tests
         KongRongRangLi_Item boy = null;
         Stage.StartLesson<KongRongRangLiPlane>(CoursewareName.kongRongRangLi, go =>
         {
-            foreach (GameObject b in Buttons(go, typeof(KongRongRangLi_ItemButton), 3))
+            foreach (GameObject b in Stage.Buttons(go, typeof(KongRongRangLi_ItemButton), 3))
                 b.GetComponent<ItemButton>().ResetTime = 2;
             go.GetComponent<KongRongRangLiPlane>().Time = 1;
         }, look =>
@@ -148,15 +148,15 @@ public class Lessons34To40Tests
         KongRongRangLiPlane plane = Stage.Plane<KongRongRangLiPlane>();
 
         Stage.Tap(boy);
-        Assert.True(Playing(SoundTypeEnum.KongRongRangLi_Talk));
-        Assert.False(Btn(plane, "B3").interactable);
+        Assert.True(Stage.Playing(SoundTypeEnum.KongRongRangLi_Talk));
+        Assert.False(Stage.Btn(plane, "B3").interactable);
 
         Host.RunSeconds(1.1f);
         Stage.Click(plane, "B3");
-        Assert.True(Playing(SoundTypeEnum.KongRongRangLi_Yes));
-        Assert.True(Btn(plane, "B3").interactable);
-        Assert.False(Btn(plane, "B1").interactable);
-        NoExceptions();
+        Assert.True(Stage.Playing(SoundTypeEnum.KongRongRangLi_Yes));
+        Assert.True(Stage.Btn(plane, "B3").interactable);
+        Assert.False(Stage.Btn(plane, "B1").interactable);
+        Stage.NoExceptions();
     }
 
     /// <summary>39 SanGeHeShang: a button shows its monks' scene with narration and locks buttons and reset for ResetTime; reset brings back the start scene.</summary>
@@ -166,9 +166,9 @@ public class Lessons34To40Tests
         SanGeHeShang_Item[] items = new SanGeHeShang_Item[3];
         Stage.StartLesson<SanGeHeShangPlane>(CoursewareName.SanGeHeShang, go =>
         {
-            Inspector(go, "ShowResetButton", true);
-            Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset);
-            foreach (GameObject b in Buttons(go, typeof(SanGeHeShang_ItemButton), 2))
+            Stage.Inspector(go, "ShowResetButton", true);
+            Stage.Inspector(go, "StartEnterType", ItemTooltipPlane.FuncyionButton.Reset);
+            foreach (GameObject b in Stage.Buttons(go, typeof(SanGeHeShang_ItemButton), 2))
                 b.GetComponent<ItemButton>().ResetTime = 1;
         }, look =>
         {
@@ -177,19 +177,19 @@ public class Lessons34To40Tests
         });
         SanGeHeShangPlane plane = Stage.Plane<SanGeHeShangPlane>();
         Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
-        Assert.False(Btn(plane, "ReSetButton").interactable);
+        Assert.False(Stage.Btn(plane, "ReSetButton").interactable);
 
         Stage.Click(plane, "B2");
         Assert.Equal(new[] { false, false, true }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
-        Assert.True(Playing(SoundTypeEnum.SanGeHeShang_1));
-        Assert.False(Btn(plane, "B1").interactable || Btn(plane, "ReSetButton").interactable);
+        Assert.True(Stage.Playing(SoundTypeEnum.SanGeHeShang_1));
+        Assert.False(Stage.Btn(plane, "B1").interactable || Stage.Btn(plane, "ReSetButton").interactable);
 
         Host.RunSeconds(1.1f);
-        Assert.True(Btn(plane, "B1").interactable && Btn(plane, "ReSetButton").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable && Stage.Btn(plane, "ReSetButton").interactable);
         Stage.Click(plane, "ReSetButton");
         Assert.Equal(new[] { true, false, false }, Array.ConvertAll(items, i => i.gameObject.activeSelf));
-        Assert.False(Btn(plane, "ReSetButton").interactable);
-        NoExceptions();
+        Assert.False(Stage.Btn(plane, "ReSetButton").interactable);
+        Stage.NoExceptions();
     }
 
     /// <summary>40 YanErDaoLing: the control button sends the thief for the bell (Atk) and locks itself for `time`; a tap rings the bell and blocks taps for the bell's time.</summary>
@@ -199,7 +199,7 @@ public class Lessons34To40Tests
         YanErDaoLing_Item bell = null;
         Stage.StartLesson<YanErDaoLingPlane>(CoursewareName.YanErDaoLing, go =>
         {
-            Inspector(go, "ShowControlButton", true);
+            Stage.Inspector(go, "ShowControlButton", true);
             go.GetComponent<YanErDaoLingPlane>().time = 1;
         }, look =>
         {
@@ -212,45 +212,13 @@ public class Lessons34To40Tests
 
         Stage.Click(plane, "ControlButton");
         Assert.True(bell.GetComponent<Animator>().GetBool("Atk"));
-        Assert.False(Btn(plane, "ControlButton").interactable);
+        Assert.False(Stage.Btn(plane, "ControlButton").interactable);
         Stage.Tap(bell);
-        Assert.True(Playing(SoundTypeEnum.YanErDaoLing_ZhongChu));
+        Assert.True(Stage.Playing(SoundTypeEnum.YanErDaoLing_ZhongChu));
         Assert.False(bell.BoxCollider.enabled);
 
         Host.RunSeconds(1.1f);
-        Assert.True(bell.BoxCollider.enabled && Btn(plane, "ControlButton").interactable);
-        NoExceptions();
-    }
-
-    /// <summary>Item buttons B1..Bn of the given type, ButtonType Type1..Typen, under DownLeftButton.</summary>
-    static GameObject[] Buttons(GameObject panel, Type type, int count)
-    {
-        GameObject[] buttons = new GameObject[count];
-        for (int i = 0; i < count; i++)
-            buttons[i] = Stage.Button(panel, "root/Button/DownLeftButton/B" + (i + 1), type, ButtonType.Type1Button + i);
-        return buttons;
-    }
-
-    /// <summary>Sets a private inspector field of the panel prefab's ItemTooltipPlane.</summary>
-    static void Inspector(GameObject panel, string field, object value)
-    {
-        typeof(ItemTooltipPlane).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find("root/Button/DownLeftButton/" + name).GetComponent<Button>();
-    }
-
-    /// <summary>Stage.Playing, also for a clip copied from Resources (named "(Clone)").</summary>
-    static bool Playing(SoundTypeEnum sound)
-    {
-        return Array.Exists(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip != null && a.clip.name.Replace("(Clone)", "") == sound.ToString());
-    }
-
-    static void NoExceptions()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Assert.True(bell.BoxCollider.enabled && Stage.Btn(plane, "ControlButton").interactable);
+        Stage.NoExceptions();
     }
 }

@@ -25,15 +25,15 @@ public class Lessons41To46Tests
         Stage.Click(plane, "B1");
         Assert.True(sluice.Water.isPlaying && sluice.GetComponent<Animator>().GetBool("Down"));
         Assert.True(Stage.Playing(SoundTypeEnum.DaYuZhiShui_Water));
-        Assert.False(Btn(plane, "B1").interactable || Btn(plane, "B2").interactable);
+        Assert.False(Stage.Btn(plane, "B1").interactable || Stage.Btn(plane, "B2").interactable);
         Host.RunSeconds(1.1f);
-        Assert.True(Btn(plane, "B2").interactable && !Btn(plane, "B1").interactable);
+        Assert.True(Stage.Btn(plane, "B2").interactable && !Stage.Btn(plane, "B1").interactable);
 
         Stage.Click(plane, "B2");
         Assert.True(Stage.Playing(SoundTypeEnum.DaYuZhiShui_Water_Up) && sluice.GetComponent<Animator>().GetBool("Up"));
         Host.RunSeconds(2.2f);
         Assert.False(sluice.Water.isPlaying || Stage.Playing(SoundTypeEnum.DaYuZhiShui_Water));
-        Assert.True(Btn(plane, "B1").interactable && !Btn(plane, "B2").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable && !Stage.Btn(plane, "B2").interactable);
         NoExceptions();
     }
 
@@ -104,13 +104,13 @@ public class Lessons41To46Tests
 
         Stage.Click(plane, "B1");
         Assert.True(boy.GetBool("1") && Stage.Playing(SoundTypeEnum.FuQinHeTaDeErZiMen_YiGenKuaiZi));
-        Assert.False(Btn(plane, "B4").interactable);
+        Assert.False(Stage.Btn(plane, "B4").interactable);
         Host.RunSeconds(1.1f);
         Stage.Click(plane, "B4");
         Assert.True(boy.GetBool("4") && Stage.Playing(SoundTypeEnum.FuQinHeTaDeErZiMen_WanRen) && Stage.Playing(SoundTypeEnum.FuQinHeTaDeErZiMen_ZhangSheng));
         Host.RunSeconds(1.1f);
         Assert.False(boy.GetBool("4"));
-        Assert.True(Btn(plane, "B1").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable);
         NoExceptions();
     }
 
@@ -121,7 +121,7 @@ public class Lessons41To46Tests
         Animator[] flowers = null;
         Stage.StartLesson<ShuJieGePlane>(CoursewareName.ShuJiuGe, go =>
         {
-            Inspector(go, "ShowResetButton", true);
+            Stage.Inspector(go, "ShowResetButton", true);
             Stage.Panel<EffectPlane>(UIType.EffectPlane);
         }, look =>
         {
@@ -155,11 +155,11 @@ public class Lessons41To46Tests
         ZhongQiuYueLiangPlane plane = Stage.Plane<ZhongQiuYueLiangPlane>();
         Host.RunSeconds(1);
         Assert.Equal(30, light.transform.localEulerAngles.y, 1);
-        Assert.NotNull(Btn(plane, "B1").transform.Find("ButtonEffect"));
+        Assert.NotNull(Stage.Btn(plane, "B1").transform.Find("ButtonEffect"));
 
         Stage.Click(plane, "B2");
         Assert.True(Stage.Playing(SoundTypeEnum.ZhongQiuYueLiang_Button));
-        Assert.NotNull(Btn(plane, "B2").transform.Find("ButtonEffect"));
+        Assert.NotNull(Stage.Btn(plane, "B2").transform.Find("ButtonEffect"));
         Host.RunSeconds(1.3f);
         Assert.Equal(90, light.transform.localEulerAngles.y, 1);
         NoExceptions();
@@ -175,7 +175,7 @@ public class Lessons41To46Tests
         Stage.StartLesson<SiMaGuangZaGangPlane>(CoursewareName.SiMaGuangZaGang, go =>
         {
             Buttons(go, typeof(SiMaGuangZaGang_ItmeButton), 0, 1, 2);
-            Inspector(go, "ShowResetButton", true);
+            Stage.Inspector(go, "ShowResetButton", true);
             SiMaGuangZaGangPlane p = go.GetComponent<SiMaGuangZaGangPlane>();
             p.Effect = new Sprite[2];
             p.EffectImage = Stage.Node(go, "root/Effect", typeof(Image)).GetComponent<Image>();
@@ -197,14 +197,14 @@ public class Lessons41To46Tests
         Assert.False(sima.Stone.activeSelf || vat.Gang2.activeSelf);
 
         Stage.Click(plane, "B1");
-        Assert.True(sima.Stone.activeSelf && Btn(plane, "B2").interactable && !Btn(plane, "B1").interactable);
+        Assert.True(sima.Stone.activeSelf && Stage.Btn(plane, "B2").interactable && !Stage.Btn(plane, "B1").interactable);
         Stage.Click(plane, "B2");
         Assert.True(Stage.Playing(SoundTypeEnum.SiMaGuangZaGang_Hey) && sima.GetComponent<Animator>().GetBool("Shoot"));
         Host.RunSeconds(0.6f);
         Assert.True(vat.Gang2.activeSelf && !vat.Gang1.activeSelf && boy.GetBool("IsCrawl") && !boy.GetBool("IsDrown"));
 
         Stage.Click(plane, "ReSetButton");
-        Assert.True(vat.Gang1.activeSelf && boy.GetBool("IsDrown") && !sima.Stone.activeSelf && Btn(plane, "B1").interactable);
+        Assert.True(vat.Gang1.activeSelf && boy.GetBool("IsDrown") && !sima.Stone.activeSelf && Stage.Btn(plane, "B1").interactable);
         NoExceptions();
     }
 
@@ -215,18 +215,7 @@ public class Lessons41To46Tests
             Stage.Button(panel, Left + "B" + (i + 1), type, (ButtonType)types[i]).GetComponent<ItemButton>().ResetTime = resetTime;
     }
 
-    /// <summary>Sets a private inspector field of the panel prefab's ItemTooltipPlane.</summary>
-    static void Inspector(GameObject panel, string field, object value)
-    {
-        typeof(ItemTooltipPlane).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find(Left + name).GetComponent<Button>();
-    }
-
+    /// <summary>No exception and no error was logged.</summary>
     static void NoExceptions()
     {
         Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception || l.type == LogType.Error);

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
@@ -13,9 +12,8 @@ public class Lessons47To52Tests
     public void TianAnMen()
     {
         GameObject gate = null;
-        Stage.StartLesson<TianAnMenPlane>(CoursewareName.TianAnMen, go => Inspector(go, ("ShowSoundButton", true), ("showScaleButton", true)),
-            look => gate = Child(look, "ChengLou", 0, 0, 0, typeof(BoxCollider)));
-        PicPanel();
+        Stage.StartLesson<TianAnMenPlane>(CoursewareName.TianAnMen, go => Stage.Inspector(go, ("ShowSoundButton", true), ("showScaleButton", true)),
+            look => gate = Stage.Child(look, "ChengLou", 0, 0, 0, typeof(BoxCollider)));
         TianAnMenPlane plane = Stage.Plane<TianAnMenPlane>();
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.BGM_TianAnMen), 2f));
         TP_Camera camera = GameManager.Instance.d3Camera.GetComponent<TP_Camera>();
@@ -27,7 +25,7 @@ public class Lessons47To52Tests
         Assert.StartsWith("ChengLou", Picture());
         Stage.Click(plane, "SoundButton");
         Assert.True(Stage.Playing(SoundTypeEnum.TianAnMen_Song));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>48 FengChuiCheLun: a tap on a wheeled thing swaps the idle scene for its animation and loop sound, and after ShowTime the idle scene is back.</summary>
@@ -38,8 +36,8 @@ public class Lessons47To52Tests
         FengCHuiCheLun_ClickItem carClick = null, planeClick = null;
         Stage.StartLesson<FengChuiCheLunPlane>(CoursewareName.FengChuiCheLun, null, look =>
         {
-            idle = Child(look, "风吹车轮滚滚转/IdleItem").AddComponent<FengChuiChuLun_Item>();
-            FengChuiChuLun_Item shows = Child(look, "风吹车轮滚滚转/Animator").AddComponent<FengChuiChuLun_Item>();
+            idle = Stage.Child(look, "风吹车轮滚滚转/IdleItem").AddComponent<FengChuiChuLun_Item>();
+            FengChuiChuLun_Item shows = Stage.Child(look, "风吹车轮滚滚转/Animator").AddComponent<FengChuiChuLun_Item>();
             car = Animation(shows, "Car", ButtonType.Type4Button, idle);
             plane = Animation(shows, "Plane", ButtonType.Type5Button, idle);
             shows.items = new[] { car, plane };
@@ -58,12 +56,12 @@ public class Lessons47To52Tests
 
         Stage.Tap(planeClick);
         Assert.True(plane.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.FengChuiCheLun_PlaneFly));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     static FengChuiChuLun_Item Animation(FengChuiChuLun_Item parent, string name, ButtonType type, FengChuiChuLun_Item idle)
     {
-        FengChuiChuLun_Item item = Child(parent.transform, name).AddComponent<FengChuiChuLun_Item>();
+        FengChuiChuLun_Item item = Stage.Child(parent.transform, name).AddComponent<FengChuiChuLun_Item>();
         item.ButtonType = type;
         item.IdleItem = idle;
         item.ShowTime = 1;
@@ -82,7 +80,7 @@ public class Lessons47To52Tests
         }, look =>
         {
             fire = Stage.SceneItem<ZuanMuQuHuo_Item>(look, "Scene/钻木取火/Base");
-            fire.FireEffect = Child(fire.transform, "Fire");
+            fire.FireEffect = Stage.Child(fire.transform, "Fire");
             wood = Stage.SceneItem<ZuanMuQuHuo_Item>(look, "Scene/钻木取火/Wood", ButtonType.Type1Button);
             sun = Stage.SceneItem<ZuanMuQuHuo_Item>(look, "Scene/钻木取火/Sun", ButtonType.Type2Button);
             fire.ShowTime = wood.ShowTime = sun.ShowTime = 1;
@@ -92,7 +90,7 @@ public class Lessons47To52Tests
 
         Stage.Click(plane, "Wood");
         Assert.True(wood.gameObject.activeSelf && !sun.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.ZuanMuQuHuo_ByWood));
-        Assert.False(Btn(plane, "Sun").interactable || fire.FireEffect.activeSelf);
+        Assert.False(Stage.Btn(plane, "Sun").interactable || fire.FireEffect.activeSelf);
         Host.RunSeconds(1.1f);
         Assert.True(fire.FireEffect.activeSelf && !wood.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.ZuanMuQuHuo_FireOn));
         Host.RunSeconds(1f);
@@ -101,7 +99,7 @@ public class Lessons47To52Tests
         Stage.Click(plane, "Sun");
         Assert.True(sun.gameObject.activeSelf && !fire.FireEffect.activeSelf && Stage.Playing(SoundTypeEnum.ZuanMuQuHuo_BySun));
         Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.ZuanMuQuHuo_FireLoop), 2f));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>50 XiaoChaHu: buttons in order brew (PaoCha) and pour (DaoCha, with the pouring effect); the third resets and sings, and the song pours at 9.5 s; a tap on a part names it.</summary>
@@ -119,23 +117,23 @@ public class Lessons47To52Tests
                 Stage.Button(go, Left + "B" + i, typeof(XiaoChaHu_ItemButton), (ButtonType)i).GetComponent<ItemButton>().ResetTime = 1;
         }, look =>
         {
-            pot = Child(look, "Scene/Item").AddComponent<Animator>();
+            pot = Stage.Child(look, "Scene/Item").AddComponent<Animator>();
             Stage.SceneItem<XiaoChaHu_Item>(look, "Scene/Item");
             lid = Stage.SceneItem<XiaoChaHu_Item>(look, "Scene/HuGai", ButtonType.Type4Button);
             lid.transform.localPosition = Vector3.right * 2;
         });
         XiaoChaHuPlane plane = Stage.Plane<XiaoChaHuPlane>();
         Image effect = plane.EffectImage;
-        Assert.True(Btn(plane, "B1").interactable && !Btn(plane, "B2").interactable && !Btn(plane, "B3").interactable);
+        Assert.True(Stage.Btn(plane, "B1").interactable && !Stage.Btn(plane, "B2").interactable && !Stage.Btn(plane, "B3").interactable);
 
         Stage.Click(plane, "B1");
         Assert.True(pot.GetBool("PaoCha") && Stage.Playing(SoundTypeEnum.XiaoChaHu_PaoCha));
         Host.RunSeconds(1.1f);
-        Assert.True(Btn(plane, "B2").interactable && !Btn(plane, "B3").interactable);
+        Assert.True(Stage.Btn(plane, "B2").interactable && !Stage.Btn(plane, "B3").interactable);
         Stage.Click(plane, "B2");
         Assert.True(pot.GetBool("DaoCha") && Stage.Playing(SoundTypeEnum.XiaoChaHu_DaoCha));
         Host.RunSeconds(1.6f);
-        Assert.True(effect.enabled && Btn(plane, "B3").interactable);
+        Assert.True(effect.enabled && Stage.Btn(plane, "B3").interactable);
 
         Stage.Click(plane, "B3");
         Assert.True(pot.GetBool("Reset") && Stage.Playing(SoundTypeEnum.XiaoChaHu_Song) && !effect.enabled);
@@ -145,7 +143,7 @@ public class Lessons47To52Tests
 
         Stage.Tap(lid);
         Assert.True(Stage.Playing(SoundTypeEnum.XiaoChaHu_HuGai));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>51 SiChouZhiLu: the walk button sends Zhang Qian to the first city with its picture; a tap away goes on to the last city, which frees the road button that draws the route.</summary>
@@ -159,33 +157,32 @@ public class Lessons47To52Tests
             Stage.Button(go, Left + "Road", typeof(SiChouZhiLu_ItemButton), ButtonType.Type2Button);
         }, look =>
         {
-            GameObject zhang = Child(look, "Scene/ditu/zhangqian_待机", 0, 0, 0, typeof(Animator), typeof(NavMeshAgent));
+            GameObject zhang = Stage.Child(look, "Scene/ditu/zhangqian_待机", 0, 0, 0, typeof(Animator), typeof(NavMeshAgent));
             zhang.GetComponent<NavMeshAgent>().speed = 10;
             walker = zhang.AddComponent<SiChouZhiLu_Item>();
             walker.ButtonType = ButtonType.Type1Button;
-            walker.Pos = new[] { Child(look, "Jiuquan", 10).transform, Child(look, "Loulan", 10, 0, 10).transform };
-            road = Child(look, "Scene/ditu/luxian", 0, 0, 0, typeof(MeshRenderer)).AddComponent<SiChouZhiLu_Item>();
+            walker.Pos = new[] { Stage.Child(look, "Jiuquan", 10).transform, Stage.Child(look, "Loulan", 10, 0, 10).transform };
+            road = Stage.Child(look, "Scene/ditu/luxian", 0, 0, 0, typeof(MeshRenderer)).AddComponent<SiChouZhiLu_Item>();
             road.ButtonType = ButtonType.Type2Button;
             road.RoadRender = road.GetComponent<MeshRenderer>();
         });
-        PicPanel();
         SiChouZhiLuPlane plane = Stage.Plane<SiChouZhiLuPlane>();
-        Assert.True(Btn(plane, "Walk").interactable && !Btn(plane, "Road").interactable);
+        Assert.True(Stage.Btn(plane, "Walk").interactable && !Stage.Btn(plane, "Road").interactable);
 
         Stage.Click(plane, "Walk");
         Assert.True(walker.Walk && walker.GetComponent<Animator>().GetBool("Walk") && Stage.Playing(SoundTypeEnum.SiChouZhiLu_Walk));
-        Assert.False(Btn(plane, "Walk").interactable);
+        Assert.False(Stage.Btn(plane, "Walk").interactable);
         Assert.True(Host.RunUntil(() => !walker.Walk, 3f));
         Assert.StartsWith("jiuquan", Picture());
 
-        TapAway();
+        Stage.TapScreen(Vector3.zero); // the screen corner, where nothing is hit
         Assert.True(walker.Walk);
         Assert.True(Host.RunUntil(() => !walker.Walk, 3f));
-        Assert.True(Btn(plane, "Road").interactable);
+        Assert.True(Stage.Btn(plane, "Road").interactable);
         Stage.Click(plane, "Road");
         Assert.True(Stage.Playing(SoundTypeEnum.SiChouZhiLu_DrawRoad));
         Assert.True(Host.RunUntil(() => road.RoadRender.material.GetFloat("_End") > 0.999f, 4f));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>52 ZhengHeXiaXiYang: a tap on a port sails the ship there; the trade panel fills the grids with the port's goods and their narration; a second tap on the port is refused.</summary>
@@ -196,9 +193,9 @@ public class Lessons47To52Tests
         ZhengHeXiaXiYang_Target port = null;
         Stage.StartLesson<ZhengHePlane>(CoursewareName.ZhengHeXiaXiYang, ZhengHePanel, look =>
         {
-            Child(look, "UICamera", 0, 0, 0, typeof(Camera));
-            Child(look, "UICamera/Canvas", 0, 0, 0, typeof(Canvas));
-            GameObject root = Child(look, "Scene/nanJing/shipRoot", 0, 0, 0, typeof(NavMeshAgent));
+            Stage.Child(look, "UICamera", 0, 0, 0, typeof(Camera));
+            Stage.Child(look, "UICamera/Canvas", 0, 0, 0, typeof(Canvas));
+            GameObject root = Stage.Child(look, "Scene/nanJing/shipRoot", 0, 0, 0, typeof(NavMeshAgent));
             root.GetComponent<NavMeshAgent>().speed = 20;
             ship = root.AddComponent<ZhengHeXiaXiYang_Ship>();
             port = Stage.SceneItem<ZhengHeXiaXiYang_Target>(look, "Scene/lujing1/ZhanCheng", ButtonType.Type1Button);
@@ -221,7 +218,7 @@ public class Lessons47To52Tests
 
         Stage.Tap(port);
         Assert.Equal("此城市已访问，请勿重复点击！！", Stage.Plane<MessageBox>().transform.Find("root/Text").GetComponent<Text>().text);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>The ZhengHePlane prefab: the tip prefab, the two inventory halves with their city slots, own goods and grids, and the coin effect.</summary>
@@ -243,57 +240,8 @@ public class Lessons47To52Tests
 
     const string Left = "root/Button/DownLeftButton/";
 
-    static GameObject Child(Transform parent, string path, float x = 0, float y = 0, float z = 0, params Type[] types)
-    {
-        foreach (string part in path.Split('/'))
-        {
-            Transform next = parent.Find(part);
-            if (next == null)
-            {
-                next = new GameObject(part).transform;
-                next.SetParent(parent, false);
-            }
-            parent = next;
-        }
-        parent.localPosition = new Vector3(x, y, z);
-        foreach (Type t in types)
-            parent.gameObject.AddComponent(t);
-        return parent.gameObject;
-    }
-
     static string Picture()
     {
         return Stage.Plane<PicPlane>().transform.Find("root/picFrame/pic").GetComponent<Image>().sprite.name;
-    }
-
-    static void PicPanel()
-    {
-        Stage.Panel<PicPlane>(UIType.PicPlane, (go, p) => Stage.Node(go, "root/picFrame/pic", typeof(Image)));
-    }
-
-    /// <summary>A tap on the screen corner, where nothing is hit.</summary>
-    static void TapAway()
-    {
-        Host.SetMousePosition(Vector3.zero);
-        Host.PressMouse(0);
-        Host.RunFrames(1);
-        Host.ReleaseMouse(0);
-        Host.RunFrames(1);
-    }
-
-    static void Inspector(GameObject panel, params (string field, object value)[] values)
-    {
-        foreach (var (field, value) in values)
-            typeof(ItemTooltipPlane).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find(Left + name).GetComponent<Button>();
-    }
-
-    static void NoExceptions()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
     }
 }

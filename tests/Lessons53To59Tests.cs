@@ -175,7 +175,7 @@ public class Lessons53To59Tests
         });
         CaoBaoBaoPlane plane = Stage.Plane<CaoBaoBaoPlane>();
         Animator animator = life.GetComponent<Animator>();
-        Button control = plane.transform.Find(Left + "ControlButton").GetComponent<Button>();
+        Button control = Stage.Btn(plane, "ControlButton");
 
         Stage.Click(plane, "ControlButton");
         Assert.True(animator.GetBool("Start") && !control.interactable);
@@ -228,7 +228,7 @@ public class Lessons53To59Tests
 
         Stage.Click(plane, "Sweet");
         Assert.True(sweet.gameObject.activeSelf && !salty.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.GuoDuanWu_Sweet));
-        Assert.False(plane.transform.Find(Left + "Salty").GetComponent<Button>().interactable);
+        Assert.False(Stage.Btn(plane, "Salty").interactable);
         foreach (GuoDuanWu_ClickItem ingredient in ingredients)
         {
             Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.GuoDuanWu_Sweet) && !Array.Exists(ingredients, i => Stage.Playing((SoundTypeEnum)i.SoundId)), 2f));
@@ -266,7 +266,7 @@ public class Lessons53To59Tests
             boy = Stage.SceneItem<ZhongHuaWuShu_Item>(look, "Boy").gameObject.AddComponent<Animator>();
         });
         ZhongHuaWuShuPlane plane = Stage.Plane<ZhongHuaWuShuPlane>();
-        Func<string, bool> free = name => plane.transform.Find(Left + name).GetComponent<Button>().interactable;
+        Func<string, bool> free = name => Stage.Btn(plane, name).interactable;
         Assert.True(free("Move1") && !free("Move2") && !free("Move3"));
 
         Stage.Click(plane, "Move1");

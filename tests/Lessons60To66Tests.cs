@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Lessons 60 to 66, each started in PackageMateril mode and driven through its panel and 3-D taps.</summary>
@@ -19,7 +18,7 @@ public class Lessons60To66Tests
         {
             for (int i = 0; i < 2; i++)
             {
-                Child(look, "Item/S" + i, 0, 0, 0, typeof(Animator));
+                Stage.Child(look, "Item/S" + i, 0, 0, 0, typeof(Animator));
                 singers[i] = Stage.SceneItem<ZengZiShaZhu_Item>(look, "Item/S" + i);
                 singers[i].AudioSource = Loop(singers[i].gameObject);
             }
@@ -76,30 +75,30 @@ public class Lessons60To66Tests
             Stage.Button(go, Left + "Y2", typeof(ZhongGuoYing_ItemButton), ButtonType.Type2Button);
         }, look =>
         {
-            parent = Child(look, "Item/Parent").transform;
-            GameObject yz = Child(look, "Item/YZ");
-            Child(yz.transform, "Model", 0, 0, 0, typeof(Animator), typeof(ZhongGuoYing_AnimationEvent));
+            parent = Stage.Child(look, "Item/Parent").transform;
+            GameObject yz = Stage.Child(look, "Item/YZ");
+            Stage.Child(yz.transform, "Model", 0, 0, 0, typeof(Animator), typeof(ZhongGuoYing_AnimationEvent));
             figure = yz.AddComponent<ZhongGuoYing_Item>();
             figure.Renderer = Renderer(yz);
             figure.texture2Ds = textures;
-            ZhongGuoYing_ShowItem obj = Child(look, "Item/Obj").AddComponent<ZhongGuoYing_ShowItem>();
+            ZhongGuoYing_ShowItem obj = Stage.Child(look, "Item/Obj").AddComponent<ZhongGuoYing_ShowItem>();
             obj.Renderer = Renderer(obj.gameObject);
             obj.Texture2D = new[] { textures[2] };
-            Ground(Child(look, "Item/Scene").transform);
+            Ground(Stage.Child(look, "Item/Scene").transform);
         });
         ZhongGuoYingPlane plane = Stage.Plane<ZhongGuoYingPlane>();
         Stage.Click(plane, "Y1");
         Assert.True(Stage.Playing(SoundTypeEnum.ZhongGuoYing_Change) && figure.Renderer.material.mainTexture == textures[1]);
 
         TapAt(new Vector3(2, -0.5f, 0));
-        Assert.False(Btn(plane, "Y2").interactable);
+        Assert.False(Stage.Btn(plane, "Y2").interactable);
         Assert.True(Host.RunUntil(() => Vector3.Distance(figure.transform.position, new Vector3(2, -0.5f, 0)) < 0.02f, 2f));
         figure.GetComponentInChildren<Animator>().gameObject.SendMessage("CreateItem"); // the stamp clip's event
         Transform stamp = parent.GetChild(0);
         Assert.True(stamp.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.ZhongGuoYing_Show));
         Assert.Equal(2f, stamp.position.x, 1);
         Assert.Same(textures[2], stamp.GetComponent<Renderer>().material.mainTexture);
-        Assert.True(Host.RunUntil(() => Btn(plane, "Y2").interactable, 6f));
+        Assert.True(Host.RunUntil(() => Stage.Btn(plane, "Y2").interactable, 6f));
         Assert.True(figure.transform.position.magnitude < 0.02f);
         Stage.NoExceptions();
     }
@@ -117,7 +116,7 @@ public class Lessons60To66Tests
         {
             for (int i = 0; i < 3; i++)
             {
-                Child(look, "Scene/A" + i, 0, 0, 0, typeof(Animator));
+                Stage.Child(look, "Scene/A" + i, 0, 0, 0, typeof(Animator));
                 animals[i] = Stage.SceneItem<XiaoKeDou_Item>(look, "Scene/A" + i, (ButtonType)i);
                 animals[i].AudioSource = animals[i].gameObject.AddComponent<AudioSource>();
                 animals[i].AudioSource.clip = AudioClip.Create("Cry", 44100, 1, 44100, false);
@@ -150,10 +149,10 @@ public class Lessons60To66Tests
             Ground(look);
             for (int i = 0; i < 4; i++)
             {
-                fish[i] = Child(look, "Scene/Fish/F" + i, i * 0.2f, 0, 0, typeof(Animator)).GetComponent<Animator>();
+                fish[i] = Stage.Child(look, "Scene/Fish/F" + i, i * 0.2f, 0, 0, typeof(Animator)).GetComponent<Animator>();
                 fish[i].gameObject.AddComponent<JiangNan_Fish>().time = i;
             }
-            school = Child(look, "Scene/Fish").AddComponent<JiangNan_Item>();
+            school = Stage.Child(look, "Scene/Fish").AddComponent<JiangNan_Item>();
             school.SpeedAdd = 2;
         });
         Assert.True(fish[0].enabled && !fish[3].enabled);
@@ -210,8 +209,8 @@ public class Lessons60To66Tests
         Stage.StartLesson<QingMingJiePlane>(CoursewareName.QingMingJie, go => Stage.Inspector(go, "ShowControlButton", true), look =>
         {
             rain = Stage.SceneItem<QingMingJie_Item>(look, "Scene/Rain");
-            start = Child(look, "Scene/Start", 5, 0, 0).transform;
-            QingMingJie_Passerby passerby = Child(look, "Scene/Passerby").AddComponent<QingMingJie_Passerby>();
+            start = Stage.Child(look, "Scene/Start", 5, 0, 0).transform;
+            QingMingJie_Passerby passerby = Stage.Child(look, "Scene/Passerby").AddComponent<QingMingJie_Passerby>();
             passerby.starPos = start;
             passerby.prefabsPath = new[] { "Walker" };
             passerby.StartWaitTime = 0.5f;
@@ -237,7 +236,7 @@ public class Lessons60To66Tests
 
     static HuangXiangWenXi_People Person(Transform look, string name, ButtonType type)
     {
-        Child(look, "Scene/People/" + name, 0, 0, 0, typeof(Animator));
+        Stage.Child(look, "Scene/People/" + name, 0, 0, 0, typeof(Animator));
         return Stage.SceneItem<HuangXiangWenXi_People>(look, "Scene/People/" + name, type);
     }
 
@@ -259,18 +258,14 @@ public class Lessons60To66Tests
     /// <summary>A wide floor under the lesson whose top is at y = -0.5.</summary>
     static GameObject Ground(Transform look)
     {
-        GameObject ground = Child(look, "Ground", 0, -1, 0, typeof(BoxCollider));
+        GameObject ground = Stage.Child(look, "Ground", 0, -1, 0, typeof(BoxCollider));
         ground.transform.localScale = new Vector3(20, 1, 20);
         return ground;
     }
 
     static void TapAt(Vector3 world)
     {
-        Host.SetMousePosition(GameManager.Instance.d3Camera.WorldToScreenPoint(world));
-        Host.PressMouse(0);
-        Host.RunFrames(1);
-        Host.ReleaseMouse(0);
-        Host.RunFrames(1);
+        Stage.TapScreen(GameManager.Instance.d3Camera.WorldToScreenPoint(world));
     }
 
     static AudioSource Loop(GameObject go)
@@ -287,28 +282,5 @@ public class Lessons60To66Tests
         Renderer renderer = go.AddComponent<MeshRenderer>();
         renderer.sharedMaterial = new Material(Shader.Find("Standard"));
         return renderer;
-    }
-
-    static GameObject Child(Transform parent, string path, float x = 0, float y = 0, float z = 0, params Type[] types)
-    {
-        foreach (string part in path.Split('/'))
-        {
-            Transform next = parent.Find(part);
-            if (next == null)
-            {
-                next = new GameObject(part).transform;
-                next.SetParent(parent, false);
-            }
-            parent = next;
-        }
-        parent.localPosition = new Vector3(x, y, z);
-        foreach (Type t in types)
-            parent.gameObject.AddComponent(t);
-        return parent.gameObject;
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find(Left + name).GetComponent<Button>();
     }
 }

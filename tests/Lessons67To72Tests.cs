@@ -25,9 +25,9 @@ public class Lessons67To72Tests
             oriole = Stage.SceneItem<JueJu_Item>(look, "Scene/HuangLi/Oriole", ButtonType.Type1Button);
             oriole.gameObject.AddComponent<Animator>();
             Stage.SceneItem<JueJu_Item>(look, "Scene/HuangLi/NoAnimator", ButtonType.Type1Button).StartHid = oriole.StartHid = true;
-            GameObject flock = Child(look, "Scene/BaiLuPos/BaiLu");
+            GameObject flock = Stage.Child(look, "Scene/BaiLuPos/BaiLu");
             flock.AddComponent<JueJu_Move>().DesTorytime = 1.5f;
-            Child(flock.transform, "Egret").AddComponent<JueJu_Item>().ButtonType = ButtonType.Type2Button;
+            Stage.Child(flock.transform, "Egret").AddComponent<JueJu_Item>().ButtonType = ButtonType.Type2Button;
             flock.transform.Find("Egret").gameObject.AddComponent<Animator>();
             flock.SetActive(false);
             pos = flock.transform.parent;
@@ -41,16 +41,16 @@ public class Lessons67To72Tests
         Assert.True(oriole.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("啼叫") && Stage.Playing(SoundTypeEnum.JueJu_OrioleSound));
 
         Stage.Click(plane, "Egret");
-        Assert.False(Btn(plane, "Egret").interactable);
+        Assert.False(Stage.Btn(plane, "Egret").interactable);
         GameObject egrets = pos.GetChild(1).gameObject;
         Assert.True(egrets.activeSelf);
         Host.RunSeconds(1.05f);
         Assert.True(egrets.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("飞行") && Stage.Playing(SoundTypeEnum.JueJu_EgretSound));
-        Assert.True(Host.RunUntil(() => !egrets.activeSelf && Btn(plane, "Egret").interactable, 3f));
+        Assert.True(Host.RunUntil(() => !egrets.activeSelf && Stage.Btn(plane, "Egret").interactable, 3f));
         Stage.Click(plane, "Egret");
         Assert.True(egrets.activeSelf);
         Assert.Equal(2, pos.childCount);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>68 ShiErYueLingHua: a tapped month card flips and zooms with its narration while the other cards are locked; a tap elsewhere returns it and frees the others.</summary>
@@ -72,11 +72,11 @@ public class Lessons67To72Tests
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.ShiErYueLingHua_January), 2f));
         Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.ShiErYueLingHua_January), 2f));
 
-        TapAway();
+        Stage.TapScreen(Vector3.zero); // the screen corner, where nothing is hit
         Host.RunSeconds(0.55f);
         Assert.Equal(1f, january.transform.localScale.x, 2);
         Assert.True(february.Collider.enabled && !january.Collider.enabled);
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>69 JingZhongBaoGuo: the first button has the mother write on Yue Fei's back (panel image, writing animation), the second mounts him for the attack with horse and battle cry; each locks the buttons.</summary>
@@ -94,8 +94,8 @@ public class Lessons67To72Tests
         {
             yueFei = Stage.SceneItem<JingZhongBaoGuo_Item>(look, "Scene/yufei");
             yueFei.gameObject.AddComponent<Animator>();
-            yueFei.Hourse = Child(yueFei.transform, "Horse");
-            yueFei.World = Child(yueFei.transform, "Words");
+            yueFei.Hourse = Stage.Child(yueFei.transform, "Horse");
+            yueFei.World = Stage.Child(yueFei.transform, "Words");
             yueFei.WriteTime = yueFei.AktTime = 1;
         });
         JingZhongBaoGuoPlane plane = Stage.Plane<JingZhongBaoGuoPlane>();
@@ -104,16 +104,16 @@ public class Lessons67To72Tests
         Stage.Click(plane, "Write");
         Host.RunFrames(1);
         Assert.True(plane.Image.enabled && plane.Image.GetComponent<Animator>().GetBool("show"));
-        Assert.True(yueFei.World.activeSelf && animator.GetBool("Write") && !Btn(plane, "Attack").interactable);
+        Assert.True(yueFei.World.activeSelf && animator.GetBool("Write") && !Stage.Btn(plane, "Attack").interactable);
 
-        Assert.True(Host.RunUntil(() => Btn(plane, "Attack").interactable, 2f));
+        Assert.True(Host.RunUntil(() => Stage.Btn(plane, "Attack").interactable, 2f));
         Stage.Click(plane, "Attack");
         Host.RunFrames(1);
         Assert.True(yueFei.Hourse.activeSelf && !yueFei.World.activeSelf && animator.GetBool("Atk"));
         Assert.Equal(2.2f, yueFei.transform.position.y, 2);
         Assert.True(Stage.Playing(SoundTypeEnum.JingZhongBaoGuo_Hors));
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.JingZhongBaoGuo_HiaHiaHia), 2f));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     /// <summary>70 ZhengChengGong: a button reveals its sights one by one with their narration and stays off until reset; reset hides them and frees it.</summary>
@@ -143,18 +143,18 @@ public class Lessons67To72Tests
         Host.RunSeconds(1f);
         Assert.True(lake.gameObject.activeSelf && !fruit.gameObject.activeSelf);
         Host.RunSeconds(0.2f);
-        Assert.False(Btn(plane, "Sights").interactable);
-        Assert.True(Btn(plane, "Fruits").interactable);
+        Assert.False(Stage.Btn(plane, "Sights").interactable);
+        Assert.True(Stage.Btn(plane, "Fruits").interactable);
 
         Stage.Click(plane, "ReSetButton");
         Assert.False(village.gameObject.activeSelf || lake.gameObject.activeSelf);
-        Assert.True(Btn(plane, "Sights").interactable);
-        NoExceptions();
+        Assert.True(Stage.Btn(plane, "Sights").interactable);
+        Stage.NoExceptions();
     }
 
     static ZhengChengGong_Item Sight(Transform look, string path, ButtonType type)
     {
-        ZhengChengGong_Item item = Child(look, path).AddComponent<ZhengChengGong_Item>();
+        ZhengChengGong_Item item = Stage.Child(look, path).AddComponent<ZhengChengGong_Item>();
         item.ButtonType = type;
         item.WaitTime = 1;
         return item;
@@ -190,15 +190,15 @@ public class Lessons67To72Tests
 
         Stage.Click(plane, "Water");
         Assert.True(water.gameObject.activeSelf && !fire.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.CangJiZaoZi_WaterFall));
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     static CangJiZaoZi_Item Thing(Transform look, string path, ButtonType type, SoundTypeEnum sound)
     {
         CangJiZaoZi_Item item = Stage.SceneItem<CangJiZaoZi_Item>(look, path, type);
         item.SoundId = (int)sound;
-        item.Word = Child(item.transform, "Word");
-        item.ItemGO = Child(item.transform, "Animation");
+        item.Word = Stage.Child(item.transform, "Word");
+        item.ItemGO = Stage.Child(item.transform, "Animation");
         return item;
     }
 
@@ -216,7 +216,7 @@ public class Lessons67To72Tests
                 beacons[i].time = 0.5f;
                 beacons[i].transform.localPosition = Vector3.right * (2 * i - 2);
             }
-            Child(look, "Scene/TouchPos");
+            Stage.Child(look, "Scene/TouchPos");
         }, new Dictionary<string, UnityEngine.Object> { ["FengHuoXiZhuHou_Smoke"] = Host.CreatePrefab(() => new GameObject("Smoke")) });
         Stage.Tap(beacons[1]);
         Assert.Single(Smoke());
@@ -233,46 +233,11 @@ public class Lessons67To72Tests
         Stage.Tap(beacons[0]);
         Host.RunSeconds(1f);
         Assert.Equal(smoke, Smoke());
-        NoExceptions();
+        Stage.NoExceptions();
     }
 
     static GameObject[] Smoke()
     {
         return Array.ConvertAll(Array.FindAll(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == "Smoke(Clone)"), t => t.gameObject);
-    }
-
-    /// <summary>A tap on the screen corner, where nothing is hit.</summary>
-    static void TapAway()
-    {
-        Host.SetMousePosition(Vector3.zero);
-        Host.PressMouse(0);
-        Host.RunFrames(1);
-        Host.ReleaseMouse(0);
-        Host.RunFrames(1);
-    }
-
-    static GameObject Child(Transform parent, string path)
-    {
-        foreach (string part in path.Split('/'))
-        {
-            Transform next = parent.Find(part);
-            if (next == null)
-            {
-                next = new GameObject(part).transform;
-                next.SetParent(parent, false);
-            }
-            parent = next;
-        }
-        return parent.gameObject;
-    }
-
-    static Button Btn(Component panel, string name)
-    {
-        return panel.transform.Find(Left + name).GetComponent<Button>();
-    }
-
-    static void NoExceptions()
-    {
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
     }
 }

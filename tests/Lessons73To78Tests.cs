@@ -27,20 +27,20 @@ public class Lessons73To78Tests
         });
         HuaiSuXieZiPlane plane = Stage.Plane<HuaiSuXieZiPlane>();
         TP_Camera camera = GameManager.Instance.d3Camera.GetComponent<TP_Camera>();
-        Assert.True(Btn(plane, "Step1").interactable && !Btn(plane, "Step2").interactable);
+        Assert.True(Stage.Btn(plane, "Step1").interactable && !Stage.Btn(plane, "Step2").interactable);
 
         Stage.Click(plane, "Step1");
         Assert.True(brush.GetBool("Index") && camera.mouseX == -35f);
-        Assert.True(!Btn(plane, "Step1").interactable && Btn(plane, "Step2").interactable);
+        Assert.True(!Stage.Btn(plane, "Step1").interactable && Stage.Btn(plane, "Step2").interactable);
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.HuaiSuXieZi_Show), 0.6f));
         Stage.Click(plane, "Step2");
-        Assert.False(Btn(plane, "Step2").interactable);
+        Assert.False(Stage.Btn(plane, "Step2").interactable);
 
         Stage.Click(plane, "ReSetButton");
         Assert.True(brush.GetBool("Reset") && camera.mouseX == 0f);
-        Assert.True(Btn(plane, "Step1").interactable && !Btn(plane, "Step2").interactable);
+        Assert.True(Stage.Btn(plane, "Step1").interactable && !Stage.Btn(plane, "Step2").interactable);
         Stage.Click(plane, "Step1");
-        Assert.True(Btn(plane, "Step2").interactable);
+        Assert.True(Stage.Btn(plane, "Step2").interactable);
         Stage.NoExceptions();
     }
 
@@ -77,13 +77,13 @@ public class Lessons73To78Tests
         Assert.True(Host.RunUntil(() => field.GetComponent<Collider>().enabled, 1f));
         for (int i = 0; i < 5; i++)
         {
-            Assert.False(Btn(plane, "Visit").interactable);
+            Assert.False(Stage.Btn(plane, "Visit").interactable);
             Stage.Tap(field);
         }
-        Assert.True(Btn(plane, "Visit").interactable && snow[0].activeSelf && snow[1].activeSelf);
+        Assert.True(Stage.Btn(plane, "Visit").interactable && snow[0].activeSelf && snow[1].activeSelf);
 
         Stage.Click(plane, "Visit");
-        Assert.True(director.state == PlayState.Playing && !Btn(plane, "Visit").interactable);
+        Assert.True(director.state == PlayState.Playing && !Stage.Btn(plane, "Visit").interactable);
         Host.RunSeconds(0.5f);
         Assert.False(snow[0].activeSelf || snow[1].activeSelf);
         Stage.Click(plane, "ReSetButton");
@@ -134,11 +134,11 @@ public class Lessons73To78Tests
         });
         QuYuanBeiMiPlane plane = Stage.Plane<QuYuanBeiMiPlane>();
         Animator sachet = quYuan.XieDai.GetComponent<Animator>();
-        Assert.True(Stage.Playing(SoundTypeEnum.QuYuanBeiMi_LGT) && !Btn(plane, "Step2").interactable);
+        Assert.True(Stage.Playing(SoundTypeEnum.QuYuanBeiMi_LGT) && !Stage.Btn(plane, "Step2").interactable);
 
         Stage.Click(plane, "Step1");
         Assert.True(sachet.GetInteger("Index") == 1 && Stage.Playing(SoundTypeEnum.QuYuanBeiMi_HYHBGX));
-        Assert.True(!Btn(plane, "Step1").interactable && Btn(plane, "Step2").interactable);
+        Assert.True(!Stage.Btn(plane, "Step1").interactable && Stage.Btn(plane, "Step2").interactable);
         for (int i = 2; i <= 7; i++)
             Stage.Click(plane, "Step" + i);
         Assert.True(sachet.GetInteger("Index") == 7 && Stage.Playing(SoundTypeEnum.QuYuanBeiMi_HDJ));
@@ -150,7 +150,7 @@ public class Lessons73To78Tests
         Stage.Click(plane, "ReSetButton");
         Assert.True(!quYuan.Boy.activeSelf && quYuan.XieDai.activeSelf && sachet.GetInteger("Index") == 0);
         Assert.True(Stage.Playing(SoundTypeEnum.QuYuanBeiMi_LGT));
-        Assert.True(Btn(plane, "Step1").interactable && !Btn(plane, "Step7").interactable);
+        Assert.True(Stage.Btn(plane, "Step1").interactable && !Stage.Btn(plane, "Step7").interactable);
         Stage.NoExceptions();
     }
 
@@ -200,20 +200,15 @@ public class Lessons73To78Tests
 
         Stage.Click(plane, "Village");
         Assert.True(village.gameObject.activeSelf && !smoke.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.ShanCunYongHuai_Show));
-        Assert.False(Btn(plane, "Village").interactable);
+        Assert.False(Stage.Btn(plane, "Village").interactable);
         Stage.Click(plane, "Smoke");
         Assert.True(smoke.gameObject.activeSelf);
 
         Stage.Click(plane, "ReSetButton");
         Assert.False(village.gameObject.activeSelf || smoke.gameObject.activeSelf);
-        Assert.True(Btn(plane, "Village").interactable && Btn(plane, "Smoke").interactable);
+        Assert.True(Stage.Btn(plane, "Village").interactable && Stage.Btn(plane, "Smoke").interactable);
         Stage.Click(plane, "SoundButton");
         Assert.True(Stage.Playing(SoundTypeEnum.ShanCunYongHuai_Song));
         Stage.NoExceptions();
-    }
-
-    static Button Btn(Component plane, string name)
-    {
-        return plane.transform.Find(Left + name).GetComponent<Button>();
     }
 }

@@ -33,10 +33,10 @@ public class Lessons92To97Tests
         Assert.True(elephant.gameObject.activeSelf && target.localPosition.y == 20f);
         for (int i = 0; i < 5; i++)
             Stage.Click(plane, "Stone");
-        Assert.True(stones.All(s => s.gameObject.activeSelf) && target.localPosition.y == -5f && !Btn(plane, "Stone").interactable);
+        Assert.True(stones.All(s => s.gameObject.activeSelf) && target.localPosition.y == -5f && !Stage.Btn(plane, "Stone").interactable);
 
         Stage.Click(plane, "ReSetButton");
-        Assert.True(!elephant.gameObject.activeSelf && !stones[0].gameObject.activeSelf && target.localPosition.y == 0f && Btn(plane, "Stone").interactable);
+        Assert.True(!elephant.gameObject.activeSelf && !stones[0].gameObject.activeSelf && target.localPosition.y == 0f && Stage.Btn(plane, "Stone").interactable);
         Stage.NoExceptions();
     }
 
@@ -63,18 +63,18 @@ public class Lessons92To97Tests
             controller.AddComponent<BaoZheng_Controller>().baoZheng_Items = props;
         });
         BaoZhengPlane plane = Stage.Plane<BaoZhengPlane>();
-        Assert.True(!paper.activeSelf && Btn(plane, "Paper").interactable && !Btn(plane, "Inkstone").interactable);
+        Assert.True(!paper.activeSelf && Stage.Btn(plane, "Paper").interactable && !Stage.Btn(plane, "Inkstone").interactable);
         Stage.Click(plane, "Paper");
         Assert.True(paper.activeSelf && Stage.Playing(SoundTypeEnum.BaoZheng_XuanZhi) && Stage.Playing(SoundTypeEnum.BaoZheng_Show));
-        Assert.True(!Btn(plane, "Paper").interactable && Btn(plane, "Inkstone").interactable);
+        Assert.True(!Stage.Btn(plane, "Paper").interactable && Stage.Btn(plane, "Inkstone").interactable);
         Stage.Click(plane, "Inkstone");
         Assert.False(inkstone.activeSelf);
         Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.BaoZheng_XuanZhi)));
         Stage.Click(plane, "Inkstone");
-        Assert.True(inkstone.activeSelf && Stage.Playing(SoundTypeEnum.BaoZheng_YanTai) && !Btn(plane, "Inkstone").interactable);
+        Assert.True(inkstone.activeSelf && Stage.Playing(SoundTypeEnum.BaoZheng_YanTai) && !Stage.Btn(plane, "Inkstone").interactable);
 
         Stage.Click(plane, "ReSetButton");
-        Assert.True(!paper.activeSelf && !inkstone.activeSelf && animator.GetBool("Reset") && Btn(plane, "Paper").interactable);
+        Assert.True(!paper.activeSelf && !inkstone.activeSelf && animator.GetBool("Reset") && Stage.Btn(plane, "Paper").interactable);
         Stage.NoExceptions();
     }
 
@@ -99,13 +99,13 @@ public class Lessons92To97Tests
         Animator animator = mother.GetComponent<Animator>();
         Assert.False(son.gameObject.activeSelf);
         Stage.Click(plane, "ControlButton");
-        Assert.True(animator.GetBool("Put") && son.gameObject.activeSelf && !Btn(plane, "ControlButton").interactable);
+        Assert.True(animator.GetBool("Put") && son.gameObject.activeSelf && !Stage.Btn(plane, "ControlButton").interactable);
         Host.RunSeconds(2.5f);
         Assert.True(!mother.Cloth.activeSelf && son.Renderer.material.mainTexture == textures[1]);
 
         Stage.Click(plane, "ReSetButton");
         Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Idle") && mother.Cloth.activeSelf && !son.gameObject.activeSelf);
-        Assert.True(son.Renderer.material.mainTexture == textures[0] && Btn(plane, "ControlButton").interactable);
+        Assert.True(son.Renderer.material.mainTexture == textures[0] && Stage.Btn(plane, "ControlButton").interactable);
         Stage.NoExceptions();
     }
 
@@ -131,7 +131,7 @@ public class Lessons92To97Tests
         ShenBiMaLiangPlane plane = Stage.Plane<ShenBiMaLiangPlane>();
         Assert.True(Stage.Playing(SoundTypeEnum.ShenBiMaLiang_Water) && ship.D3Ship.transform.localScale == Vector3.zero);
         Stage.Click(plane, "ControlButton");
-        Assert.True(ship.GetComponent<Animator>().GetBool("Change") && !Btn(plane, "ControlButton").interactable);
+        Assert.True(ship.GetComponent<Animator>().GetBool("Change") && !Stage.Btn(plane, "ControlButton").interactable);
         Host.RunSeconds(1f);
         Assert.True(ship.Ship1[0].material.mainTexture == ship.Texture2Ds[1] && !ship.D2Ship[1].activeSelf && Stage.Open<MaskPlane>().Length == 1);
         Host.RunSeconds(1f);
@@ -139,7 +139,7 @@ public class Lessons92To97Tests
 
         Stage.Click(plane, "ReSetButton");
         Assert.True(ship.D2Ship[0].activeSelf && ship.D2Ship[1].activeSelf && ship.D3Ship.transform.localScale == Vector3.zero);
-        Assert.True(ship.Ship1[0].material.mainTexture == ship.Texture2Ds[0] && Stage.Open<MaskPlane>().Length == 0 && Btn(plane, "ControlButton").interactable);
+        Assert.True(ship.Ship1[0].material.mainTexture == ship.Texture2Ds[0] && Stage.Open<MaskPlane>().Length == 0 && Stage.Btn(plane, "ControlButton").interactable);
         Stage.NoExceptions();
     }
 
@@ -164,17 +164,17 @@ public class Lessons92To97Tests
             Stage.Node(look.gameObject, "Controller").AddComponent<BaMiaoZhuZhang_Controller>().BaMiaoZhuZhang_TooMove = new BaMiaoZhuZhang_TooMove[0];
         });
         BaMiaoZhuZhangPlane plane = Stage.Plane<BaMiaoZhuZhangPlane>();
-        Assert.True(Btn(plane, "Seed").interactable && !Btn(plane, "Water").interactable && !circle.GetComponent<Collider>().enabled);
+        Assert.True(Stage.Btn(plane, "Seed").interactable && !Stage.Btn(plane, "Water").interactable && !circle.GetComponent<Collider>().enabled);
         Stage.Click(plane, "Seed");
         Assert.True(Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_Seeds) && !Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_Water));
-        Assert.True(circle.GetComponent<Collider>().enabled && !Btn(plane, "Seed").interactable);
+        Assert.True(circle.GetComponent<Collider>().enabled && !Stage.Btn(plane, "Seed").interactable);
         Stage.Tap(plot);
-        Assert.False(Btn(plane, "Water").interactable);
+        Assert.False(Stage.Btn(plane, "Water").interactable);
         Stage.Tap(circle);
-        Assert.True(Btn(plane, "Water").interactable && Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_SeedsE) && !circle.GetComponent<Collider>().enabled);
+        Assert.True(Stage.Btn(plane, "Water").interactable && Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_SeedsE) && !circle.GetComponent<Collider>().enabled);
         Assert.True(Host.RunUntil(() => plot.BaMiaoZhuZhang_Goods[0].GetComponent<Renderer>().material.color.a == 1f, 1f));
         Stage.Click(plane, "Water");
-        Assert.True(Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_Water) && !Btn(plane, "Water").interactable);
+        Assert.True(Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_Water) && !Stage.Btn(plane, "Water").interactable);
         Stage.NoExceptions();
     }
 
@@ -207,10 +207,5 @@ public class Lessons92To97Tests
         Stage.Click(plane, "ReSetButton");
         Assert.True(well.Shenzi.activeSelf && well.RotateTong.activeSelf && !well.Tong.activeSelf && !well.ShuiMian.activeSelf && scale.activeSelf);
         Stage.NoExceptions();
-    }
-
-    static Button Btn(Component plane, string name)
-    {
-        return plane.transform.Find(Left + name).GetComponent<Button>();
     }
 }

@@ -60,7 +60,7 @@ public class MainPlaneTests
         Host.RunSeconds(1f);
         Click(main, "UpRightButton/PhotoButton");
         Assert.Equal(0f, root.alpha);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -89,7 +89,7 @@ public class MainPlaneTests
 
         Click(main, "UpRightButton/ChangeCameraButton");
         Assert.True(Stage.Logged("转换失败"));
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -106,6 +106,6 @@ public class MainPlaneTests
         Host.PressKey(KeyCode.Escape);
         Host.RunFrames(1);
         Assert.True(Host.QuitRequested);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 }

@@ -38,7 +38,7 @@ public class PanelTests
         Assert.True(box.gameObject.activeSelf);
         Host.RunSeconds(0.6f);
         Assert.False(box.gameObject.activeSelf);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -47,7 +47,6 @@ public class PanelTests
         Stage.Boot(AppRunModle.PackageMateril, "3");
         Host.Placeholders = false;
         Stage.SharedPanels();
-        Stage.Panel<PicPlane>(UIType.PicPlane, (go, plane) => Stage.Node(go, "root/picFrame/pic", typeof(Image)));
         Host.RegisterResource("Texture/Lotus", Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero));
         Texture2D nuts = new Texture2D(16, 8);
         Stage.Lesson(CoursewareName.BaBaoFan, () => { });
@@ -75,7 +74,7 @@ public class PanelTests
         Assert.Same(nuts, image.sprite.texture);
         Host.RunSeconds(0.6f);
         Assert.Equal(-710f, frame.localPosition.x, 1);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -104,7 +103,7 @@ public class PanelTests
         Assert.True(effect.gameObject.activeSelf);
         Host.RunSeconds(0.2f);
         Assert.False(effect.gameObject.activeSelf);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -123,7 +122,7 @@ public class PanelTests
         Host.RunSeconds(0.9f);
         Assert.Equal(0f, mask.Image.color.a);
         Assert.False(mask.gameObject.activeSelf);
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 
     [Fact]
@@ -142,6 +141,6 @@ public class PanelTests
         Assert.IsType<BaBaoFan_ItemPlane>(early);
         Assert.Same(early, Assert.Single(Stage.Open<BaBaoFan_ItemPlane>()));
         Assert.Same(early, game.GetUIPlane(UIType.BaBaoFanPlane));
-        Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+        Stage.NoExceptions();
     }
 }

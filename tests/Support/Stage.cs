@@ -107,10 +107,32 @@ public static class Stage
             .SetValue(panel.GetComponent<ItemTooltipPlane>(), value);
     }
 
+    /// <summary>Sets several private inspector fields of a panel prefab's ItemTooltipPlane, as the inspector would.</summary>
+    public static void Inspector(GameObject panel, params (string field, object value)[] fields)
+    {
+        foreach (var (field, value) in fields)
+            Inspector(panel, field, value);
+    }
+
     /// <summary>No exception was logged.</summary>
     public static void NoExceptions()
     {
         Xunit.Assert.DoesNotContain(Host.Logs, l => l.type == LogType.Exception);
+    }
+
+    /// <summary>Item buttons B1..Bn of the given type, ButtonType Type1..Typen, under DownLeftButton.</summary>
+    public static GameObject[] Buttons(GameObject panel, Type type, int count)
+    {
+        GameObject[] buttons = new GameObject[count];
+        for (int i = 0; i < count; i++)
+            buttons[i] = Button(panel, "root/Button/DownLeftButton/B" + (i + 1), type, ButtonType.Type1Button + i);
+        return buttons;
+    }
+
+    /// <summary>The Button of a panel's button under DownLeftButton.</summary>
+    public static Button Btn(Component panel, string name)
+    {
+        return panel.transform.Find("root/Button/DownLeftButton/" + name).GetComponent<Button>();
     }
 
     /// <summary>The children every lesson panel (ItemTooltipPlane) looks up.</summary>
@@ -167,6 +189,26 @@ public static class Stage
     /// <summary>An Item of type T with its ButtonType at a path below parent; missing scene objects on the way are made.</summary>
     public static T SceneItem<T>(Transform parent, string path, ButtonType type = ButtonType.None) where T : Item
     {
+        GameObject go = Walk(parent, path).gameObject;
+        T item = go.AddComponent<T>();
+        item.ButtonType = type;
+        go.AddComponent<BoxCollider>();
+        return item;
+    }
+
+    /// <summary>A plain scene object at a path below parent, put at the local position given and with the components given; missing scene objects on the way are made.</summary>
+    public static GameObject Child(Transform parent, string path, float x = 0, float y = 0, float z = 0, params Type[] types)
+    {
+        Transform t = Walk(parent, path);
+        t.localPosition = new Vector3(x, y, z);
+        foreach (Type type in types)
+            t.gameObject.AddComponent(type);
+        return t.gameObject;
+    }
+
+    /// <summary>The scene object at a path below parent; missing scene objects on the way are made.</summary>
+    static Transform Walk(Transform parent, string path)
+    {
         foreach (string part in path.Split('/'))
         {
             Transform next = parent.Find(part);
@@ -177,10 +219,7 @@ public static class Stage
             }
             parent = next;
         }
-        T item = parent.gameObject.AddComponent<T>();
-        item.ButtonType = type;
-        parent.gameObject.AddComponent<BoxCollider>();
-        return item;
+        return parent;
     }
 
     /// <summary>
@@ -221,7 +260,13 @@ public static class Stage
     /// <summary>Taps the 3-D scene at the target's screen position, as a press and release through CameraController.</summary>
     public static void Tap(Component target)
     {
-        Host.SetMousePosition(GameManager.Instance.d3Camera.WorldToScreenPoint(target.transform.position));
+        TapScreen(GameManager.Instance.d3Camera.WorldToScreenPoint(target.transform.position));
+    }
+
+    /// <summary>Taps the screen at a point, as a press and release through CameraController.</summary>
+    public static void TapScreen(Vector3 screen)
+    {
+        Host.SetMousePosition(screen);
         Host.PressMouse(0);
         Host.RunFrames(1);
         Host.ReleaseMouse(0);
