@@ -9,10 +9,7 @@ public class LessonPanelTests
     /// <summary>Starts a lesson as Stage.StartLesson does, without running frames; scene runs after Stage.LessonScene.</summary>
     static void Begin<TPanel>(CoursewareName lesson, Action<GameObject> panel, Action<InitGameManagerData> scene = null) where TPanel : ItemTooltipPlane
     {
-        Stage.Boot(AppRunModle.PackageMateril, ((int)lesson).ToString());
-        Stage.SharedPanels();
-        Stage.Panel<TPanel>((UIType)((int)lesson + 10000), (go, p) => { Stage.LessonPanelButtons(go); panel(go); });
-        Stage.Lesson(lesson, () =>
+        Stage.RegisterLesson<TPanel>(lesson, panel, () =>
         {
             InitGameManagerData data = Stage.LessonScene(lesson);
             scene?.Invoke(data);

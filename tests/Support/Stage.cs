@@ -230,6 +230,16 @@ public static class Stage
     public static InitGameManagerData StartLesson<TPanel>(CoursewareName lesson, Action<GameObject> buttons, Action<Transform> items,
         IDictionary<string, UnityEngine.Object> gameObjects = null) where TPanel : ItemTooltipPlane
     {
+        InitGameManagerData scene = null;
+        RegisterLesson<TPanel>(lesson, buttons, () => scene = LessonScene(lesson, items), gameObjects);
+        Start(10);
+        return scene;
+    }
+
+    /// <summary>Registers what StartLesson starts, without starting it; build makes the lesson scene.</summary>
+    public static void RegisterLesson<TPanel>(CoursewareName lesson, Action<GameObject> buttons, Action build,
+        IDictionary<string, UnityEngine.Object> gameObjects = null) where TPanel : ItemTooltipPlane
+    {
         Boot(AppRunModle.PackageMateril, ((int)lesson).ToString());
         SharedPanels();
         Panel<TPanel>((UIType)((int)lesson + 10000), (go, p) =>
@@ -237,10 +247,7 @@ public static class Stage
             LessonPanelButtons(go);
             buttons?.Invoke(go);
         });
-        InitGameManagerData scene = null;
-        Lesson(lesson, () => scene = LessonScene(lesson, items), null, gameObjects);
-        Start(10);
-        return scene;
+        Lesson(lesson, build, null, gameObjects);
     }
 
     /// <summary>The open lesson panel.</summary>
