@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,14 +10,6 @@ public class PanelTests
     {
         Stage.Start(1);
         return GameManager.Instance;
-    }
-
-    /// <summary>Puts a texture bundle beside the bundles Stage.Lesson made for the lesson.</summary>
-    static void TextureBundle(CoursewareName lesson, IDictionary<string, Object> textures)
-    {
-        string path = Path.Combine(Host.PersistentDataPath, "AssetsBundles", lesson.ToString(), "Android", "texture.u3d");
-        File.WriteAllBytes(path, new byte[0]);
-        Host.RegisterAssetBundle(path, null, textures);
     }
 
     [Fact]
@@ -49,8 +40,7 @@ public class PanelTests
         Stage.SharedPanels();
         Host.RegisterResource("Texture/Lotus", Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero));
         Texture2D nuts = new Texture2D(16, 8);
-        Stage.Lesson(CoursewareName.BaBaoFan, () => { });
-        TextureBundle(CoursewareName.BaBaoFan, new Dictionary<string, Object> { ["Nuts.png"] = nuts });
+        Stage.Lesson(CoursewareName.BaBaoFan, () => { }, textures: new Dictionary<string, Object> { ["Nuts.png"] = nuts });
         GameManager game = Game();
         Host.RunFrames(10);
 

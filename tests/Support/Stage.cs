@@ -148,11 +148,11 @@ public static class Stage
     }
 
     /// <summary>
-    /// Puts a lesson's asset bundles (scene and gameobject with the prefabs given, plus sound when given) at
+    /// Puts a lesson's asset bundles (scene and gameobject with the prefabs given, plus sound and texture when given) at
     /// persistentDataPath/AssetsBundles/&lt;name&gt;/Android/ and registers its scene under build index 10 + id.
     /// </summary>
     public static void Lesson(CoursewareName lesson, Action build, IDictionary<string, UnityEngine.Object> sounds = null,
-        IDictionary<string, UnityEngine.Object> gameObjects = null)
+        IDictionary<string, UnityEngine.Object> gameObjects = null, IDictionary<string, UnityEngine.Object> textures = null)
     {
         string folder = Path.Combine(Host.PersistentDataPath, "AssetsBundles", lesson.ToString(), "Android");
         Directory.CreateDirectory(folder);
@@ -161,6 +161,8 @@ public static class Stage
         Bundle(Path.Combine(folder, "gameobject.u3d"), null, gameObjects);
         if (sounds != null)
             Bundle(Path.Combine(folder, "sound.u3d"), null, sounds);
+        if (textures != null)
+            Bundle(Path.Combine(folder, "texture.u3d"), null, textures);
         Host.RegisterScene(10 + (int)lesson, scenePath, build);
     }
 

@@ -47,10 +47,6 @@ namespace UnityEngine
         {
         }
 
-        internal virtual void EngineDestroy()
-        {
-        }
-
         public bool CompareTag(string tag)
         {
             return owner.CompareTag(tag);

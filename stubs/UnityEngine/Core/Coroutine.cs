@@ -115,12 +115,6 @@ namespace UnityEngine
             owner.coroutines.Remove(this);
         }
 
-        void Finish()
-        {
-            done = true;
-            owner.coroutines.Remove(this);
-        }
-
         /// <summary>Runs the routine up to its next yield and records what it waits for.</summary>
         internal void Step()
         {
@@ -135,12 +129,12 @@ namespace UnityEngine
             catch (Exception e)
             {
                 Debug.LogException(e);
-                Finish();
+                Stop();
                 return;
             }
             if (!more)
             {
-                Finish();
+                Stop();
                 return;
             }
             object current = routine.Current;

@@ -380,15 +380,9 @@ namespace UnityEngine
                 bool want = activeInHierarchy && b.enabled;
                 if (want != b.enableCalled)
                 {
-                    b.enableCalled = want;
-                    if (b is MonoBehaviour m)
-                    {
-                        if (!want && !activeInHierarchy)
-                            m.StopAllCoroutines();
-                        m.CallMagic(want ? "OnEnable" : "OnDisable");
-                    }
-                    else
-                        b.CallEnable(want);
+                    if (!want && !activeInHierarchy && b is MonoBehaviour m)
+                        m.StopAllCoroutines();
+                    CallEnable(b, want);
                 }
             }
             else if (!active && c is MonoBehaviour inactive && c.awoken)
@@ -408,8 +402,6 @@ namespace UnityEngine
                 if (c.awoken)
                     mono.CallMagic("OnDestroy");
             }
-            else
-                c.EngineDestroy();
             components.Remove(c);
             c.destroyed = true;
         }
@@ -447,13 +439,17 @@ namespace UnityEngine
         static void Disable(Component c)
         {
             if (c is Behaviour b && b.enableCalled)
-            {
-                b.enableCalled = false;
-                if (b is MonoBehaviour m)
-                    m.CallMagic("OnDisable");
-                else
-                    b.CallEnable(false);
-            }
+                CallEnable(b, false);
+        }
+
+        /// <summary>OnEnable or OnDisable of a script, or the engine part's own, and the state that it was called.</summary>
+        static void CallEnable(Behaviour b, bool enable)
+        {
+            b.enableCalled = enable;
+            if (b is MonoBehaviour m)
+                m.CallMagic(enable ? "OnEnable" : "OnDisable");
+            else
+                b.CallEnable(enable);
         }
 
         static void CollectTree(GameObject go, List<GameObject> all)

@@ -163,7 +163,6 @@ namespace UnityEngine
             Time.Advance(DeltaTime);
             Input.BeginFrame();
 
-            List<MonoBehaviour> behaviours = Behaviours();
             bool again = true;
             while (again)
             {
@@ -176,8 +175,7 @@ namespace UnityEngine
                         again = true;
                     }
             }
-            behaviours = Behaviours();
-            foreach (MonoBehaviour mb in behaviours)
+            foreach (MonoBehaviour mb in Behaviours())
                 if (mb.started && mb.isActiveAndEnabled)
                     mb.CallMagic("Update");
             foreach (MonoBehaviour mb in Behaviours())

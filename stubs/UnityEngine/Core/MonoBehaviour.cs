@@ -40,11 +40,6 @@ namespace UnityEngine
             }
         }
 
-        internal bool HasMagic(string name)
-        {
-            return FindMethod(GetType(), name, 0) != null;
-        }
-
         internal void CallMagic(string name, params object[] args)
         {
             MethodInfo m = FindMethod(GetType(), name, args.Length);

@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        readonly int instanceId = ++nextId;
+        int instanceId = ++nextId;
         string objectName = string.Empty;
         internal bool destroyed;
         internal bool destroying;
@@ -286,7 +286,7 @@ namespace UnityEngine
 
         internal void ResetIdentity()
         {
-            typeof(Object).GetField("instanceId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, ++nextId);
+            instanceId = ++nextId;
             destroyed = false;
             destroying = false;
         }
