@@ -48,7 +48,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     Coroutine SongCorotine;
     /// <summary>
-    /// 停止音频的携程
+    /// 停止背景音乐的携程
     /// </summary>
     Coroutine stop;
     bool pause;
@@ -133,13 +133,14 @@ public class AudioManager : MonoBehaviour
 
     public void PlayBGM(SoundTypeEnum soundTypeEnum,bool smooth=true, float valume = 0.65f)
     {
-        // The volume and clip are stored even when BGM is stopped, so StopBGM(false) resumes with
-        // them.
+        // The volume, clip and name are stored even when BGM is stopped, so StopBGM(false) resumes
+        // with them.
         BGMStartvalume = valume;
         AudioClip clip = GetAudioClip(soundTypeEnum);
         UpAudioClip = clip;
             if (stopBGM)
             {
+                UpBGM = soundTypeEnum;
                 return;
             }
 
@@ -543,8 +544,6 @@ public class AudioManager : MonoBehaviour
                 }
                 if (audios[i].isPlaying)
                 {
-                    // Each call replaces the shared stop handle, and only the handle of the latest
-                    // fade is kept.
                     StopAuidoSmooth(audios[i],0.02f);
                 }
             }
@@ -558,13 +557,16 @@ public class AudioManager : MonoBehaviour
     /// <param name="speed"></param>
     public void StopAuidoSmooth(AudioSource audioSource, float speed = 0.02f)
     {
-        // A new stop also cancels a running smooth play, so a fade-out is not undone by a fade-in
-        // still running.
-        if (SmoothSound != null)
+        // A stop of the music also cancels its running smooth play, so a fade-out is not undone by a
+        // fade-in still running; stop keeps the handle of the music's own fade-out.
+        bool music = audioSource == BGMSource;
+        if (music && SmoothSound != null)
         {
             StopCoroutine(SmoothSound);
         }
-        stop= StartCoroutine(StopAudio(audioSource,speed));
+        Coroutine fade = StartCoroutine(StopAudio(audioSource,speed));
+        if (music)
+            stop = fade;
     }
 
 

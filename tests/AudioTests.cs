@@ -91,6 +91,44 @@ public class AudioTests
     }
 
     [Fact]
+    public void AStopOfAnotherSoundLeavesTheMusicsFadesAndTheMusicAskedForWhileOffIsTheCurrentOne()
+    {
+        GameManager game = Game();
+        Clip(SoundTypeEnum.BGM_BaBaoFan, 30f);
+        Clip(SoundTypeEnum.BGM_Cao, 30f);
+        Clip(SoundTypeEnum.snd_button, 30f);
+        game.PlayBGM(SoundTypeEnum.BGM_BaBaoFan);
+        Host.RunSeconds(2f);
+        AudioSource loop = game.PlaySound(SoundTypeEnum.snd_button, AudioType.Loop);
+        game.PlayBGM(SoundTypeEnum.BGM_Cao);
+        game.StopAudio(AudioType.Loop);
+        Host.RunSeconds(3f);
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_Cao) && !Stage.Playing(SoundTypeEnum.BGM_BaBaoFan));
+        Assert.False(loop.isPlaying);
+
+        loop = game.PlaySound(SoundTypeEnum.snd_button, AudioType.Loop);
+        game.StopAudio(true);
+        Host.RunFrames(5);
+        game.StopAudio(AudioType.Loop);
+        Host.RunFrames(5);
+        game.StopAudio(false);
+        Host.RunSeconds(3f);
+        Assert.False(loop.isPlaying);
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_Cao));
+
+        game.StopAudio(true);
+        game.PlayBGM(SoundTypeEnum.BGM_BaBaoFan);
+        Host.RunSeconds(1f);
+        game.StopAudio(false);
+        Host.RunSeconds(3f);
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_BaBaoFan));
+        game.PlayBGM(SoundTypeEnum.BGM_Cao);
+        Host.RunSeconds(3f);
+        Assert.True(Stage.Playing(SoundTypeEnum.BGM_Cao));
+        Stage.NoExceptions();
+    }
+
+    [Fact]
     public void ASongPlaysItsClipsInTurnAndStopsWhenAsked()
     {
         GameManager game = Game();

@@ -132,6 +132,7 @@ public class Lessons73To78Tests
             quYuan.XieDai = Stage.Node(quYuan.gameObject, "XieDai", typeof(Animator));
             quYuan.TalkTime = 0.5f;
         });
+        Host.RegisterResource("Audios/QuYuanBeiMi_HDJ", AudioClip.Create("QuYuanBeiMi_HDJ", 8000, 1, 1000, false));
         QuYuanBeiMiPlane plane = Stage.Plane<QuYuanBeiMiPlane>();
         Animator sachet = quYuan.XieDai.GetComponent<Animator>();
         Assert.True(Stage.Playing(SoundTypeEnum.QuYuanBeiMi_LGT) && !Stage.Btn(plane, "Step2").interactable);
@@ -147,9 +148,11 @@ public class Lessons73To78Tests
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.BGM_QuYuanBeiMi1), 2f));
         Assert.True(quYuan.Boy.GetComponent<Animator>().GetBool("Move"));
 
+        Assert.True(Stage.Playing(SoundTypeEnum.QuYuanBeiMi_HDJ));
         Stage.Click(plane, "ReSetButton");
         Assert.True(!quYuan.Boy.activeSelf && quYuan.XieDai.activeSelf && sachet.GetInteger("Index") == 0);
         Assert.True(Stage.Playing(SoundTypeEnum.QuYuanBeiMi_LGT));
+        Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.BGM_QuYuanBeiMi), 3f));
         Assert.True(Stage.Btn(plane, "Step1").interactable && !Stage.Btn(plane, "Step7").interactable);
         Stage.NoExceptions();
     }
