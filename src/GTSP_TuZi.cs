@@ -105,6 +105,7 @@ public class GTSP_TuZi : GTSP_Item
     public override void OnReset()
     {
         base.OnReset();
+        timer = 0;
         Sleep = false;
         SleepEffect.SetActive(false);
 

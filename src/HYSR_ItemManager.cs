@@ -114,6 +114,7 @@ public class HYSR_ItemManager : IteManager
         }
 
         HYSR_Gong.OnReset();
+        HYSR_Boy.OnReset();
         Scene0.SetActive(true);
         Scene1.SetActive(false);
         GameManager.Instance.PlayBGM(SoundTypeEnum.BGM_HYSRHot);

@@ -99,5 +99,7 @@ using UnityEngine;
             {
                 AudioSource.Stop();
             }
+            // A stopped source goes back to the pool, so the next play takes its own.
+            AudioSource = null;
         }
     }

@@ -7,6 +7,9 @@ public class QingHuaCiPlane : ItemTooltipPlane
         base.Start();
         CameraController.Instance.LockCameraRotateAndScale(false);
         GameManager.Instance.PlayBGM(SoundTypeEnum.BGM_QingHuaCi, true, 0.65f);
+        // The reset button goes straight to OnResetButton, whose refusal must come before the reset.
+        ReSetButton.onClick.RemoveListener(OnReSetButtonClick);
+        ReSetButton.onClick.AddListener(OnResetButton);
     }
     /// <summary>
     /// Latest narration clip; while it plays, reset and pattern buttons are both ignored.

@@ -63,6 +63,7 @@ public class TouLaiDeLuoGu_Item : Item
             {
                 item.Stop();
             }
+            audioSources.Clear();
             // Cancels any pending ResetClick, so the flag must be restored by hand on the next
             // line.
             CancelInvoke();
@@ -82,11 +83,11 @@ public class TouLaiDeLuoGu_Item : Item
     {
         yield return new WaitForSeconds(time);
         // AudioClipID is cast straight to SoundTypeEnum, so it must be a valid enum value.
-        GameManager.Instance.PlaySound((SoundTypeEnum)AudioClipID, AudioType.UI, false);
+        audioSources.Add(GameManager.Instance.PlaySound((SoundTypeEnum)AudioClipID, AudioType.UI, false));
         if (ButtonType == ButtonType.Type2Button)
         {
             yield return new WaitForSeconds(0.5f);
-            GameManager.Instance.PlaySound((SoundTypeEnum)AudioClipID, AudioType.UI, false);
+            audioSources.Add(GameManager.Instance.PlaySound((SoundTypeEnum)AudioClipID, AudioType.UI, false));
         }
     }
 

@@ -207,14 +207,14 @@ public class Lessons01To07Tests
         Stage.NoExceptions();
     }
 
-    /// <summary>7 GuiTuSaiPao: the control button starts the race and locks itself; the hare falls asleep, a tap wakes him, and his finish shows the win effect with its sound.</summary>
+    /// <summary>7 GuiTuSaiPao: the control button starts the race and locks itself; the hare falls asleep, a tap wakes him, and his finish shows the win effect with its sound; after reset he naps where he did.</summary>
     [Fact]
     public void GuiTuSaiPao()
     {
         GTSP_TuZi hare = null;
         Stage.StartLesson<GTSP_ItemPlane>(CoursewareName.GuiTuSaiPao, go =>
         {
-            Stage.Inspector(go, "ShowControlButton", true);
+            Stage.Inspector(go, ("ShowControlButton", true), ("ShowResetButton", true));
             (go.GetComponent<GTSP_ItemPlane>().WinEffect = Stage.Node(go, "root/Win")).SetActive(false);
         }, look =>
         {
@@ -234,6 +234,7 @@ public class Lessons01To07Tests
         Assert.False(Stage.Btn(plane, "ControlButton").interactable);
         Assert.True(Host.RunUntil(() => hare.Sleep, 2));
         Assert.True(hare.SleepEffect.activeSelf);
+        float napAt = hare.transform.position.x;
         Host.RunFrames(5);
         Assert.True(hare.Sleep);
 
@@ -241,6 +242,11 @@ public class Lessons01To07Tests
         Assert.False(hare.Sleep);
         Assert.True(Host.RunUntil(() => win.activeSelf, 2));
         Assert.True(hare.End && Stage.Playing(SoundTypeEnum.GTSP_Win));
+
+        Stage.Click(plane, "ReSetButton");
+        Stage.Click(plane, "ControlButton");
+        Assert.True(Host.RunUntil(() => hare.Sleep, 2));
+        Assert.Equal(napAt, hare.transform.position.x, 1);
         Stage.NoExceptions();
     }
 

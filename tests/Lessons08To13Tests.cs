@@ -6,15 +6,17 @@ using Xunit;
 /// <summary>Lessons 8–13, each started in PackageMateril mode and driven through its panel buttons and 3-D taps.</summary>
 public class Lessons08To13Tests
 {
-    /// <summary>8 HouYiSheRi: an aim button turns the bow; a tap shoots (aim buttons locked), the aimed sun explodes, and with one sun left the mask brings the win scene.</summary>
+    /// <summary>8 HouYiSheRi: an aim button turns the bow; a tap shoots (aim buttons locked), the aimed sun explodes, and with one sun left the mask brings the win scene; reset brings back the suns and the boy's han.</summary>
     [Fact]
     public void HouYiSheRi()
     {
         HYSR_Item[] suns = new HYSR_Item[2];
         HYSR_Gong gong = null;
         GameObject win = null;
+        HYSR_Boy boy = null;
         Stage.StartLesson<HYSR_ItemPlane>(CoursewareName.HouYiSheRi, go =>
         {
+            Stage.Inspector(go, "ShowResetButton", true);
             Stage.Button(go, "root/Button/LeftButton/Up", typeof(HYSR_ItemButton), ButtonType.Type1Button);
             Stage.Node(go, "root/Mask", typeof(Image));
             go.GetComponent<HYSR_ItemPlane>().MaskSpeed = 0.5f;
@@ -29,7 +31,7 @@ public class Lessons08To13Tests
             Stage.Node(look.gameObject, "Boom", typeof(HYSR_ItemBoom));
             Stage.Node(look.gameObject, "Scene/Scene0");
             (win = Stage.Node(look.gameObject, "Scene/Scene1")).SetActive(false);
-            HYSR_Boy boy = Stage.Node(look.gameObject, "Scene/Boy", typeof(Animator), typeof(HYSR_Boy)).GetComponent<HYSR_Boy>();
+            boy = Stage.Node(look.gameObject, "Scene/Boy", typeof(Animator), typeof(HYSR_Boy)).GetComponent<HYSR_Boy>();
             boy.han = Stage.Node(boy.gameObject, "han");
         });
         HYSR_ItemPlane plane = Stage.Plane<HYSR_ItemPlane>();
@@ -49,6 +51,11 @@ public class Lessons08To13Tests
         Assert.True(Host.RunUntil(() => win.activeSelf, 1.5f) && Stage.Playing(SoundTypeEnum.HYSR_HAHA));
         Assert.False(up.gameObject.activeSelf);
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.BGM_HYSRWin)));
+        Assert.True(Host.RunUntil(() => !boy.han.activeSelf, 2f));
+
+        Stage.Click(plane, "ReSetButton");
+        Assert.True(suns[1].gameObject.activeSelf && !win.activeSelf && up.gameObject.activeSelf);
+        Assert.True(boy.han.activeSelf);
         Stage.NoExceptions();
     }
 

@@ -142,6 +142,8 @@ public class Lessons21To26Tests
         Stage.Click(plane, "P3");
         Assert.Same(vase.texture2Ds[3], vase.Renderer.material.mainTexture);
         Assert.True(Stage.Playing(SoundTypeEnum.QingHuaCi_JuanCaoWen));
+        Stage.Click(plane, "ReSetButton");
+        Assert.Same(vase.texture2Ds[3], vase.Renderer.material.mainTexture);
 
         Assert.True(Host.RunUntil(() => !Stage.Playing(SoundTypeEnum.QingHuaCi_JuanCaoWen)));
         Stage.Click(plane, "ReSetButton");

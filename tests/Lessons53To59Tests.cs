@@ -67,6 +67,8 @@ public class Lessons53To59Tests
         Stage.Tap(drum);
         Assert.True(drum.GetComponent<Animator>().GetBool("QiaoGu"));
         Assert.True(Host.RunUntil(() => Stage.Playing(SoundTypeEnum.TouLaiDeLuoGu_GU), 1f));
+        Stage.Click(plane, "Gong");
+        Assert.False(Stage.Playing(SoundTypeEnum.TouLaiDeLuoGu_GU));
         Stage.NoExceptions();
     }
 

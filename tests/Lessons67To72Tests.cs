@@ -39,6 +39,8 @@ public class Lessons67To72Tests
         Assert.True(oriole.gameObject.activeSelf);
         Host.RunSeconds(1.05f);
         Assert.True(oriole.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("啼叫") && Stage.Playing(SoundTypeEnum.JueJu_OrioleSound));
+        Stage.Click(plane, "Oriole");
+        Assert.False(oriole.gameObject.activeSelf || Stage.Playing(SoundTypeEnum.JueJu_OrioleSound));
 
         Stage.Click(plane, "Egret");
         Assert.False(Stage.Btn(plane, "Egret").interactable);
@@ -46,6 +48,10 @@ public class Lessons67To72Tests
         Assert.True(egrets.activeSelf);
         Host.RunSeconds(1.05f);
         Assert.True(egrets.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("飞行") && Stage.Playing(SoundTypeEnum.JueJu_EgretSound));
+        Assert.True(Host.RunUntil(() => Stage.Btn(plane, "Oriole").interactable, 2f));
+        Stage.Click(plane, "Oriole");
+        Host.RunSeconds(1.05f);
+        Assert.True(Stage.Playing(SoundTypeEnum.JueJu_OrioleSound) && Stage.Playing(SoundTypeEnum.JueJu_EgretSound));
         Assert.True(Host.RunUntil(() => !egrets.activeSelf && Stage.Btn(plane, "Egret").interactable, 3f));
         Stage.Click(plane, "Egret");
         Assert.True(egrets.activeSelf);
