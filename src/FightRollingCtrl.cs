@@ -20,6 +20,7 @@ public class FightRollingCtrl : MonoBehaviour{
     // Use this for initialization
     void Start()
     {
+        m_nextUpdateTime = Time.time;
         m_shader = m_mat.shader;
     }
 

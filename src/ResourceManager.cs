@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
-/// Init must run before any other member, because until then the caches and lists are null.
+/// Awake runs Init once, when the instance is created, so the caches and lists are never null.
 /// </summary>
 public class ResourceManager : Singleton<ResourceManager>
 {
@@ -15,6 +15,11 @@ public class ResourceManager : Singleton<ResourceManager>
 
     public ResourceManager()
     { }
+
+    void Awake()
+    {
+        Init();
+    }
 
     public void Init()
     {

@@ -26,6 +26,7 @@ public class TextureOffsetAnimation : MonoBehaviour {
 	private Material _myMaterial;
 
 	void Start () {
+		m_nextUpdateTime = Time.time;
 		// Zero or negative rows become 1, so 1f/m_row below never divides by zero.
 		if (m_row <= 0) {
 			m_row = 1;
