@@ -66,7 +66,7 @@ public class ResourceManager : Singleton<ResourceManager>
         }
         catch (Exception ex)
         {
-            // Any exception, including a call before Init, is logged and gives null.
+            // Any exception is logged and gives null.
             Debug.LogException(ex);
             return null;
         }
