@@ -66,8 +66,6 @@ public class AudioController : MonoBehaviour {
 
     IEnumerator BGMusicFadeOut(float delayTime)
     {
-        StopMusic();
-
         //  关闭背景音乐做淡出效果
         float cntTime = 0;
         float tempMusicVolume = curMusicVolume;
@@ -89,6 +87,8 @@ public class AudioController : MonoBehaviour {
             yield return new WaitForSeconds(loopInterval);
             cntTime += loopInterval;
         }
+
+        StopMusic();
 
         // With no clip loaded there is no fade, but a fixed one-second pause still runs before the
         // new track starts.
@@ -178,12 +178,13 @@ public class AudioController : MonoBehaviour {
         if (curAudioVolume <= 0)
             return;
 
-        if (lastAudioId.Equals(uname) && Time.renderedFrameCount == _lastAudioTime)
+        if (lastAudioString.Equals(uname) && Time.renderedFrameCount == _lastAudioTime)
         {
             Debug.Log("can't find audioId");
             return;
         }
         _lastAudioTime = Time.renderedFrameCount;
+        lastAudioString = uname;
         AudioClip ac = ResourceManager.Instance.GetAudioClip(uname, path);
 
         if (ac != null)
@@ -274,11 +275,13 @@ public class AudioController : MonoBehaviour {
 
     public void SetMusicVolum(float volume)
     {
+        curMusicVolume = volume;
         _musicAudioSource.volume = volume;
     }
 
     public void SetAudioVolume(float volumeValue)
     {
+        curAudioVolume = volumeValue;
         foreach(var vAudio in sources)
         {
             vAudio.volume = volumeValue;

@@ -184,10 +184,14 @@ public class AudioManager : MonoBehaviour
     {
         if (audioClip == null)
             return;
-        // Only one smooth fade runs at a time; a new one stops the previous fade partway.
-        if (SmoothSound != null)
+        // Only one smooth fade of the music runs at a time; a new one stops the previous fade partway,
+        // and a sound's smooth play leaves the music's fade running.
+        bool music = audioSource == BGMSource;
+        if (music && SmoothSound != null)
             StopCoroutine(SmoothSound);
-        SmoothSound = StartCoroutine(PlaySoundSmooth(audioClip, audio, valume,audioSource));
+        Coroutine fade = StartCoroutine(PlaySoundSmooth(audioClip, audio, valume,audioSource));
+        if (music)
+            SmoothSound = fade;
     }
 
     IEnumerator PlaySoundSmooth(AudioClip audioClip, AudioType type, float valume = 0.65f, AudioSource source = null)
@@ -446,9 +450,8 @@ public class AudioManager : MonoBehaviour
             {
                 // The loaded clip is copied, and the copy is what gets cached.
                 ac = Instantiate(Waveac);
-                // The reference is nulled before UnloadAsset, so the call receives null.
-                Waveac = null;
                 Resources.UnloadAsset(Waveac);
+                Waveac = null;
             }
             else
             {
@@ -604,9 +607,8 @@ public class AudioManager : MonoBehaviour
         stopBGM = stop;
         if (BGMSource)
         {
-            // pause is flipped here as well, so PauseBGM afterwards may pause or play the opposite
-            // way.
-            pause = !pause;
+            // A stopped or resumed music is not paused, so PauseBGM afterwards pauses it.
+            pause = false;
             if (stop)
             {
                 StopAuidoSmooth(BGMSource, 0.02f);

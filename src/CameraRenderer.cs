@@ -147,6 +147,8 @@ public class CameraRenderer : MonoBehaviour
         // The old texture is stopped before the new one takes a device.
         if (webCam != null && webCam.isPlaying)
             webCam.Stop();
+        if (webCam != null)
+            Destroy(webCam);
         deviceName = devices[index].name;
         webCam = new WebCamTexture(deviceName, parameter.x, parameter.y, parameter.z);
         GetComponent<MeshRenderer>().material.mainTexture = webCam;

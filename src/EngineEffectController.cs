@@ -257,13 +257,15 @@ public class EngineEffectController : MonoBehaviour {
         c_state = e;
         isChange = true;
         sTime = 0;
+        startEmissionValue = currentEmissionValue;
         // Keep t above zero; Update divides by it.
         eTime = t;
 
         if (faultS != null)
         {
-            // A passed array replaces the multipliers and is kept for later faults.
+            // A passed array replaces the multipliers, from its first, and is kept for later faults.
             faultNum = faultS;
+            faultIndex = 0;
         }
 
         // Built only once; later faults reuse the same 20 values.
@@ -291,6 +293,9 @@ public class EngineEffectController : MonoBehaviour {
                 // Re-enables emission that a finished stop turned off.
                 em.enabled = true;
                 sv[i].changeInt = 1;
+                // A blend starts from where the particles stand, also when a previous one is still running.
+                sv[i].currentSize = ees[i].startSize;
+                sv[i].currentSpeed = ees[i].startSpeed;
                 switch (c_state)
                 {
                     case e_state.e_fly:

@@ -47,14 +47,13 @@ public class GameBaseModel : ICloneable
 
     public string FormatJson(string key, Vector3[] array)
     {
-        // Every element gets a trailing comma, so {1,2} under key "a" yields "a":[1,2,].
         string tempStr = "\"" + key + "\":[";
 
         foreach (Vector3 v in array)
         {
             tempStr = tempStr + FormatJson(v) + ",";
         }
-        tempStr = tempStr + "]";
+        tempStr = tempStr.TrimEnd(',') + "]";
         return tempStr;
     }
 
@@ -65,7 +64,7 @@ public class GameBaseModel : ICloneable
         {
             tempStr = tempStr + v + ",";
         }
-        tempStr = tempStr + "]";
+        tempStr = tempStr.TrimEnd(',') + "]";
         return tempStr;
     }
     //把逗号分割的字符串转换为浮点数列表

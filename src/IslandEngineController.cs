@@ -109,6 +109,9 @@ public class IslandEngineController : MonoBehaviour {
             em.enabled = true;
 
             sv[i].changeInt = 1;
+            // A blend starts from where the particles stand, also when a previous one is still running.
+            sv[i].currentSize = ees[i].startSize;
+            sv[i].currentSpeed = ees[i].startSpeed;
 
             switch (c_state)
             {

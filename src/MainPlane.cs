@@ -132,14 +132,11 @@ public class MainPlane : UIBase
     void CaptureScreenCallBack(Texture2D texture2D)
     {
         string imgPath = new FilePathName().SaveTextureAs(texture2D, FilePathName.SaveFormat.JPG);
-        // The saved path is replaced by a fixed message before it is shown and passed on.
-        imgPath= "已保存图片至D:\\ProgramFiles\\TaldaLioEDU\\我的照片";
-       
-        GameManager.Instance.ShowPlane(UIType.MessageBox, imgPath);
+        // The message shows a fixed text; the album gets the saved path.
+        GameManager.Instance.ShowPlane(UIType.MessageBox, "已保存图片至D:\\ProgramFiles\\TaldaLioEDU\\我的照片");
 
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
             jo.Call("updateAblum", imgPath);
        
     }

@@ -77,7 +77,9 @@ public class PoolManager
         {
             for (int i = 0; i < keyValuePair.Value.Count; i++)
             {
-                keyValuePair.Value[i].SetActive(active);
+                // Entries destroyed outside the pool read as null and are skipped.
+                if (keyValuePair.Value[i] != null)
+                    keyValuePair.Value[i].SetActive(active);
             }
         }
     }

@@ -35,6 +35,7 @@ public class SelectTheCourseware : MonoBehaviour
         if (IsStart) return;
         // Disabled on the first click so GameStart is not called twice.
         GameStartButton.interactable = false;
+        IsStart = true;
         GameManager.Instance.GameStart();
     }
 }

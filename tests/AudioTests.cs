@@ -58,6 +58,7 @@ public class AudioTests
         GameManager game = Game();
         Clip(SoundTypeEnum.BGM_BaBaoFan, 30f);
         Clip(SoundTypeEnum.BGM_Cao, 30f);
+        Clip(SoundTypeEnum.snd_button, 1f);
 
         game.PlayBGM(SoundTypeEnum.BGM_BaBaoFan, true, 0.5f);
         Host.RunSeconds(2.2f);
@@ -75,6 +76,8 @@ public class AudioTests
         Host.RunFrames(25);
         Assert.Equal("BGM_BaBaoFan(Clone)", bgm.clip.name);
         Assert.InRange(bgm.volume, 0.2f, 0.3f);
+        // A sound's smooth play leaves the music's cross-fade running.
+        game.PlaySound(SoundTypeEnum.snd_button, AudioType.Common, true);
         Host.RunSeconds(2f);
         Assert.Equal("BGM_Cao(Clone)", bgm.clip.name);
         Assert.Equal(0.5f, bgm.volume, 3);

@@ -33,6 +33,8 @@ public class ChooserTests
         Assert.False(start.interactable);
         dropdown.value = (int)CoursewareName.SiMaGuang1;
         start.onClick.Invoke();
+        dropdown.value = 11;
+        Assert.False(start.interactable);
         Host.RunFrames(10);
 
         Assert.Equal("SiMaGuang1", SceneManager.GetActiveScene().name);

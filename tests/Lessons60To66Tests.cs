@@ -51,7 +51,8 @@ public class Lessons60To66Tests
         Assert.True(Stage.Playing(SoundTypeEnum.JianChuangHua_Show));
         Stage.Click(plane, "XueHua");
         TapAt(new Vector3(-3, -0.5f, 0));
-        Assert.Equal(-3f, GameObject.Find("XueHua(Clone)").transform.position.x, 1);
+        GameObject snow = GameObject.Find("XueHua(Clone)");
+        Assert.Equal(-3f, snow.transform.position.x, 1);
 
         Stage.Click(plane, "ReSetButton");
         Assert.False(plum.activeSelf);
@@ -59,6 +60,11 @@ public class Lessons60To66Tests
         Assert.True(plum.activeSelf);
         Assert.Equal(1f, plum.transform.position.x, 1);
         Assert.Single(Array.FindAll(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == "MeiHua(Clone)"));
+        // A placed paper-cut destroyed outside the pool is passed over by the next reset.
+        UnityEngine.Object.Destroy(plum);
+        Host.RunFrames(1);
+        Stage.Click(plane, "ReSetButton");
+        Assert.False(snow.activeSelf);
         Stage.NoExceptions();
     }
 

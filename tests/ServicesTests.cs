@@ -90,7 +90,55 @@ public class ServicesTests
         Assert.True(music.isPlaying && music.volume < 1f);
         Host.RunSeconds(1f);
         Assert.Equal(1f, music.volume);
+
+        audio.SetAudioVolume(0f);
+        audio.PlayUISound(SoundTypeEnum.Effect_Soft);
+        Assert.False(go.transform.Find("1").GetComponent<AudioSource>().isPlaying);
+        audio.SetMusicVolum(0.5f);
+        audio.PlayUISound(SoundTypeEnum.BGM_Idle);
+        Host.RunSeconds(3f);
+        Assert.Same(home, music.clip);
+        Assert.Equal(0.5f, music.volume);
         Stage.NoExceptions();
+    }
+
+    [Fact]
+    public void AnEngineBlendTurnsBackFromWhereItStandsAndANewFaultStartsAtItsFirstMultiplier()
+    {
+        Host.Reset();
+        ParticleSystem island = new GameObject("island", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+        island.startSize = 2f;
+        IslandEngineController islandEngine = island.gameObject.AddComponent<IslandEngineController>();
+        GameObject body = new GameObject("body", typeof(MeshRenderer));
+        ParticleSystem jet = Stage.Child(body.transform, "jet", 0, 0, 0, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+        jet.startSize = 2f;
+        EngineEffectController engine = jet.gameObject.AddComponent<EngineEffectController>();
+        Host.RunFrames(2);
+
+        islandEngine.changeEngineState(IslandEngineController.e_state.e_susp);
+        engine.changeEngineState(EngineEffectController.e_state.e_susp);
+        Host.RunSeconds(0.5f);
+        islandEngine.changeEngineState(IslandEngineController.e_state.e_fly);
+        engine.changeEngineState(EngineEffectController.e_state.e_fly);
+        Host.RunSeconds(0.5f);
+        Assert.InRange(island.startSize, 1.7f, 1.8f);
+        Assert.InRange(jet.startSize, 1.7f, 1.8f);
+
+        engine.changeEngineState(EngineEffectController.e_state.e_fault, 1f, new[] { 0.2f, 0.4f, 0.6f, 0.8f });
+        Host.RunFrames(3);
+        engine.changeEngineState(EngineEffectController.e_state.e_fly);
+        engine.changeEngineState(EngineEffectController.e_state.e_fault, 1f, new[] { 0.5f });
+        Host.RunFrames(1);
+        Assert.Equal(1f, jet.startSize);
+        Stage.NoExceptions();
+    }
+
+    [Fact]
+    public void AModelWritesItsArraysAsJson()
+    {
+        DescriptionModel model = new DescriptionModel();
+        Assert.Equal("\"a\":[1,2]", model.FormatJson("a", new[] { 1, 2 }));
+        Assert.Equal("\"v\":[{\"x\":1,\"y\":2,\"z\":3}]", model.FormatJson("v", new[] { new Vector3(1, 2, 3) }));
     }
 
     [Fact]

@@ -405,4 +405,12 @@ namespace UnityEngine
         DontSave = 52,
         HideAndDontSave = 61
     }
+
+    /// <summary>Thrown where a destroyed object is still used, as Unity does.</summary>
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
+    }
 }
