@@ -126,6 +126,7 @@ public class HYSR_Gong : Item
     public override void OnReset()
     {
         StopAllCoroutines();
+        CanClick = true;
         BoxCollider.enabled = true;
         // Rebuilds the same ten angles as Start so every sun can be aimed at again.
         Ang.Clear();

@@ -4,14 +4,14 @@ public class HuangXiangWenXi_ItemButton : ItemButton
 {
     protected override void OnClick()
     {
-        // A true return means the plane handled the click; nothing further runs.
-        if (ItemTooltipPlane.OnItemButtonClick(ButtonType))
+        // Repeated clicks on the selected button are ignored.
+        if (IsCurentButton(Button))
         {
             return;
         }
 
-        // Repeated clicks on the selected button are ignored.
-        if (IsCurentButton(Button))
+        // A true return means the plane handled the click; nothing further runs.
+        if (ItemTooltipPlane.OnItemButtonClick(ButtonType))
         {
             return;
         }

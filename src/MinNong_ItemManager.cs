@@ -7,7 +7,7 @@ public class MinNong_ItemManager : IteManager
     public MinNong_ItemManager(Transform lookat) : base(lookat)
     {
         // Includes inactive children, so steps hidden in Start are still found.
-        MinNong_Item = lookat.GetComponentsInChildren<MinNong_Item>();
+        MinNong_Item = lookat.GetComponentsInChildren<MinNong_Item>(true);
     }
 
     /// <summary>

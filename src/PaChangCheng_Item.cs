@@ -86,9 +86,7 @@ public class PaChangCheng_Item : MonoBehaviour
                 // local units per frame.
                 if (Idnex == 5)
                 {
-                    // Compares a world position with Lookpos while the step uses local positions,
-                    // so the two only match if the parent space lines up.
-                    if (Vector3.Distance(LookPosTrans.position, Lookpos) > 0.1f)
+                    if (Vector3.Distance(LookPosTrans.localPosition, Lookpos) > 0.1f)
                     {
                         LookPosTrans.localPosition = Vector3.MoveTowards(LookPosTrans.localPosition, Lookpos, 0.05f);
                         IsMove = false;

@@ -9,6 +9,7 @@ public class ShiErYueLingHua_Item : Item {
     public Collider Collider;
     public float Scoal = 5f;
     public Vector3 ShowPos;
+    private Tweener flip;
 
     protected override void Awake()
     {
@@ -29,7 +30,7 @@ public class ShiErYueLingHua_Item : Item {
             if (IsClick)
                 return;
             IsClick = true;
-            transform.DOLocalRotate(new Vector3(0, 180, 0), 0.5f).OnComplete(delegate() {
+            flip = transform.DOLocalRotate(new Vector3(0, 180, 0), 0.5f).OnComplete(delegate() {
                 transform.DOLocalMove(ShowPos, 0.3f);
                 transform.DOScale(new Vector3(Scoal, Scoal, Scoal), 0.5f);
             });
@@ -62,6 +63,8 @@ public class ShiErYueLingHua_Item : Item {
     {
         IsClick = false;
         StopAllCoroutines();
+        if (flip != null)
+            flip.Kill();
         transform.DOLocalMove(pos, 0.3f);
         transform.DOScale(new Vector3(1, 1, 1), 0.5f).OnComplete(delegate() {
             transform.DOLocalRotate(rotate, 0.5f);

@@ -88,6 +88,7 @@ public class XiaoChaHuPlane : ItemTooltipPlane
     {
         if (play)
         {
+            PlayEffect(false);
             EffectCoro = StartCoroutine(Effect());
         }
         else

@@ -61,8 +61,11 @@ public class ZhengChengGong_Item : Item
         yield return null;
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].ShowItem(true);
-            yield return new WaitForSeconds(items[i].WaitTime);
+            if (items[i])
+            {
+                items[i].ShowItem(true);
+                yield return new WaitForSeconds(items[i].WaitTime);
+            }
         }
     }
 
@@ -72,7 +75,10 @@ public class ZhengChengGong_Item : Item
         StopAllCoroutines();
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].ShowItem(false);
+            if (items[i])
+            {
+                items[i].ShowItem(false);
+            }
 
         }
     }

@@ -7,7 +7,7 @@ public class ZuanMuQuHuo_ItemManager : IteManager
     {
         // Finds every item under this path, inactive ones included, since only the base one starts
         // active.
-        ZuanMuQuHuo_Item = lookat.Find("Scene/钻木取火").GetComponentsInChildren<ZuanMuQuHuo_Item>();
+        ZuanMuQuHuo_Item = lookat.Find("Scene/钻木取火").GetComponentsInChildren<ZuanMuQuHuo_Item>(true);
     }
 
     public override void OnButtonClick(ButtonType buttonType)

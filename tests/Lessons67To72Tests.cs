@@ -137,6 +137,7 @@ public class Lessons67To72Tests
             Sight(look, "Scene/Sights", ButtonType.Type1Button);
             Sight(look, "Scene/Fruits", ButtonType.Type2Button);
             village = Sight(look, "Scene/Sights/HuaLianCun", ButtonType.Type1Button);
+            Stage.Child(look, "Scene/Sights/Sign"); // a plain child among the sights is passed over
             lake = Sight(look, "Scene/Sights/RiYueTan", ButtonType.Type2Button);
             fruit = Sight(look, "Scene/Fruits/Carambola", ButtonType.Type4Button);
         });
