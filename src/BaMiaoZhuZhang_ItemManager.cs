@@ -26,13 +26,20 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
         GameManager.Instance.PlaySound(SoundTypeEnum.BaMiaoZhuZhang_Seeds + (int) buttonType - 1);
         GameManager.Instance.ShowHelper(HelperType.Touch, true);
 
-        // Seeding opens every unsown circle to clicks; other tools move along the path already
-        // sown.
+        // Seeding opens every unsown circle to clicks; other tools close them and move along the
+        // path already sown.
         if (CurType == ButtonType.Type1Button)
         {
             for (int i = 0; i < ClickItem.Length; i++)
             {
                 ClickItem[i].ChangeType();
+            }
+        }
+        else
+        {
+            for (int i = 0; i < ClickItem.Length; i++)
+            {
+                ClickItem[i].OnClick(CurType);
             }
         }
 

@@ -33,6 +33,18 @@ public class BaoJiaoZi_Lv1 : Item
 
     public Vector3 rouxianRotate;
 
+    /// <summary>
+    /// 肉馅初始位置和旋转
+    /// </summary>
+    private Vector3 startPos;
+
+    private Quaternion startRotate;
+
+    void Start()
+    {
+        startPos = RouXian.transform.localPosition;
+        startRotate = RouXian.transform.localRotation;
+    }
 
 
 
@@ -62,8 +74,8 @@ public class BaoJiaoZi_Lv1 : Item
 
 
     /// <summary>
-    /// Hides the chosen vegetables, waits 1.5 s, swaps the bowl for the filling, then after 0.5 s
-    /// slides it into place over 1.5 s.
+    /// Hides the chosen vegetables, waits 1.5 s, swaps the bowl for the filling at its start pose,
+    /// then after 0.5 s slides it into place over 1.5 s.
     /// </summary>
     IEnumerator Ro()
     {
@@ -74,6 +86,8 @@ public class BaoJiaoZi_Lv1 : Item
         }
 
         yield return new WaitForSeconds(1.5f);
+        RouXian.transform.localPosition = startPos;
+        RouXian.transform.localRotation = startRotate;
         RouXian.SetActive(true);
         Wan.SetActive(false);
         GameManager.Instance.PlaySound(SoundTypeEnum.BaoJiaoZi_Put, AudioType.UI, false, 1);
@@ -97,6 +111,7 @@ public class BaoJiaoZi_Lv1 : Item
 
     public void OnReset(bool resertButton = true)
     {
+        StopAllCoroutines();
 
         foreach (var item in BaoJiaoZi_Item)
         {

@@ -39,11 +39,24 @@ public class BaoJiaoZi_Lv2 : Item
     public Vector3 rotate;
 
     /// <summary>
+    /// 面团初始位置和旋转
+    /// </summary>
+    private Vector3 startPos;
+
+    private Quaternion startRotate;
+
+    /// <summary>
     /// Delay in seconds before the bowl appears, giving step one's 3.5 s animation time to play
     /// out.
     /// </summary>
     public float StartTime = 4;
 
+
+    void Start()
+    {
+        startPos = MianTuan.transform.localPosition;
+        startRotate = MianTuan.transform.localRotation;
+    }
 
     public void StartLv2()
     {
@@ -74,6 +87,8 @@ public class BaoJiaoZi_Lv2 : Item
     /// </summary>
     public void MakeMianTuan()
     {
+        // The bowl still waiting to appear is not wanted once the dough is made.
+        StopAllCoroutines();
         StartCoroutine(Miantuan());
     }
 
@@ -86,6 +101,8 @@ public class BaoJiaoZi_Lv2 : Item
         MianFen.SetActive(false);
         Shui.SetActive(false);
         yield return new WaitForSeconds(1.5f);
+        MianTuan.transform.localPosition = startPos;
+        MianTuan.transform.localRotation = startRotate;
         MianTuan.SetActive(true);
         Wan.SetActive(false);
      
@@ -99,6 +116,7 @@ public class BaoJiaoZi_Lv2 : Item
 
     public override void OnReset()
     {
+        StopAllCoroutines();
         // These components are disabled before hiding so they do not keep driving the dough's
         // transform after a reset.
         MianTuan.GetComponent<TweenPosition>().enabled = false;

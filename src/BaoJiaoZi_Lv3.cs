@@ -35,6 +35,13 @@ public class BaoJiaoZi_Lv3 : Item
     /// </summary>
     public Vector3 xianPos;
 
+    /// <summary>
+    /// 面皮和线的初始位置
+    /// </summary>
+    private Vector3 mianpiStart;
+
+    private Vector3 xianStart;
+
 
     /// <summary>
     /// Delay before the board appears after step two's click; the wrapper and filling follow 1 s
@@ -42,8 +49,15 @@ public class BaoJiaoZi_Lv3 : Item
     /// </summary>
     public float StartItem = 3;
 
+    void Start()
+    {
+        mianpiStart = MianPi.transform.localPosition;
+        xianStart = Xian.transform.localPosition;
+    }
+
     public override void OnReset()
     {
+        StopAllCoroutines();
 
         CaiBan.SetActive(false);
         MianPi.SetActive(false);
@@ -65,6 +79,8 @@ public class BaoJiaoZi_Lv3 : Item
         yield return new WaitForSeconds(StartItem);
         CaiBan.SetActive(true);
         yield return new WaitForSeconds(1);
+        MianPi.transform.localPosition = mianpiStart;
+        Xian.transform.localPosition = xianStart;
         MianPi.SetActive(true);
         Xian.SetActive(true);
 

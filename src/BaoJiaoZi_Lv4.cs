@@ -20,6 +20,7 @@ public class BaoJiaoZi_Lv4 : Item
 
     public override void OnReset()
     {
+        StopAllCoroutines();
 
         foreach (var item in baoJiaoZi_Items)
         {

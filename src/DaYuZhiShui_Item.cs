@@ -10,6 +10,7 @@ public class DaYuZhiShui_Item : Item
     {
         if (show)
         {
+            CancelInvoke("StopWater");
             // Rate over time is forced to 0 before Play, so each show starts with that emission
             // setting.
             var emission = Water.emission;
@@ -22,8 +23,8 @@ public class DaYuZhiShui_Item : Item
         else
         {
             Animator.SetTrigger("Up");
-            // The water and the loop sound stop Time seconds after raising (5 by default). Invoke
-            // looks up StopWater by name, so renaming it breaks this.
+            // The water and the loop sound stop Time seconds after raising (5 by default), unless it
+            // is lowered again first. Invoke looks up StopWater by name, so renaming it breaks this.
             Invoke("StopWater", Time);
             GameManager.Instance.PlaySound(SoundTypeEnum.DaYuZhiShui_Water_Up);
         }

@@ -31,8 +31,8 @@ public class FangYanHua_Controller : MonoBehaviour
 
         go.transform.position = Pos;
 
-        // Keeps the screen x and y. Pos.z is passed on as the unprojection depth.
-        Vector3 targetpos = new Vector3(touchPos.x, touchPos.y, Pos.z);
+        // Keeps the screen x and y, at the depth of the launch point in front of the camera.
+        Vector3 targetpos = new Vector3(touchPos.x, touchPos.y, GameManager.Instance.d3Camera.WorldToScreenPoint(Pos).z);
         GameManager.Instance.PlaySound(SoundTypeEnum.FangYanHua_Show, AudioType.UI);
         go.GetComponent<FangYanHua_Item>().OnCreate(itemManager, type, targetpos);
     }

@@ -23,6 +23,12 @@ public class FengChuiChuLun_Item : Item
             {
                 item.ShowItem(true);
             }
+            else
+            {
+                // An animation still showing gives way, and its timer with it.
+                item.CancelInvoke();
+                item.ShowItem(false);
+            }
         }
     }
 

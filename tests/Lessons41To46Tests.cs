@@ -8,7 +8,7 @@ public class Lessons41To46Tests
 {
     const string Left = "root/Button/DownLeftButton/";
 
-    /// <summary>41 DaYuZhiShui: B1 lowers the sluice (water and its loop), B2 raises it and stops the water after Time; the two alternate.</summary>
+    /// <summary>41 DaYuZhiShui: B1 lowers the sluice (water and its loop), B2 raises it and stops the water after Time, unless it is lowered again first; the two alternate.</summary>
     [Fact]
     public void DaYuZhiShui()
     {
@@ -34,43 +34,73 @@ public class Lessons41To46Tests
         Host.RunSeconds(2.2f);
         Assert.False(sluice.Water.isPlaying || Stage.Playing(SoundTypeEnum.DaYuZhiShui_Water));
         Assert.True(Stage.Btn(plane, "B1").interactable && !Stage.Btn(plane, "B2").interactable);
+
+        sluice.Time = 2;
+        foreach (string b in new[] { "B1", "B2", "B1" })
+        {
+            Stage.Click(plane, b);
+            Host.RunSeconds(1.1f);
+        }
+        Assert.True(sluice.Water.isPlaying && Stage.Playing(SoundTypeEnum.DaYuZhiShui_Water));
         NoExceptions();
     }
 
-    /// <summary>42 BaoJiaoZi: step one's buttons show their fillings; "next" wants four, then makes the filling and opens step two, whose flour button shows the flour.</summary>
+    /// <summary>42 BaoJiaoZi: step one's buttons show their fillings; "next" wants four, then makes the filling and opens step two, whose flour button shows the flour.
+    /// A reset cancels the steps still waiting, and a replay slides the dough and wrapper in from their start.</summary>
     [Fact]
     public void BaoJiaoZi()
     {
         BaoJiaoZi_Lv1 lv1 = null;
         BaoJiaoZi_Lv2 lv2 = null;
-        Stage.StartLesson<BaoJiaoZiPlane>(CoursewareName.BaoJiaoZi, go =>
+        BaoJiaoZi_Lv3 lv3 = null;
+        BaoJiaoZi_Lv4 lv4 = null;
+        BaoJiaoZiPlane plane = null;
+        void Begin()
         {
-            BaoJiaoZiPlane p = go.GetComponent<BaoJiaoZiPlane>();
-            Stage.Button(go, Left + "Next", typeof(BaoJiaoZi_ItemButton), ButtonType.Type0Button);
-            for (int i = 1; i <= 4; i++)
-                Stage.Button(go, Left + "Lv1/B" + i, typeof(BaoJiaoZi_ItemButton), (ButtonType)i);
-            Stage.Button(go, Left + "Lv2/B8", typeof(BaoJiaoZi_ItemButton), ButtonType.Type8Button);
-            p.ButtonLv = new[] { Stage.Node(go, Left + "Lv1"), Stage.Node(go, Left + "Lv2") };
-            p.ButtonLv[1].SetActive(false);
-            p.WaitLvTime = new float[] { 0, 1, 1, 1 };
-            p.Effect = new Sprite[1];
-            p.EffectImage = p.steamImage = p.steam2Image = p.YouImage = Stage.Node(go, "root/Effect", typeof(Image)).GetComponent<Image>();
-        }, look =>
+            Stage.StartLesson<BaoJiaoZiPlane>(CoursewareName.BaoJiaoZi, go =>
+            {
+                BaoJiaoZiPlane p = go.GetComponent<BaoJiaoZiPlane>();
+                Stage.Inspector(go, "ShowResetButton", true);
+                Stage.Button(go, Left + "Next", typeof(BaoJiaoZi_ItemButton), ButtonType.Type0Button);
+                foreach (string b in new[] { "Lv1/B1", "Lv1/B2", "Lv1/B3", "Lv1/B4", "Lv2/B8", "Lv2/B9", "Lv3/B10" })
+                    Stage.Button(go, Left + b, typeof(BaoJiaoZi_ItemButton), (ButtonType)int.Parse(b.Substring(5)));
+                p.ButtonLv = new[] { Stage.Node(go, Left + "Lv1"), Stage.Node(go, Left + "Lv2"), Stage.Node(go, Left + "Lv3") };
+                p.ButtonLv[1].SetActive(false);
+                p.WaitLvTime = new float[] { 0, 1, 1, 1 };
+                p.Effect = new Sprite[1];
+                p.EffectImage = p.steamImage = p.steam2Image = p.YouImage = Stage.Node(go, "root/Effect", typeof(Image)).GetComponent<Image>();
+            }, look =>
+            {
+                lv1 = Stage.SceneItem<BaoJiaoZi_Lv1>(look, "Scene/baojiaozi/level1");
+                lv2 = Stage.SceneItem<BaoJiaoZi_Lv2>(look, "Scene/baojiaozi/level2");
+                lv3 = Stage.SceneItem<BaoJiaoZi_Lv3>(look, "Scene/baojiaozi/level3");
+                lv4 = Stage.SceneItem<BaoJiaoZi_Lv4>(look, "Scene/baojiaozi/level4");
+                BaoJiaoZi_Lv5 lv5 = Stage.SceneItem<BaoJiaoZi_Lv5>(look, "Scene/baojiaozi/level5");
+                lv1.BaoJiaoZi_Item = new BaoJiaoZi_Item[4];
+                for (int i = 0; i < 4; i++)
+                    (lv1.BaoJiaoZi_Item[i] = Stage.SceneItem<BaoJiaoZi_Item>(lv1.transform, "V" + i, (ButtonType)(i + 1))).gameObject.SetActive(false);
+                lv1.RouXian = Stage.SceneItem<BaoJiaoZi_Item>(lv1.transform, "RouXian").gameObject;
+                lv1.RouXian.SetActive(false);
+                lv1.Wan = new GameObject("Wan1");
+                lv2.Shui = lv2.MianFen = new GameObject("MianFen");
+                lv2.MianTuan = new GameObject("MianTuan", typeof(TweenPosition), typeof(TweenRotation));
+                (lv2.Wan = new GameObject("Wan2")).SetActive(false);
+                lv2.MianFen.SetActive(false);
+                lv2.pos = lv3.mianpiPos = Vector3.right;
+                lv3.CaiBan = lv3.Xian = lv4.Zao = lv5.panzi = new GameObject("Board");
+                lv3.MianPi = new GameObject("MianPi");
+                lv3.BaoJiaoZi_Item = lv4.baoJiaoZi_Items = new BaoJiaoZi_Item[0];
+                lv5.Jiaozi = new BaoJiaoZi_JiaoZi[0];
+            });
+            plane = Stage.Plane<BaoJiaoZiPlane>();
+        }
+        void Play(float wait, params string[] buttons)
         {
-            lv1 = Stage.SceneItem<BaoJiaoZi_Lv1>(look, "Scene/baojiaozi/level1");
-            lv2 = Stage.SceneItem<BaoJiaoZi_Lv2>(look, "Scene/baojiaozi/level2");
-            Stage.SceneItem<BaoJiaoZi_Lv3>(look, "Scene/baojiaozi/level3");
-            Stage.SceneItem<BaoJiaoZi_Lv4>(look, "Scene/baojiaozi/level4");
-            Stage.SceneItem<BaoJiaoZi_Lv5>(look, "Scene/baojiaozi/level5");
-            lv1.BaoJiaoZi_Item = new BaoJiaoZi_Item[4];
-            for (int i = 0; i < 4; i++)
-                (lv1.BaoJiaoZi_Item[i] = Stage.SceneItem<BaoJiaoZi_Item>(lv1.transform, "V" + i, (ButtonType)(i + 1))).gameObject.SetActive(false);
-            lv1.RouXian = Stage.SceneItem<BaoJiaoZi_Item>(lv1.transform, "RouXian").gameObject;
-            lv1.RouXian.SetActive(false);
-            lv1.Wan = lv2.Shui = lv2.MianTuan = lv2.Wan = new GameObject("Wan");
-            (lv2.MianFen = new GameObject("MianFen")).SetActive(false);
-        });
-        BaoJiaoZiPlane plane = Stage.Plane<BaoJiaoZiPlane>();
+            foreach (string b in buttons)
+                Stage.Click(plane, b);
+            Host.RunSeconds(wait);
+        }
+        Begin();
         GameObject[] veg = Array.ConvertAll(lv1.BaoJiaoZi_Item, v => v.gameObject);
 
         Stage.Click(plane, "Lv1/B1");
@@ -86,6 +116,26 @@ public class Lessons41To46Tests
         Assert.True(lv1.RouXian.activeSelf && plane.ButtonLv[1].activeSelf);
         Stage.Click(plane, "Lv2/B8");
         Assert.True(lv2.MianFen.activeSelf && Stage.Playing(SoundTypeEnum.BaoJiaoZi_MianFen));
+
+        // Dough made before the bowl came: no bowl is left. A reset in the stove's wait keeps the stove away.
+        Play(5.1f, "Lv2/B9", "Next");
+        Assert.False(lv2.Wan.activeSelf);
+        Play(0.5f, "Lv3/B10", "Next");
+        Play(2f, "ReSetButton");
+        Assert.False(lv4.Zao.activeSelf);
+        Play(1.1f, "Lv1/B1", "Lv1/B2", "Lv1/B3", "Lv1/B4", "Next");
+        Play(1.6f, "Lv2/B8", "Lv2/B9", "Next");
+        Assert.Equal(Vector3.zero, lv2.MianTuan.transform.localPosition);
+        Host.RunSeconds(2.5f);
+        Assert.True(lv3.MianPi.transform.localPosition.x < 1);
+        NoExceptions();
+
+        // A reset within step one's and step two's waits: nothing of them shows afterwards.
+        Begin();
+        Play(1.1f, "Lv1/B1", "Lv1/B2", "Lv1/B3", "Lv1/B4", "Next");
+        Play(4.1f, "Lv2/B8", "Lv2/B9", "Next", "ReSetButton");
+        Assert.False(lv1.RouXian.activeSelf || lv2.MianTuan.activeSelf || lv2.Wan.activeSelf || lv3.CaiBan.activeSelf);
+        Assert.True(lv1.Wan.activeSelf);
         NoExceptions();
     }
 

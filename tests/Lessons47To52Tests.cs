@@ -28,7 +28,7 @@ public class Lessons47To52Tests
         Stage.NoExceptions();
     }
 
-    /// <summary>48 FengChuiCheLun: a tap on a wheeled thing swaps the idle scene for its animation and loop sound, and after ShowTime the idle scene is back.</summary>
+    /// <summary>48 FengChuiCheLun: a tap on a wheeled thing swaps the idle scene for its animation and loop sound, and after ShowTime the idle scene is back; a second tap's animation takes the place of the first.</summary>
     [Fact]
     public void FengChuiCheLun()
     {
@@ -56,6 +56,11 @@ public class Lessons47To52Tests
 
         Stage.Tap(planeClick);
         Assert.True(plane.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.FengChuiCheLun_PlaneFly));
+        Host.RunSeconds(0.5f);
+        Stage.Tap(carClick);
+        Assert.True(car.gameObject.activeSelf && !plane.gameObject.activeSelf);
+        Host.RunSeconds(0.7f);
+        Assert.True(car.gameObject.activeSelf && !idle.gameObject.activeSelf && Stage.Playing(SoundTypeEnum.FengChuiCheLun_CarRun));
         Stage.NoExceptions();
     }
 

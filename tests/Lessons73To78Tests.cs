@@ -157,13 +157,15 @@ public class Lessons73To78Tests
         Stage.NoExceptions();
     }
 
-    /// <summary>77 FangYanHua: a firework goes up by itself and one more at every tap: it flies up with its sound, bursts into its effect with a boom and goes back to the pool.</summary>
+    /// <summary>77 FangYanHua: a firework goes up by itself and one more at every tap: it flies up with its sound, bursts in front of the camera into its effect with a boom and goes back to the pool.</summary>
     [Fact]
     public void FangYanHua()
     {
         Stage.StartLesson<FangYanHuaPlane>(CoursewareName.FangYanHua, null, look =>
         {
-            Stage.Node(look.gameObject, "Item").AddComponent<FangYanHua_Controller>().itemtype = new[] { "Rocket" };
+            FangYanHua_Controller controller = Stage.Node(look.gameObject, "Item").AddComponent<FangYanHua_Controller>();
+            controller.itemtype = new[] { "Rocket" };
+            controller.Pos = new Vector3(0, 0, -2);
         }, new Dictionary<string, Object>
         {
             ["Rocket"] = Host.CreatePrefab(() => new GameObject("Rocket", typeof(FangYanHua_Item))),
@@ -174,6 +176,7 @@ public class Lessons73To78Tests
         Assert.True(Stage.Playing(SoundTypeEnum.FangYanHua_Show));
         Assert.True(Host.RunUntil(() => !rocket.activeSelf, 1.1f));
         Assert.Equal(rocket.transform.position, GameObject.Find("RocketEffect(Clone)").transform.position);
+        Assert.True(GameManager.Instance.d3Camera.WorldToScreenPoint(rocket.transform.position).z > 0);
         Assert.True(Stage.Playing(SoundTypeEnum.FangYanHua_Boom));
 
         Stage.Tap(GameManager.Instance.lookTarget);

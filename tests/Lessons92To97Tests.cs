@@ -143,12 +143,12 @@ public class Lessons92To97Tests
         Stage.NoExceptions();
     }
 
-    /// <summary>96 BaMiaoZhuZhang: the seed tool plays its sound and opens the circles; a sown circle grows its first stage and unlocks water, which plays its own sound.</summary>
+    /// <summary>96 BaMiaoZhuZhang: the seed tool plays its sound and opens the circles; a sown circle grows its first stage and unlocks water, which plays its own sound and closes the circles left unsown.</summary>
     [Fact]
     public void BaMiaoZhuZhang()
     {
-        BaMiaoZhuZhang_ClickItem circle = null;
-        BaMiaoZhuZhang_Item plot = null;
+        BaMiaoZhuZhang_ClickItem circle = null, circle2 = null;
+        BaMiaoZhuZhang_Item plot = null, plot2 = null;
         Stage.StartLesson<BaMiaoZhuZhangPlane>(CoursewareName.BaMiaoZhuZhang, go =>
         {
             Stage.Button(go, Left + "Seed", typeof(BaMiaoZhuZhang_ItemButton), ButtonType.Type1Button);
@@ -161,6 +161,13 @@ public class Lessons92To97Tests
             plot.transform.position = Vector3.right * 2;
             Stage.Node(plot.gameObject, "Pos");
             Stage.Node(plot.gameObject, "Stage0", typeof(MeshRenderer), typeof(BaMiaoZhuZhang_Goods));
+            circle2 = Stage.Node(look.gameObject, "Scene/ClickItem/Circle2", typeof(MeshRenderer), typeof(BoxCollider)).AddComponent<BaMiaoZhuZhang_ClickItem>();
+            (circle2.ButtonType, circle2.Colors) = (ButtonType.Type2Button, circle.Colors);
+            plot2 = Stage.SceneItem<BaMiaoZhuZhang_Item>(look, "Scene/Goods/Plot2", ButtonType.Type2Button);
+            plot2.transform.position = Vector3.forward * 4;
+            Stage.Node(plot2.gameObject, "Pos");
+            foreach (string part in new[] { "Stage0", "Stage1" })
+                Stage.Node(plot2.gameObject, part, typeof(MeshRenderer), typeof(BaMiaoZhuZhang_Goods));
             Stage.Node(look.gameObject, "Controller").AddComponent<BaMiaoZhuZhang_Controller>().BaMiaoZhuZhang_TooMove = new BaMiaoZhuZhang_TooMove[0];
         });
         BaMiaoZhuZhangPlane plane = Stage.Plane<BaMiaoZhuZhangPlane>();
@@ -175,6 +182,9 @@ public class Lessons92To97Tests
         Assert.True(Host.RunUntil(() => plot.BaMiaoZhuZhang_Goods[0].GetComponent<Renderer>().material.color.a == 1f, 1f));
         Stage.Click(plane, "Water");
         Assert.True(Stage.Playing(SoundTypeEnum.BaMiaoZhuZhang_Water) && !Stage.Btn(plane, "Water").interactable);
+        Stage.Tap(circle2);
+        Host.RunSeconds(1f);
+        Assert.Equal(0f, plot2.BaMiaoZhuZhang_Goods[1].GetComponent<Renderer>().material.color.a);
         Stage.NoExceptions();
     }
 
