@@ -34,9 +34,9 @@ public class ResourceManager : Singleton<ResourceManager>
     public void AddPrefab(string uname, GameObject prefab)
     {
         // A null prefab is logged but still stored under the name.
-        if ((UnityEngine.Object)prefab == null)
+        if (prefab == null)
         {
-            Debug.Log((object)("prefab is null!!! name = " + uname));
+            Debug.Log("prefab is null!!! name = " + uname);
         }
         if (this.prefabDic.ContainsKey(uname))
         {
@@ -57,7 +57,7 @@ public class ResourceManager : Singleton<ResourceManager>
             // path gets the first asset. A cached null or destroyed asset counts as a miss, and
             // the load is retried.
             this.prefabDic.TryGetValue(uname, out gameObject);
-            if ((UnityEngine.Object)gameObject == null)
+            if (gameObject == null)
             {
                 gameObject = this.GetPrefab(path);
                 this.AddPrefab(uname, gameObject);
@@ -75,9 +75,9 @@ public class ResourceManager : Singleton<ResourceManager>
     private GameObject GetPrefab(string path)
     {
         GameObject original = Resources.Load(path, typeof(GameObject)) as GameObject;
-        if ((UnityEngine.Object)original == null)
+        if (original == null)
         {
-            Debug.LogWarning((object)("can not find the prefab asset in " + path));
+            Debug.LogWarning("can not find the prefab asset in " + path);
             return null;
         }
         return original;
@@ -87,10 +87,10 @@ public class ResourceManager : Singleton<ResourceManager>
     {
         // The description's name is the cache key and its asset is the Resources path; an unknown
         // id gives null.
-        DescriptionModel t = ConfigContext.Instance.GetDescriptionModelFromSid(id);
-        if (t == null)
+        DescriptionModel model = ConfigContext.Instance.GetDescriptionModelFromSid(id);
+        if (model == null)
         { return null; }
-        return GetAudioClip(t.name, t.asset);
+        return GetAudioClip(model.name, model.asset);
     }
 
     public AudioClip GetAudioClipByName(string name)
@@ -104,7 +104,7 @@ public class ResourceManager : Singleton<ResourceManager>
         {
             AudioClip audioClip;
             this.soundDic.TryGetValue(uname, out audioClip);
-            if ((UnityEngine.Object)audioClip == null)
+            if (audioClip == null)
             {
                 audioClip = this.LoadAudioClip(path);
                 this.AddAudioClip(uname, audioClip);
@@ -121,9 +121,9 @@ public class ResourceManager : Singleton<ResourceManager>
     private AudioClip LoadAudioClip(string path)
     {
         AudioClip audioClip = Resources.Load(path, typeof(AudioClip)) as AudioClip;
-        if ((UnityEngine.Object)audioClip == null)
+        if (audioClip == null)
         {
-            Debug.LogWarning((object)("can not find the audio asset in " + path));
+            Debug.LogWarning("can not find the audio asset in " + path);
             return null;
         }
         return audioClip;
@@ -131,9 +131,9 @@ public class ResourceManager : Singleton<ResourceManager>
 
     private void AddAudioClip(string uname, AudioClip clip)
     {
-        if ((UnityEngine.Object)clip == null)
+        if (clip == null)
         {
-            Debug.Log((object)("clip is null!!! name = " + uname));
+            Debug.Log("clip is null!!! name = " + uname);
         }
 
         if (this.soundDic.ContainsKey(uname))
@@ -152,7 +152,7 @@ public class ResourceManager : Singleton<ResourceManager>
         {
             Texture texture;
             this.textureDic.TryGetValue(uname, out texture);
-            if ((UnityEngine.Object)texture == null)
+            if (texture == null)
             {
                 texture = this.LoadTexture(path);
                 this.AddTexture(uname, texture);
@@ -169,9 +169,9 @@ public class ResourceManager : Singleton<ResourceManager>
     private Texture LoadTexture(string path)
     {
         Texture texture = Resources.Load(path, typeof(Texture)) as Texture;
-        if ((UnityEngine.Object)texture == null)
+        if (texture == null)
         {
-            Debug.LogWarning((object)("can not find the texture asset in " + path));
+            Debug.LogWarning("can not find the texture asset in " + path);
             return null;
         }
         return texture;
@@ -192,8 +192,8 @@ public class ResourceManager : Singleton<ResourceManager>
     public GameObject CreateMonster(string uname, string path)
     {
         GameObject go = this.GetPrefab(uname, path);
-        Transform transform = (Transform)null;
-        if ((UnityEngine.Object)go != (UnityEngine.Object)null)
+        Transform transform = null;
+        if (go != null)
         {
             // The instance is renamed to uname and tracked in monsterList; a missing prefab gives
             // null and nothing is tracked.
@@ -212,7 +212,7 @@ public class ResourceManager : Singleton<ResourceManager>
             // Taken out of effectList before Destroy, which only takes effect at the end of the
             // frame.
             this.effectList.Remove(ds);
-            UnityEngine.Object.Destroy((UnityEngine.Object)ds.gameObject);
+            UnityEngine.Object.Destroy(ds.gameObject);
         }
     }
 
@@ -220,13 +220,13 @@ public class ResourceManager : Singleton<ResourceManager>
     {
         GameObject go = this.GetPrefab(uname, path);
         DestroySelf destroySelf = null;
-        if ((UnityEngine.Object)go != (UnityEngine.Object)null)
+        if (go != null)
         {
             Transform transform = GameObjectUtil.InstantiateObject(go.transform);
             // Every effect gets a DestroySelf, added when the prefab lacks one, so DestroyEffect
             // can take any effect this returns.
             destroySelf = transform.GetComponent<DestroySelf>();
-            if ((UnityEngine.Object)destroySelf == (UnityEngine.Object)null)
+            if (destroySelf == null)
             {
                 destroySelf = transform.gameObject.AddComponent<DestroySelf>();
             }
