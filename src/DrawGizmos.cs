@@ -13,7 +13,7 @@ public class DrawGizmos : MonoBehaviour
 	{
 		// Runs in the editor too. It removes DrawGizmos from the collected children so that only
 		// this object draws the spheres.
-		points = points = GameObjectUtil.GetChildren(transform);
+		points = GameObjectUtil.GetChildren(transform);
 		foreach (var point in points)
 		{
 			DrawGizmos obj = point.GetComponent<DrawGizmos>();

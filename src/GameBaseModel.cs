@@ -90,7 +90,7 @@ public class GameBaseModel : ICloneable
         List<float> nResult = new List<float>();
         for (int i = 0; i < nLeng; i++)
         {
-            nResult.Add(float.Parse((sRecieve[i]).ToString()));
+            nResult.Add(float.Parse(sRecieve[i]));
         }
         return nResult;
     }
@@ -117,7 +117,7 @@ public class GameBaseModel : ICloneable
         List<int> nResult = new List<int>();
         for (int i = 0; i < nLeng; i++)
         {
-            nResult.Add(int.Parse((sRecieve[i]).ToString()));
+            nResult.Add(int.Parse(sRecieve[i]));
         }
         return nResult;
     }
@@ -169,7 +169,7 @@ public class GameBaseModel : ICloneable
         int[] nResult = new int[nLeng];
         for (int i = 0; i < nLeng; i++)
         {
-            nResult[i] = int.Parse((sRecieve[i]).ToString());
+            nResult[i] = int.Parse(sRecieve[i]);
         }
         return nResult;
     }
@@ -196,7 +196,7 @@ public class GameBaseModel : ICloneable
         float[] nResult = new float[nLeng];
         for (int i = 0; i < nLeng; i++)
         {
-            nResult[i] = float.Parse((sRecieve[i]).ToString());
+            nResult[i] = float.Parse(sRecieve[i]);
         }
         return nResult;
     }
@@ -222,7 +222,7 @@ public class GameBaseModel : ICloneable
         long[] nResult = new long[nLeng];
         for (int i = 0; i < nLeng; i++)
         {
-            nResult[i] = long.Parse((sRecieve[i]).ToString());
+            nResult[i] = long.Parse(sRecieve[i]);
         }
         return nResult;
     }

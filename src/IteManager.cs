@@ -92,7 +92,6 @@ public abstract class IteManager
     {
         // Afterwards Items is null, and the base OnButtonClick and OnReSet would throw if called
         // on this instance.
-        if (Items != null)
-            Items = null;
+        Items = null;
     }
 }

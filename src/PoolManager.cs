@@ -91,7 +91,7 @@ public class PoolManager
         {
             // Since i-- and i++ cancel out, i stays 0 and every pass removes the head until the
             // list is empty.
-            for (int i = 0; i < GameObjectPoolDic[prefabName].Count; i--, i++)
+            for (int i = 0; i < GameObjectPoolDic[prefabName].Count; )
             {
                 GameObject.Destroy(GameObjectPoolDic[prefabName][i]);
                 GameObjectPoolDic[prefabName].RemoveAt(i);
@@ -106,7 +106,7 @@ public class PoolManager
         {
             // Same head-removal loop; only the items are removed here, so the dictionary is not
             // changed while it is enumerated.
-            for (int i = 0; i < KeyValue.Value.Count; i--, i++)
+            for (int i = 0; i < KeyValue.Value.Count; )
             {
                 GameObject.Destroy(KeyValue.Value[i]);
                 KeyValue.Value.RemoveAt(i);
