@@ -52,7 +52,7 @@ public class AudioController : MonoBehaviour {
         if (curMusicVolume <= 0)
             return;
 
-        float delayTime = (0);
+        float delayTime = 0;
 
         if (_musicAudioSource.clip != null)
         {
@@ -253,7 +253,7 @@ public class AudioController : MonoBehaviour {
 
     public void PlayDefaultMusic()
     {
-        loadSettnigs();       
+        loadSettings();       
     }
 
     private AudioSource NextAudioSource()
@@ -266,7 +266,7 @@ public class AudioController : MonoBehaviour {
     }
 
     //  加载声音设置
-    private void loadSettnigs()
+    private void loadSettings()
     {
         SetMusicVolum(curMusicVolume);
 

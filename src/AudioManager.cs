@@ -20,7 +20,7 @@ public class AudioManager : MonoBehaviour
     /// <summary>
     /// 存储读取过的音频
     /// </summary>
-    Dictionary<SoundTypeEnum, AudioClip> AudiosCipData = new Dictionary<SoundTypeEnum, AudioClip>();
+    Dictionary<SoundTypeEnum, AudioClip> AudiosClipData = new Dictionary<SoundTypeEnum, AudioClip>();
 
     AudioSource BGMSource;
 
@@ -46,7 +46,7 @@ public class AudioManager : MonoBehaviour
     /// <summary>
     /// 播放一段音频的携程
     /// </summary>
-    Coroutine SongCorotine;
+    Coroutine SongCoroutine;
     /// <summary>
     /// 停止背景音乐的携程
     /// </summary>
@@ -71,7 +71,7 @@ public class AudioManager : MonoBehaviour
     /// <summary>
     /// 背景音乐初使音量
     /// </summary>
-    float BGMStartvalume = 0.65f;
+    float BGMStartVolume = 0.65f;
     #endregion
 
     #region PlaySound
@@ -83,30 +83,29 @@ public class AudioManager : MonoBehaviour
     /// <param name="audioType">音频播放类型</param>
     /// <param name="smooth">是否平滑处理</param>
     /// <returns></returns>
-    public AudioSource PlaySound(SoundTypeEnum soundType, AudioType audioType = AudioType.Common, bool smooth = false,float valume=1)
+    public AudioSource PlaySound(SoundTypeEnum soundType, AudioType audioType = AudioType.Common, bool smooth = false,float volume=1)
     {
         AudioClip clip = GetAudioClip(soundType);
-        AudioSource audio = PlaySound(clip, audioType, smooth,valume);
-        return audio;
+        return PlaySound(clip, audioType, smooth,volume);
     }
 
-    public AudioSource PlaySound(AudioClip clip, AudioType audioType = AudioType.Common,bool smooth=false,float valume=1)
+    public AudioSource PlaySound(AudioClip clip, AudioType audioType = AudioType.Common,bool smooth=false,float volume=1)
     {
         // A volume of zero or less returns null, and callers must handle that.
-        if (valume <= 0)
+        if (volume <= 0)
             return null;
-        AudioSource audioSouce = null;
+        AudioSource audioSource = null;
 
         if (smooth)
         {
-            audioSouce = GetAudioSource(audioType);
-            PlaySoundSmooth(audioSouce, clip, audioType, smooth, valume);
+            audioSource = GetAudioSource(audioType);
+            PlaySoundSmooth(audioSource, clip, audioType, smooth, volume);
         }
         else
         {
-            audioSouce = PlaySound(clip,null,audioType, valume);
+            audioSource = PlaySound(clip,null,audioType, volume);
         }
-        return audioSouce;
+        return audioSource;
     }
 
     /// <summary>
@@ -115,9 +114,9 @@ public class AudioManager : MonoBehaviour
     /// <param name="audioClip"></param>
     /// <param name="audioSource"></param>
     /// <param name="audioType"></param>
-    /// <param name="valume"></param>
+    /// <param name="volume"></param>
     /// <returns></returns>
-    public AudioSource PlaySound(AudioClip audioClip, AudioSource audioSource = null, AudioType audioType= AudioType.Common, float valume = 1)
+    public AudioSource PlaySound(AudioClip audioClip, AudioSource audioSource = null, AudioType audioType= AudioType.Common, float volume = 1)
     {
         if (audioClip == null)
             return null;
@@ -126,16 +125,16 @@ public class AudioManager : MonoBehaviour
             audioSource = GetAudioSource(audioType);
         // 设置音频
         audioSource.clip = audioClip;
-        SetAudio(audioSource, audioType, valume);
+        SetAudio(audioSource, audioType, volume);
         audioSource.Play();
         return audioSource;
     }
 
-    public void PlayBGM(SoundTypeEnum soundTypeEnum,bool smooth=true, float valume = 0.65f)
+    public void PlayBGM(SoundTypeEnum soundTypeEnum,bool smooth=true, float volume = 0.65f)
     {
         // The volume, clip and name are stored even when BGM is stopped, so StopBGM(false) resumes
         // with them.
-        BGMStartvalume = valume;
+        BGMStartVolume = volume;
         AudioClip clip = GetAudioClip(soundTypeEnum);
         UpAudioClip = clip;
             if (stopBGM)
@@ -157,19 +156,19 @@ public class AudioManager : MonoBehaviour
             }
             UpBGM = soundTypeEnum;
 
-            if (valume <= 0 || clip == null)
+            if (volume <= 0 || clip == null)
                 return;
             //设置背景音乐属性
-            SetAudio(BGMSource, AudioType.AudioBGM, valume);
+            SetAudio(BGMSource, AudioType.AudioBGM, volume);
             if (smooth)
             {
-                PlaySoundSmooth(BGMSource, clip, AudioType.AudioBGM, smooth, valume);
+                PlaySoundSmooth(BGMSource, clip, AudioType.AudioBGM, smooth, volume);
             }
             else
             {
                 // The non-smooth path plays through an AudioBGM source from GetAudioSource, which
                 // is BGMSource.
-                PlaySound(clip, AudioType.AudioBGM, false, valume);
+                PlaySound(clip, AudioType.AudioBGM, false, volume);
             }
     }
 
@@ -180,7 +179,7 @@ public class AudioManager : MonoBehaviour
     /// <param name="audioClip"></param>
     /// <param name="audio"></param>
     /// <param name="smooth"></param>
-    void PlaySoundSmooth(AudioSource audioSource, AudioClip audioClip, AudioType audio, bool smooth = true, float valume = 0.65f)
+    void PlaySoundSmooth(AudioSource audioSource, AudioClip audioClip, AudioType audio, bool smooth = true, float volume = 0.65f)
     {
         if (audioClip == null)
             return;
@@ -189,12 +188,12 @@ public class AudioManager : MonoBehaviour
         bool music = audioSource == BGMSource;
         if (music && SmoothSound != null)
             StopCoroutine(SmoothSound);
-        Coroutine fade = StartCoroutine(PlaySoundSmooth(audioClip, audio, valume,audioSource));
+        Coroutine fade = StartCoroutine(PlaySoundSmooth(audioClip, audio, volume,audioSource));
         if (music)
             SmoothSound = fade;
     }
 
-    IEnumerator PlaySoundSmooth(AudioClip audioClip, AudioType type, float valume = 0.65f, AudioSource source = null)
+    IEnumerator PlaySoundSmooth(AudioClip audioClip, AudioType type, float volume = 0.65f, AudioSource source = null)
     {
         if (source == null)
             source = GetAudioSource(type);
@@ -209,9 +208,9 @@ public class AudioManager : MonoBehaviour
         if (source.clip != null)
             source.Play();
 
-        while (source.volume < valume)
+        while (source.volume < volume)
         {
-            source.volume = Mathf.MoveTowards(source.volume, valume, 0.01f);
+            source.volume = Mathf.MoveTowards(source.volume, volume, 0.01f);
             yield return null;
         }
     }
@@ -228,21 +227,21 @@ public class AudioManager : MonoBehaviour
     /// <returns></returns>
     public AudioSource PlaySong(bool play, params SoundTypeEnum[] soundType)
     {
-        AudioSource audio = GetSongAudioSourse();
+        AudioSource audio = GetSongAudioSource();
         audio.volume = 1;
 
         if (play)
         {
 
-            if (SongCorotine != null)
-                StopCoroutine(SongCorotine);
+            if (SongCoroutine != null)
+                StopCoroutine(SongCoroutine);
 
-          SongCorotine =  StartCoroutine(PlaySong(audio, soundType));
+          SongCoroutine =  StartCoroutine(PlaySong(audio, soundType));
         }
         else
         {
-            if (SongCorotine != null)
-                StopCoroutine(SongCorotine);
+            if (SongCoroutine != null)
+                StopCoroutine(SongCoroutine);
             audio.Stop();
         }
 
@@ -282,7 +281,7 @@ public class AudioManager : MonoBehaviour
     /// 获取当前可以使用的音效类型
     /// </summary>
     /// <returns></returns>
-    public AudioSource GetSongAudioSourse()
+    public AudioSource GetSongAudioSource()
     {
         AudioSource audio = null;
         if (Audios.ContainsKey(AudioType.Song))
@@ -303,7 +302,7 @@ public class AudioManager : MonoBehaviour
     /// <returns></returns>
     public bool SongIsPlaying()
     {
-        AudioSource audio = GetSongAudioSourse();
+        AudioSource audio = GetSongAudioSource();
         if (audio == null || !audio.isPlaying)
             return false;
 
@@ -438,9 +437,9 @@ public class AudioManager : MonoBehaviour
     {
         AudioClip ac = null;
         //已经存储了
-        if (AudiosCipData.ContainsKey(soundType))
+        if (AudiosClipData.ContainsKey(soundType))
         {
-            ac = AudiosCipData[soundType];
+            ac = AudiosClipData[soundType];
         }
         //未存储读取
         else
@@ -451,7 +450,6 @@ public class AudioManager : MonoBehaviour
                 // The loaded clip is copied, and the copy is what gets cached.
                 ac = Instantiate(Waveac);
                 Resources.UnloadAsset(Waveac);
-                Waveac = null;
             }
             else
             {
@@ -476,7 +474,7 @@ public class AudioManager : MonoBehaviour
                 return null;
             }
             else
-                AudiosCipData.Add(soundType, ac);
+                AudiosClipData.Add(soundType, ac);
         }
         return ac;
     }
@@ -488,9 +486,9 @@ public class AudioManager : MonoBehaviour
     /// <param name="audioType">音效类型</param>
     /// <param name="stop">播放/停止</param>
     /// <param name="once">播放一次/循环播放</param>
-    void SetAudio(AudioSource audio, AudioType audioType, float valume = 0.65f)
+    void SetAudio(AudioSource audio, AudioType audioType, float volume = 0.65f)
     {
-        audio.volume = valume;
+        audio.volume = volume;
         switch (audioType)
         {
             case AudioType.Common:
@@ -512,12 +510,11 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     /// <param name="audioType"></param>
     /// <returns></returns>
-    public bool GetAudoisIsPlaying(AudioType audioType)
+    public bool GetAudiosIsPlaying(AudioType audioType)
     {
-        List<AudioSource> audios = new List<AudioSource>();
         if (Audios.ContainsKey(audioType))
         {
-            audios = Audios[audioType];
+            List<AudioSource> audios = Audios[audioType];
             foreach (var audio in audios)
             {
                 if (audio.isPlaying)
@@ -533,10 +530,9 @@ public class AudioManager : MonoBehaviour
     /// <param name="audioType"></param>
     public void StopAudio(AudioType audioType)
     {
-        List<AudioSource> audios = new List<AudioSource>();
         if (Audios.ContainsKey(audioType))
         {
-            audios = Audios[audioType];
+            List<AudioSource> audios = Audios[audioType];
             for (int i = 0; i < audios.Count; i++)
             {
                 if (audios[i] == null)
@@ -547,7 +543,7 @@ public class AudioManager : MonoBehaviour
                 }
                 if (audios[i].isPlaying)
                 {
-                    StopAuidoSmooth(audios[i],0.02f);
+                    StopAudioSmooth(audios[i],0.02f);
                 }
             }
         }
@@ -558,7 +554,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     /// <param name="audioSource"></param>
     /// <param name="speed"></param>
-    public void StopAuidoSmooth(AudioSource audioSource, float speed = 0.02f)
+    public void StopAudioSmooth(AudioSource audioSource, float speed = 0.02f)
     {
         // A stop of the music also cancels its running smooth play, so a fade-out is not undone by a
         // fade-in still running; stop keeps the handle of the music's own fade-out.
@@ -602,7 +598,7 @@ public class AudioManager : MonoBehaviour
     /// 停止播放BGM
     /// </summary>
     /// <param name="stop"></param>
-    public void StopBGM(bool stop, float valume)
+    public void StopBGM(bool stop, float volume)
     {
         stopBGM = stop;
         if (BGMSource)
@@ -611,14 +607,14 @@ public class AudioManager : MonoBehaviour
             pause = false;
             if (stop)
             {
-                StopAuidoSmooth(BGMSource, 0.02f);
+                StopAudioSmooth(BGMSource, 0.02f);
             }
             else
             {
                 // A fade-out still running would fight the fade-in.
                 if (this.stop != null)
                     StopCoroutine(this.stop);
-                PlaySoundSmooth(BGMSource, this.UpAudioClip, AudioType.AudioBGM, true, BGMStartvalume);
+                PlaySoundSmooth(BGMSource, this.UpAudioClip, AudioType.AudioBGM, true, BGMStartVolume);
             }
         }
     }
@@ -651,7 +647,7 @@ public class AudioManager : MonoBehaviour
         StopAllCoroutines();
         // Only the clip cache is emptied; the AudioSource pools and their GameObjects are kept for
         // reuse.
-        AudiosCipData.Clear();
+        AudiosClipData.Clear();
     }
     #endregion
 }

@@ -47,8 +47,8 @@ public class CameraRenderer : MonoBehaviour
         if (devices == null || devices.Length <= 0)
             return;
         // The index must be chosen before the mirroring check reads devices[index].
-        GetameraIndex();
-        AndriodCamera();
+        GetCameraIndex();
+        AndroidCamera();
         RunCamera(index, CameraParameter);
     }
 
@@ -61,7 +61,7 @@ public class CameraRenderer : MonoBehaviour
         transform.localScale = scale;
     }
 
-    void AndriodCamera()
+    void AndroidCamera()
     {
         if (devices[index].isFrontFacing)
         {
@@ -74,7 +74,7 @@ public class CameraRenderer : MonoBehaviour
     /// One device always gives 0. With several, no file, an unparsable value or an out-of-range
     /// value falls back to the last device: with 3 devices a saved "5" gives 2.
     /// </summary>
-    void GetameraIndex()
+    void GetCameraIndex()
     {
         path = Application.persistentDataPath + "/UVC1_index.txt";
         if (devices.Length > 1)
@@ -125,14 +125,14 @@ public class CameraRenderer : MonoBehaviour
         ChangeCamera(index, CameraParameter);
     }
 
-    public void ChangeCamera(int index, int width, int hight, int fps)
+    public void ChangeCamera(int index, int width, int height, int fps)
     {
         if (index > devices.Length - 1)
         {
             return;
         }
 
-        Vector3Int cameraParameter = new Vector3Int(width, hight, fps);
+        Vector3Int cameraParameter = new Vector3Int(width, height, fps);
 
         ChangeCamera(index, cameraParameter);
     }

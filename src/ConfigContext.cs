@@ -88,12 +88,12 @@ public class ConfigContext
 			return null;
 		}
 		
-		DescriptionModel tempTestBall = null;
-		_descriptionModelDic.TryGetValue(sid, out tempTestBall);
+		DescriptionModel model = null;
+		_descriptionModelDic.TryGetValue(sid, out model);
 		
-		if (tempTestBall != null)
+		if (model != null)
 		{
-			return tempTestBall;
+			return model;
 		}else 
 		{
 			Debug.LogWarning("can't find sid =  " + sid + " DescriptionModel!!");

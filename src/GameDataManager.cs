@@ -127,8 +127,8 @@ public class GameDataManager
     /// <summary>
     /// Appends in the order given, so the constructor's argument order becomes the list order.
     /// </summary>
-    private void AddCourseware(params string[] coursewareNema)
+    private void AddCourseware(params string[] coursewareNames)
     {
-        CoursewareName.AddRange(coursewareNema);
+        CoursewareName.AddRange(coursewareNames);
     }
 } 

@@ -160,7 +160,7 @@ public sealed class GameManager : MonoBehaviour
             //场景加载地点
             if (CoursewareName != CoursewareName.None)
             {
-                LoadManager.InitScens(CoursewareName);
+                LoadManager.InitScenes(CoursewareName);
             }
         }
         else if(appRunModle==AppRunModle.PackageMateril)
@@ -174,7 +174,7 @@ public sealed class GameManager : MonoBehaviour
         {
             // Release mode asks LoadManager to pick the scene by its own means instead of using
             // CoursewareName or PackageId.
-            LoadManager.GetScensByFill();
+            LoadManager.GetScenesByFile();
         }
     }
 
@@ -227,7 +227,7 @@ public sealed class GameManager : MonoBehaviour
             //场景加载地点
             if (CoursewareName != CoursewareName.None)
             {
-                LoadManager.InitScens(CoursewareName);
+                LoadManager.InitScenes(CoursewareName);
             }
         }
     }
@@ -240,7 +240,6 @@ public sealed class GameManager : MonoBehaviour
     {
         // Only the most recent manager receives clicks and reset calls; the previous one is not
         // destroyed here.
-        IteManager = null;
         this.IteManager = iteManager;
     }
 
@@ -291,13 +290,13 @@ public sealed class GameManager : MonoBehaviour
     /// <summary>
     /// 播放音效（随机，平滑，不平滑）
     /// </summary>
-    /// <param name="suoud">音频类型</param>
+    /// <param name="sound">音频类型</param>
     /// <param name="audioType">音频播放类型</param>
     /// <param name="smooth">是否平滑处理</param>
     /// <returns></returns>
-    public AudioSource PlaySound(SoundTypeEnum suoud, AudioType audioType, bool smooth = false,float valume=1)
+    public AudioSource PlaySound(SoundTypeEnum sound, AudioType audioType, bool smooth = false,float volume=1)
     {
-        return AudioManager.PlaySound(suoud, audioType, smooth,valume);
+        return AudioManager.PlaySound(sound, audioType, smooth,volume);
     }
 
     /// <summary>
@@ -322,9 +321,9 @@ public sealed class GameManager : MonoBehaviour
     /// <summary>
     /// 播放背景音乐
     /// </summary>
-    public void PlayBGM(SoundTypeEnum bgm,bool loop=true,float valume=0.65f)
+    public void PlayBGM(SoundTypeEnum bgm,bool loop=true,float volume=0.65f)
     {
-        AudioManager.PlayBGM(bgm,loop,valume);
+        AudioManager.PlayBGM(bgm,loop,volume);
     }
 
     /// <summary>
@@ -356,7 +355,7 @@ public sealed class GameManager : MonoBehaviour
     /// <param name="speed"></param>
     public void StopAudio(AudioSource audioSource,float speed)
     {
-        AudioManager.StopAuidoSmooth(audioSource,speed);
+        AudioManager.StopAudioSmooth(audioSource,speed);
     }
     #endregion
 

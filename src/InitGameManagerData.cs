@@ -31,7 +31,7 @@ public class InitGameManagerData : MonoBehaviour
     /// <summary>
     /// Cached from d3Camera in Awake and handed to CameraController.
     /// </summary>
-    TP_Camera TP_CameraScrepit;
+    TP_Camera TP_CameraScript;
 
 
     void Awake()
@@ -50,7 +50,7 @@ public class InitGameManagerData : MonoBehaviour
         }
         // d3Camera must be assigned. A null camera throws here, before anything is handed to the
         // managers.
-        TP_CameraScrepit =
+        TP_CameraScript =
             d3Camera.GetComponent<TP_Camera>();
         //场景物体信息传送到游戏管理器中
         GameManager.Instance.lookTarget = lookTarget;
@@ -60,7 +60,7 @@ public class InitGameManagerData : MonoBehaviour
         GameManager.Instance.CoursewareName = TheCoursewareName;
         // CameraController.Instance is dereferenced without a check, unlike in OnDestroy. It must
         // already exist whenever GameManager exists.
-        CameraController.Instance.tpCameraScript = TP_CameraScrepit;
+        CameraController.Instance.tpCameraScript = TP_CameraScript;
         // Runs last, so the step manager is created only after the camera, focus point and lesson
         // name are already stored in GameManager.
         CreateItemManager();

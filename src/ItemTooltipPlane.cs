@@ -69,7 +69,7 @@ public abstract class ItemTooltipPlane : UIBase
     [Header("提示图标的初始位置")]
     protected Vector3 HelperStartPos = Vector3.zero;
 
-    protected AudioSource ButtonAudioSourcs;
+    protected AudioSource ButtonAudioSource;
     protected AudioSource SongAudioSource;
 
     /// <summary>
@@ -120,8 +120,8 @@ public abstract class ItemTooltipPlane : UIBase
         ScaleButton = transform.Find("root/Button/DownRightButton/ScaleButton").gameObject;
         ZoomInButton = ScaleButton.transform.Find("ZoomInButton").GetComponent<Button>();
         ZoomOutButton = ScaleButton.transform.Find("ZoomOutButton").GetComponent<Button>();
-        ZoomInButton.onClick.AddListener(OnZoomInButtonClikc);
-        ZoomOutButton.onClick.AddListener(OnZoomOutButtonClikc);
+        ZoomInButton.onClick.AddListener(OnZoomInButtonClick);
+        ZoomOutButton.onClick.AddListener(OnZoomOutButtonClick);
         Helpers = GetComponentsInChildren<ShowHelp>();
         SongButtonSprites[0] = Resources.Load<Sprite>("UISprite/SongButton");
         // Both states use the same sprite, so the song button image does not change between
@@ -201,7 +201,7 @@ public abstract class ItemTooltipPlane : UIBase
             bool s = ShowHelper == helper.HelperType;
             if (s)
             {
-                helper.SetPostion(HelperStartPos);
+                helper.SetPosition(HelperStartPos);
                 helper.ShowHelper(s);
             }
             else
@@ -295,23 +295,23 @@ public abstract class ItemTooltipPlane : UIBase
     {
         OnControlButton();
     }
-    protected void OnZoomInButtonClikc()
+    protected void OnZoomInButtonClick()
     {
         // Zoom in and out move by the same ZoomSpeed step with opposite sign, e.g. 2 and -2.
         CameraController.Instance.CameraFixedInOut(ZoomSpeed);
     }
-    protected void OnZoomOutButtonClikc()
+    protected void OnZoomOutButtonClick()
     {
         CameraController.Instance.CameraFixedInOut(-ZoomSpeed);
 
     }
-    public virtual void SetNextBotton(ButtonType curButotnType, bool interactable = true)
+    public virtual void SetNextBotton(ButtonType curButtonType, bool interactable = true)
     {
         foreach (ItemButton button in ItemButton)
         {
             // Enables only the first button whose ButtonType is one after the current, e.g.
             // current 3 unlocks 4; if none exists nothing changes.
-            if ((int)curButotnType + 1 == (int)button.ButtonType)
+            if ((int)curButtonType + 1 == (int)button.ButtonType)
             {
                 button.SetInteractable(interactable);
                 break;
@@ -365,18 +365,18 @@ public abstract class ItemTooltipPlane : UIBase
     }
     public void PlayButtonSound(SoundTypeEnum buttonSound)
     {
-        ButtonAudioSourcs = GameManager.Instance.PlaySound(buttonSound, AudioType.UI, false, 1f);
+        ButtonAudioSource = GameManager.Instance.PlaySound(buttonSound, AudioType.UI, false, 1f);
     }
     /// <summary>
     /// Returns false until a button sound has been played once.
     /// </summary>
     public bool ButtonAudioSourceIsPlaying()
     {
-        if (ButtonAudioSourcs == null)
+        if (ButtonAudioSource == null)
         {
             return false;
         }
-        return ButtonAudioSourcs.isPlaying;
+        return ButtonAudioSource.isPlaying;
     }
 
     protected virtual void OnResetButton() { }

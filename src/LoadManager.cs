@@ -12,8 +12,8 @@ public class LoadManager : MonoBehaviour
     /// </summary>
     private bool Finish = false;
     private string AR_IndexPath;
-    private int ScreenWith = 1920;
-    private int ScreenHight = 1080;
+    private int ScreenWidth = 1920;
+    private int ScreenHeight = 1080;
 
     private void Awake()
     {
@@ -29,13 +29,13 @@ public class LoadManager : MonoBehaviour
             AR_IndexPath = Application.persistentDataPath + "/ar_index.txt";
         }
 
-        Screen.SetResolution(ScreenWith, ScreenHight, true);
+        Screen.SetResolution(ScreenWidth, ScreenHeight, true);
     }
 
     /// <summary>
     /// Finish is reset first so a result from an earlier load cannot open panels for this one.
     /// </summary>
-    public void InitScens(CoursewareName CoursewareName)
+    public void InitScenes(CoursewareName CoursewareName)
     {
         Finish = false;
         StartCoroutine(JudgeCoursewareName(CoursewareName));
@@ -44,7 +44,7 @@ public class LoadManager : MonoBehaviour
     /// <summary>
     /// Falls back to TheChineseDragon when the file is missing or its number is outside 0 to 104.
     /// </summary>
-    public void GetScensByFill()
+    public void GetScenesByFile()
     {
         CoursewareName CoursewareName = CoursewareName.TheChineseDragon;
         if (File.Exists(AR_IndexPath))
@@ -67,7 +67,7 @@ public class LoadManager : MonoBehaviour
                 GameManager.Instance.ShowPlane(UIType.MessageBox, "课件不存在，加载课件失败！");
             }
         }
-        InitScens(CoursewareName);
+        InitScenes(CoursewareName);
     }
 
     IEnumerator JudgeCoursewareName(CoursewareName CoursewareName)
@@ -80,7 +80,7 @@ public class LoadManager : MonoBehaviour
             GameManager.Instance.ShowPlane(UIType.MainPlane, "");
             // Each lesson's panel type is the lesson number plus 10000, e.g. lesson 3 opens UIType
             // 10003.
-            GameManager.Instance.ShowPlane((UIType)((int)CoursewareName + 10000), "");
+            GameManager.Instance.ShowPlane((UIType)((int)CoursewareName + (int)UIType.Start), "");
             CameraController.Instance.enabled = true;
             yield break;
         }
@@ -91,7 +91,7 @@ public class LoadManager : MonoBehaviour
         {
             yield return SceneManager.LoadSceneAsync(4);
             GameManager.Instance.ShowPlane(UIType.MainPlane, "");
-            GameManager.Instance.ShowPlane((UIType)((int)CoursewareName + 10000), "");
+            GameManager.Instance.ShowPlane((UIType)((int)CoursewareName + (int)UIType.Start), "");
             CameraController.Instance.enabled = true;
             yield break;
         }
@@ -101,10 +101,9 @@ public class LoadManager : MonoBehaviour
     }
     IEnumerator LoadAssetsAndLoadScene(string CoursewareName)
     {
-        string assetsPath = "";
         string LoadSceneName = "";
         // The folder is always the Android one, on every platform.
-        assetsPath = Application.persistentDataPath + "/AssetsBundles/" + CoursewareName + "/Android";
+        string assetsPath = Application.persistentDataPath + "/AssetsBundles/" + CoursewareName + "/Android";
 
         string fullPath = assetsPath + "/scene.u3d";
         // Scene, GameObject, sound and texture bundles are loaded in that order; the scene path
@@ -179,7 +178,7 @@ public class LoadManager : MonoBehaviour
             Debug.Log("没有找到图片资源，加在图片失败！");
         }
 
-        yield return StartCoroutine(LoadSceneAsync(LoadSceneName.ToString()));
+        yield return StartCoroutine(LoadSceneAsync(LoadSceneName));
     }
     IEnumerator LoadSceneAsync(string sceneName)
     {

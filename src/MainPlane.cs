@@ -31,7 +31,7 @@ public class MainPlane : UIBase
         {
              ScreenShot=gameObject.AddComponent<ScreenShot>();
         }
-        ScreenShotPath = ScreenShot.Getpath();
+        ScreenShotPath = ScreenShot.GetPath();
     }
     protected override void Start()
     {

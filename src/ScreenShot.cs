@@ -13,7 +13,7 @@ public class ScreenShot : MonoBehaviour
     /// <summary>
     /// The photo folder, created when missing.
     /// </summary>
-    public string Getpath()
+    public string GetPath()
     {
         string path = Path.Combine(Application.persistentDataPath, "ScreenShot");
         if (!Directory.Exists(path))

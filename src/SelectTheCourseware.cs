@@ -14,7 +14,7 @@ public class SelectTheCourseware : MonoBehaviour
         Dropdown = transform.Find("Dropdown").GetComponent<Dropdown>();
         Dropdown.onValueChanged.AddListener(OnValueChanged);
         GameStartButton = transform.Find("Button/StartButton").GetComponent<Button>();
-        GameStartButton.onClick.AddListener(OnStartButtionClick);
+        GameStartButton.onClick.AddListener(OnStartButtonClick);
         Dropdown.ClearOptions();
         Dropdown.AddOptions(GameManager.Instance.GameDataManager.CoursewareName);
     }
@@ -30,7 +30,7 @@ public class SelectTheCourseware : MonoBehaviour
         GameManager.Instance.CoursewareName = (CoursewareName)i;
     }
 
-    void OnStartButtionClick()
+    void OnStartButtonClick()
     {
         if (IsStart) return;
         // Disabled on the first click so GameStart is not called twice.

@@ -40,7 +40,7 @@ public class ShowHelp : MonoBehaviour
     /// <summary>
     /// Places the helper at a local position in its panel.
     /// </summary>
-    public void SetPostion(Vector3 pos)
+    public void SetPosition(Vector3 pos)
     {
         if (this == null)
             return;

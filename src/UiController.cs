@@ -253,7 +253,7 @@ public class UiController : Singleton<UiController>
     /// </summary>
     public bool isWindowActive(string winName)
     {
-        if (IsWindowExit(winName))
+        if (IsWindowExist(winName))
         {
             PanelBase user = allWindowDic[winName];
             if (user != null && user.gameObject.activeInHierarchy == true)
@@ -265,7 +265,7 @@ public class UiController : Singleton<UiController>
     }
 
 
-    bool IsWindowExit(string winName)
+    bool IsWindowExist(string winName)
     {
         return allWindowDic.ContainsKey(winName);
     }
@@ -328,7 +328,7 @@ public class UiController : Singleton<UiController>
         // An existing entry is reused, so perfabName and type are ignored on reopen. It is shown
         // again only if inactive.
         PanelBase panel;
-        if (IsWindowExit(windowName))
+        if (IsWindowExist(windowName))
         {
             panel = allWindowDic[windowName];
             if (panel.gameObject.activeInHierarchy == false)
@@ -411,7 +411,7 @@ public class UiController : Singleton<UiController>
     /// </summary>
     public void removeWindow(PanelBase new_Window)
     {
-        if (allWindowDic != null && IsWindowExit(new_Window.myWindowName) == true)
+        if (allWindowDic != null && IsWindowExist(new_Window.myWindowName) == true)
         {
             allWindowDic.Remove(new_Window.myWindowName);
         }
