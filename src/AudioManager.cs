@@ -5,7 +5,7 @@ using DG.Tweening;
 
 public class AudioManager : MonoBehaviour
 {
-    #region Refrance
+    #region Reference
 
     /// <summary>
     /// 存储音频（一个音效类型，一种音频播放不能重复用）

@@ -13,7 +13,7 @@ public class DestroySelf : MonoBehaviour
     public void StartEffect()
     {
         //关闭特效自我摧毁方法
-        CancelDisPoseInvoke();
+        CancelDisposeInvoke();
         //启动特效自我摧毁方法
         Invoke("Dispose", lifeTime);
     }
@@ -21,12 +21,12 @@ public class DestroySelf : MonoBehaviour
     //特效消散时间到让特效隐藏
     public void Dispose()
     {
-        CancelDisPoseInvoke();
+        CancelDisposeInvoke();
         gameObject.SetActive(false);
     }
 
     //关闭特效自我销毁方法
-    public void CancelDisPoseInvoke()
+    public void CancelDisposeInvoke()
     {
         // The string must match the method name exactly.
         CancelInvoke("Dispose");

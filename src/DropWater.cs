@@ -47,10 +47,10 @@ public class DropWater
 	public void Init(float createTime, float keepScaleTime, float createBeginScale, float createEndScale, float acc, float dropTotalTime, GameObject obj)
 	{
 		mObj = obj;
-		ResetDate(createTime, keepScaleTime, createBeginScale, createEndScale, acc, dropTotalTime);
+		ResetData(createTime, keepScaleTime, createBeginScale, createEndScale, acc, dropTotalTime);
 	}
 
-	public void ResetDate(float createTime, float keepScaleTime, float createBeginScale, float createEndScale, float acc, float dropTotalTime)
+	public void ResetData(float createTime, float keepScaleTime, float createBeginScale, float createEndScale, float acc, float dropTotalTime)
 	{
 		mCreateTime = createTime;
 		mKeepScaleTime = keepScaleTime;
@@ -81,12 +81,12 @@ public class DropWater
 		else if (mCurTime <= mCreateTime)//增长
 			DoScale(true);
 
-		// The object is only hidden, and ResetDate can reuse it.
+		// The object is only hidden, and ResetData can reuse it.
 		if (mCurTime >= mTotalTime)
 			SetVisible(false);
 	}
 
-	public void DoDestory()
+	public void DoDestroy()
 	{
 		
 		GameObject.DestroyObject(mObj);

@@ -198,11 +198,11 @@ public abstract class ItemTooltipPlane : UIBase
         {
             // Only the helper whose type matches ShowHelper is moved and shown; every other helper
             // is hidden.
-            bool s = ShowHelper == helper.HelperType;
-            if (s)
+            bool show = ShowHelper == helper.HelperType;
+            if (show)
             {
                 helper.SetPosition(HelperStartPos);
-                helper.ShowHelper(s);
+                helper.ShowHelper(show);
             }
             else
             {
@@ -359,9 +359,9 @@ public abstract class ItemTooltipPlane : UIBase
     public void ChangeCamera(float MouseX, float MouseY, float StartDis, float CurDis, float MinDis, float MaxDis, float MinXLimit, float MaxXLimit, float MinYLimit, float MaxYLimit)
     {
         CameraController.Instance.ChangeTarget(GameManager.Instance.lookTarget, ChangeTargetTypeEnum.OperateObject);
-        CameraParamStruct temp = new CameraParamStruct(
+        CameraParamStruct cameraParam = new CameraParamStruct(
         MouseX, MouseY, StartDis, CurDis, MinDis, MaxDis, MinXLimit, MaxXLimit, MinYLimit, MaxYLimit, 0.01f, 0.02f, 0.4f);
-        CameraController.Instance.ResetCameraToNewParamSet(temp);
+        CameraController.Instance.ResetCameraToNewParamSet(cameraParam);
     }
     public void PlayButtonSound(SoundTypeEnum buttonSound)
     {

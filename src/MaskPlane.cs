@@ -17,9 +17,9 @@ public class MaskPlane : UIBase
         // First sibling puts the mask behind the other children of the same parent.
         transform.SetAsFirstSibling();
         gameObject.SetActive(true);
-        StartCoroutine(PlaySmoonth(color, speed, waitTime));
+        StartCoroutine(PlaySmooth(color, speed, waitTime));
     }
-    IEnumerator PlaySmoonth(Color color, float speed, float waitTime)
+    IEnumerator PlaySmooth(Color color, float speed, float waitTime)
     {
         color.a = 0f;
         // Fades in at speed alpha per second, e.g. speed 2 takes about half a second; a speed of

@@ -208,7 +208,7 @@ public class ResourceManager : Singleton<ResourceManager>
     {
         if (ds != null)
         {
-            ds.CancelDisPoseInvoke();
+            ds.CancelDisposeInvoke();
             // Taken out of effectList before Destroy, which only takes effect at the end of the
             // frame.
             this.effectList.Remove(ds);

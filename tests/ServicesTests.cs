@@ -238,7 +238,7 @@ public class ServicesTests
         Assert.True(drop.DropFinish);
         Assert.False(drop.IsVisible);
 
-        drop.ResetDate(0.5f, 0.5f, 0.2f, 1f, -10f, 1f);
+        drop.ResetData(0.5f, 0.5f, 0.2f, 1f, -10f, 1f);
         Assert.True(drop.IsVisible && !drop.DropFinish);
         Assert.Equal(0.2f, go.transform.localScale.x);
     }
