@@ -47,7 +47,7 @@ public class ShiErYueLingHua_ItemManager : IteManager
                 item.Collider.enabled = false;
             }
             // The narration sound is picked by adding a fixed offset to the card's ButtonType.
-            AudioSource = GameManager.Instance.PlaySongSound(true, SoundTypeEnum.ShiErYueLingHua_Card, (SoundTypeEnum)(card.ButtonType + 7701));
+            AudioSource = GameManager.Instance.PlaySongSound(true, SoundTypeEnum.ShiErYueLingHua_Card, (SoundTypeEnum)(card.ButtonType + (int)SoundTypeEnum.BGM_ShiErYueLingHua));
             card.ShowItem(true);
             Card = card;
         }

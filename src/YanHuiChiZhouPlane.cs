@@ -71,9 +71,9 @@ public class YanHuiChiZhouPlane : ItemTooltipPlane
             return true;
         }
 
-        // The narration sound id is 9001 plus the button type's value, so the SoundTypeEnum
-        // entries must follow the ButtonType order.
-        AudioSource = GameManager.Instance.PlaySongSound(true, SoundTypeEnum.YanHuiChiZhou_Show, (SoundTypeEnum)(9001 + (int)buttonType));
+        // The narration sound id is BGM_YanHuiChiZhou plus the button type's value, so the
+        // SoundTypeEnum entries must follow the ButtonType order.
+        AudioSource = GameManager.Instance.PlaySongSound(true, SoundTypeEnum.YanHuiChiZhou_Show, (SoundTypeEnum)((int)SoundTypeEnum.BGM_YanHuiChiZhou + (int)buttonType));
 
         // false lets the button go on to add the ingredient.
         return false;

@@ -48,9 +48,9 @@ public class ZhengChengGong_Item : Item
     {
         if (show)
         {
-            // Narration id is 7901 plus the ButtonType value, so these sound entries must follow
-            // the ButtonType order.
-            GameManager.Instance.PlaySongSound(true, SoundTypeEnum.ZhengChengGong_Show, (SoundTypeEnum)((int)ButtonType + 7901));
+            // Narration id is BGM_ZhengChengGong plus the ButtonType value, so these sound entries
+            // must follow the ButtonType order.
+            GameManager.Instance.PlaySongSound(true, SoundTypeEnum.ZhengChengGong_Show, (SoundTypeEnum)((int)ButtonType + (int)SoundTypeEnum.BGM_ZhengChengGong));
         }
     }
 

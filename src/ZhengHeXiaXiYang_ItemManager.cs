@@ -63,9 +63,9 @@ public class ZhengHeXiaXiYang_ItemManager : IteManager
                 ship.MovePos(target);
                 if (target.ButtonType != ButtonType.None)
                 {
-                    // The sound is chosen by offsetting the button type by 6101 in SoundTypeEnum;
+                    // The sound is chosen by adding the button type to BGM_ZhengHeXiaXiYang;
                     // the enum values must stay in step with ButtonType.
-                    GameManager.Instance.PlaySound((SoundTypeEnum)target.ButtonType + 6101,AudioType.UI);
+                    GameManager.Instance.PlaySound((SoundTypeEnum)((int)target.ButtonType + (int)SoundTypeEnum.BGM_ZhengHeXiaXiYang),AudioType.UI);
                 }
             }
         }

@@ -7,8 +7,8 @@ public class ZuanMuQuHuo_ItemButton : ItemButton
     {
         GameManager.Instance.OnButtonClick(ButtonType);
         ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
-        // The sound id is the button value plus a fixed offset, so the enums must stay aligned.
-        GameManager.Instance.PlaySound((SoundTypeEnum)((int)ButtonType+5801), AudioType.UI);
+        // The sound id is the button value plus BGM_ZuanMuQuHuo, so the enums must stay aligned.
+        GameManager.Instance.PlaySound((SoundTypeEnum)((int)ButtonType + (int)SoundTypeEnum.BGM_ZuanMuQuHuo), AudioType.UI);
     }
 
 }
