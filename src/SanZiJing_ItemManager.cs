@@ -15,10 +15,10 @@ public class SanZiJing_ItemManager : IteManager
     {
         if (isClick)
         {
-            var g = raycastHit.transform.GetComponent<SanZiJing_Item>();
-            if (g)
+            var item = raycastHit.transform.GetComponent<SanZiJing_Item>();
+            if (item)
             {
-                g.Song();
+                item.Song();
             }
         }
     }

@@ -28,11 +28,11 @@ public class ShenQiDeZhongCaoYao_ItemManager : IteManager
         // Clicks are ignored while the Boy is talking, so only one herb moves per narration.
         if (isClick && !Boy.Istalk())
         {
-            Item sl = raycastHit.transform.GetComponent<Item>();
-            if (sl is SQDZCY_Item)
+            Item item = raycastHit.transform.GetComponent<Item>();
+            if (item is SQDZCY_Item)
             {
-                Boy.Talk(sl.ButtonType);
-                (sl as SQDZCY_Item).OnClick(Boy.GetBagPos());
+                Boy.Talk(item.ButtonType);
+                (item as SQDZCY_Item).OnClick(Boy.GetBagPos());
             }
         }
     }

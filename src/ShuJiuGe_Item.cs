@@ -18,9 +18,9 @@ public class ShuJiuGe_Item : Item
     IEnumerator Start()
     {
         // The first run waits 0.3 s; later runs started by Play or OnReset wait StartItem instead.
-        float tempTime = start ? 0.3f : StartItem;
+        float delay = start ? 0.3f : StartItem;
         start = false;
-        yield return new WaitForSeconds(tempTime);
+        yield return new WaitForSeconds(delay);
         for (int i = 0; i < Animators.Length; i++)
         {
             yield return new WaitForSeconds(time[i]);

@@ -54,8 +54,8 @@ public class TouLaiDeLuoGu_Item : Item
         if (show)
         {
             // Showing an item plays a cue for its type: TouLaiDeLuo for gongs, TouLaiDeGu for drums.
-            SoundTypeEnum st = ButtonType == ButtonType.Type1Button ? SoundTypeEnum.TouLaiDeLuo : SoundTypeEnum.TouLaiDeGu;
-            GameManager.Instance.PlaySound(st,AudioType.UI, false);
+            SoundTypeEnum sound = ButtonType == ButtonType.Type1Button ? SoundTypeEnum.TouLaiDeLuo : SoundTypeEnum.TouLaiDeGu;
+            GameManager.Instance.PlaySound(sound,AudioType.UI, false);
         }
         else
         {

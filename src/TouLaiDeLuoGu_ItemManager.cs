@@ -9,9 +9,9 @@ public class TouLaiDeLuoGu_ItemManager : IteManager
         // Every child of "Scene" must carry TouLaiDeLuoGu_Item. A child without it leaves a null
         // entry that breaks the loops below.
         var scene = lookat.Find("Scene");
-        int num = scene.childCount;
-        items = new TouLaiDeLuoGu_Item[num];
-        for (int i = 0; i < num; i++)
+        int count = scene.childCount;
+        items = new TouLaiDeLuoGu_Item[count];
+        for (int i = 0; i < count; i++)
         {
             items[i] = scene.GetChild(i).GetComponent<TouLaiDeLuoGu_Item>();
         }

@@ -6,12 +6,12 @@ public class XiaoKeDou_ItemManager : IteManager
     public XiaoKeDou_ItemManager(Transform lookat)
         : base(lookat)
     {
-        var a = lookat.Find("Scene");
-        int num = a.childCount;
-        XiaoKeDou_Item = new XiaoKeDou_Item[num];
-        for (int i = 0; i < num; i++)
+        var scene = lookat.Find("Scene");
+        int count = scene.childCount;
+        XiaoKeDou_Item = new XiaoKeDou_Item[count];
+        for (int i = 0; i < count; i++)
         {
-            XiaoKeDou_Item item = a.GetChild(i).GetComponent<XiaoKeDou_Item>();
+            XiaoKeDou_Item item = scene.GetChild(i).GetComponent<XiaoKeDou_Item>();
             XiaoKeDou_Item[i] = item;
             // At first only items with ButtonType.None are visible.
             item.ShowItem(ButtonType.None == XiaoKeDou_Item[i].ButtonType);

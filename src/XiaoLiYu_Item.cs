@@ -103,9 +103,9 @@ public class XiaoLiYu_Item : Item
     IEnumerator JumpMove()
     {
         // A random 0 to 0.8 s delay staggers the fish so they don't jump together.
-        float x = Random.Range(0f, 0.8f);
+        float delay = Random.Range(0f, 0.8f);
         Jump = true;
-        yield return new WaitForSeconds(x);
+        yield return new WaitForSeconds(delay);
         Animator.SetTrigger("Jump");
         foward.x = Random.Range(-20f, 20f);
         foward.y = 0;

@@ -55,24 +55,24 @@ public class YiFuZhuangJIn_ItemManager : IteManager
     {
         if (isClick)
         {
-            YiFuZhuangJin_Item YiFuZhuangJin_Item = raycastHit.transform.GetComponent<YiFuZhuangJin_Item>();
-            if (YiFuZhuangJin_Item)
+            YiFuZhuangJin_Item tapped = raycastHit.transform.GetComponent<YiFuZhuangJin_Item>();
+            if (tapped)
             {
-                YiFuZhuangJin_Item YiFuZhuangJin_Item1 = null;
+                YiFuZhuangJin_Item target = null;
 
                 // The first item sharing the tapped part's ButtonType is the one tinted, so parts
                 // are grouped by ButtonType.
                 for (int i = 0; i < items.Length; i++)
                 {
-                    if (items[i].ButtonType ==YiFuZhuangJin_Item.ButtonType)
+                    if (items[i].ButtonType ==tapped.ButtonType)
                     {
-                        YiFuZhuangJin_Item1 = items[i];
+                        target = items[i];
                         break;
                     }
                 }
-                if (YiFuZhuangJin_Item1)
+                if (target)
                 {
-                    YiFuZhuangJin_Item1.ChangeType( GetColor(CurrentButtonType));
+                    target.ChangeType( GetColor(CurrentButtonType));
                 }
             }
         }

@@ -82,9 +82,9 @@ public class ZhengHeXiaXiYang_ItemManager : IteManager
             return;
         }
         ship.OnReset();
-        foreach (var tri in ZhengHeXiaXiYang_Target)
+        foreach (var target in ZhengHeXiaXiYang_Target)
         {
-            tri.OnReset();
+            target.OnReset();
         }
     }
 }

@@ -36,10 +36,10 @@ public class ZhengHe_ItemTip : MonoBehaviour
 
         TaegetName.text = name;
 
-        Vector3 localPos = GameManager.Instance.d3Camera.WorldToScreenPoint(targetWorldPos);
+        Vector3 screenPos = GameManager.Instance.d3Camera.WorldToScreenPoint(targetWorldPos);
 
 
-        Vector3 pos = UICamera.ScreenToWorldPoint(localPos);
+        Vector3 pos = UICamera.ScreenToWorldPoint(screenPos);
         // Flattened to z 0 so the label sits on the canvas plane.
         pos.z = 0;
         transform.position = pos;
@@ -50,9 +50,9 @@ public class ZhengHe_ItemTip : MonoBehaviour
     {
         // play shows the Alpha animation; false returns to AlphaIdle. Start must run first so
         // Animator is set.
-        string Name = play ? "Alpha" : "AlphaIdle";
+        string state = play ? "Alpha" : "AlphaIdle";
 
-        Animator.Play(Name);
+        Animator.Play(state);
     }
 
 }

@@ -48,22 +48,22 @@ public class ZhongGuoYing_ItemManager : IteManager
 
 
     /// <summary>
-    /// obj[0] must be a Vector3 world position; the cast throws on anything else.
+    /// args[0] must be a Vector3 world position; the cast throws on anything else.
     /// </summary>
-    void CreateItemCallBack(object[] obj)
+    void CreateItemCallBack(object[] args)
     {
-        Vector3 mousePos = (Vector3)obj[0];
+        Vector3 worldPos = (Vector3)args[0];
         GameObject tempItem = PoolManager.GetGameObject("ItemObj");
         // A null from the pool means no reusable object, so a fresh clone is made and registered.
         if (tempItem == null)
         {
-            tempItem = GameObject.Instantiate(itemPrefab, mousePos, Quaternion.identity, parent);
+            tempItem = GameObject.Instantiate(itemPrefab, worldPos, Quaternion.identity, parent);
             tempItem.SetActive(true);
             PoolManager.AddGameObject("ItemObj", tempItem);
         }
         else
         {
-            tempItem.transform.position = mousePos;
+            tempItem.transform.position = worldPos;
         }
 
 

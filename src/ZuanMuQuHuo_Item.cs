@@ -41,9 +41,9 @@ public class ZuanMuQuHuo_Item : Item
     {
         yield return new WaitForSeconds(ShowTime);
         FireEffect.SetActive(true);
-        var au=GameManager.Instance.PlaySound(SoundTypeEnum.ZuanMuQuHuo_FireOn);
+        var fireOn=GameManager.Instance.PlaySound(SoundTypeEnum.ZuanMuQuHuo_FireOn);
         // Waits for the ignition clip to finish before the fire loop starts.
-        yield return new WaitForSeconds(au.clip.length);
+        yield return new WaitForSeconds(fireOn.clip.length);
         GameManager.Instance.PlaySound(SoundTypeEnum.ZuanMuQuHuo_FireLoop, AudioType.Loop);
     }
 }
