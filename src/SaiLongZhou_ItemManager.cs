@@ -20,7 +20,7 @@ public class SaiLongZhou_ItemManager : IteManager
         {
             // win is the player's result: the player's boat (Type2Button) gets it, every other boat
             // the opposite.
-            var win = buttonType == ButtonType.Type3Button ? true : false;
+            var win = buttonType == ButtonType.Type3Button;
             for (int i = 0; i < SaiLongZhou_BackGround.Length; i++)
             {
                 SaiLongZhou_BackGround[i].GameOver();

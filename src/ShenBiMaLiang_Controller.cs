@@ -36,7 +36,6 @@ public class ShenBiMaLiang_Controller : Item
         yield return new WaitForSeconds(time);
         SetRenderTexture(Ship1, Texture2Ds[1]);
         D2Ship[1].gameObject.SetActive(false);
-        var color = Color.white;
         maskPlane = GameManager.Instance.ShowPlane(UIType.MaskPlane, string.Empty) as MaskPlane;
         maskPlane.ShowMaskSmoonth(Color.white, 2f, 1);
         // The 3D ship appears one second into the mask fade, which hides the swap.

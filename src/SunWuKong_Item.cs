@@ -19,7 +19,7 @@ public class SunWuKong_Item : Item
         // CanControl locks out buttons and taps until the running change ends.
         if (!CanControl) return;
         CanControl = false;
-        bool isCloud = buttonType == ButtonType.Type1Button ? true : false;
+        bool isCloud = buttonType == ButtonType.Type1Button;
         GameObject go = null;
         float showTime = 0;
         SoundTypeEnum soundTypeEnum = SoundTypeEnum.None;

@@ -19,8 +19,7 @@ public class XiaoZhongYi_Box : Item
     /// </summary>
     public bool InitItem(XiaozhongYi_Item xiaozhongYi_Item)
     {
-        bool ok = false;
-        ok = ItemType == xiaozhongYi_Item.ItemType;
+        bool ok = ItemType == xiaozhongYi_Item.ItemType;
         // Clears an earlier feedback picture so a new drop replaces it at once.
         StopAllCoroutines();
         foreach (var item in HeadPic)

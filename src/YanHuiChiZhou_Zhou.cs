@@ -17,8 +17,7 @@ public class YanHuiChiZhou_Zhou : MonoBehaviour
     {
         Renderer.gameObject.SetActive(true);
         // index must be within textures; a ZouType value beyond its length throws.
-        Texture2D tex2d = textures[index];
-        Renderer.material.mainTexture = tex2d;
+        Renderer.material.mainTexture = textures[index];
     }
 
     public void OnReset()

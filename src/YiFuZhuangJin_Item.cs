@@ -40,13 +40,13 @@ public class YiFuZhuangJin_Item : Item
     {
         Color color = Color.white;
         color.a = 1;
-        float ar = ca.r; ;
+        float ar = ca.r;
         float ag = ca.g;
-        float ab = ca.b; ;
+        float ab = ca.b;
 
-        float br = cb.r; ;
+        float br = cb.r;
         float bg = cb.g;
-        float bb = cb.b; ;
+        float bb = cb.b;
 
 
 

@@ -11,7 +11,7 @@ public class ZengZiShaZhuPlane : ItemTooltipPlane
         // song reflects the state after PlaySong toggled it, so only starting it sends Type1.
         if (song)
         {
-            GameManager.Instance.OnButtonClick(global::ButtonType.Type1Button);
+            GameManager.Instance.OnButtonClick(ButtonType.Type1Button);
         }
     }
 
@@ -20,6 +20,6 @@ public class ZengZiShaZhuPlane : ItemTooltipPlane
     /// </summary>
     protected override void OnSongSoundEnd()
     {
-        GameManager.Instance.OnButtonClick(global::ButtonType.Type2Button);
+        GameManager.Instance.OnButtonClick(ButtonType.Type2Button);
     }
 }

@@ -249,21 +249,18 @@ public class ZhengHePlane : ItemTooltipPlane
         Sprite sprite = null;
         if (ItemSprite.ContainsKey(path))
         {
-            sprite = ItemSprite[path];
-            return sprite;
+            return ItemSprite[path];
         }
         // Resources first, then the external loader; a clone is cached so the cached sprite's name
         // can be set without changing the loaded asset.
-        Sprite s = Resources.Load<Sprite>("Texture/" + path);
-        if (s)
+        Sprite loaded = Resources.Load<Sprite>("Texture/" + path);
+        if (loaded)
         {
-            sprite = Instantiate(s);
-            s = null;
+            sprite = Instantiate(loaded);
         }
         if (sprite == null)
         {
-            Texture2D tex = null;
-            tex = ResourcesManager.LoadItem<Texture2D>(path + ".png",false);
+            Texture2D tex = ResourcesManager.LoadItem<Texture2D>(path + ".png",false);
             if (tex == null)
             {
                 Debug.LogError("图片未找到" + path);

@@ -34,8 +34,7 @@ public class ZhongGuoJie_ItemManager : IteManager
         {
             index--;
         }
-        ZhongGuoJie_Contorller Contorller = this.Contorller[index];
-        Contorller.OnClick(buttonType);
+        Contorller[index].OnClick(buttonType);
     }
 
     public override void OnReSet()
