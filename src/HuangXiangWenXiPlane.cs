@@ -28,9 +28,9 @@ public class HuangXiangWenXiPlane : ItemTooltipPlane
 
         AudioSource = GameManager.Instance.PlaySound(SoundTypeEnum.HuangXiangWenXi_Talk);
         GameManager.Instance.StopAudio(AudioType.Loop);
-        // Loop sound id is the button's enum value plus 7401; the SoundTypeEnum entries must stay
-        // in that order.
-        GameManager.Instance.PlaySound((SoundTypeEnum)(((int)buttonType) + 7401), AudioType.Loop);
+        // Loop sound id is the button's enum value plus BGM_HuangXiangWenXi; the SoundTypeEnum
+        // entries must stay in that order.
+        GameManager.Instance.PlaySound((SoundTypeEnum)((int)buttonType + (int)SoundTypeEnum.BGM_HuangXiangWenXi), AudioType.Loop);
         return false;
     }
 }

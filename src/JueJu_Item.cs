@@ -53,13 +53,13 @@ using UnityEngine;
             {
                 // The sound id is the button type plus a fixed offset, so enum order must line up
                 // with the sound enum entries.
-                AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)((int)ButtonType + 7601), AudioType.Loop,
+                AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)((int)ButtonType + (int)SoundTypeEnum.BGM_Jueju), AudioType.Loop,
                     false, 0.3f);
             }
             else
             {
                 //更新音频
-                var clip = ResourcesManager.LoadItem<AudioClip>((SoundTypeEnum)((int)ButtonType + 7601) + string.Empty, true);
+                var clip = ResourcesManager.LoadItem<AudioClip>((SoundTypeEnum)((int)ButtonType + (int)SoundTypeEnum.BGM_Jueju) + string.Empty, true);
                 AudioSource.clip = clip;
                 AudioSource.Play();
             }

@@ -19,8 +19,8 @@ public class NiaoPlane : ItemTooltipPlane
         }
         
         GameManager.Instance.OnButtonClick(buttonType);
-        // Narration ids follow the button index: Type1Button maps to 9801 plus its int value.
-        AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)(9801+(int)buttonType),AudioType.UI,false,1f);
+        // Narration ids follow the button index: Type1Button maps to BGM_Niao plus its int value.
+        AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)((int)SoundTypeEnum.BGM_Niao + (int)buttonType),AudioType.UI,false,1f);
         return false;
     }
 
@@ -47,7 +47,7 @@ public class NiaoPlane : ItemTooltipPlane
         }
         SetAllItemButtonDisebleAndEnable(resetTime);
 
-        ChangeCamera(0, 00, 5, 5, 3, 10, 0, 0, 0, 60);
+        ChangeCamera(0, 0, 5, 5, 3, 10, 0, 0, 0, 60);
         CameraController.Instance.LockCameraRotateAndScale(true);
         // Unlocks the camera after the same time the buttons stay disabled.
         Invoke("OnReReset", resetTime);

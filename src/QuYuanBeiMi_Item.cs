@@ -23,9 +23,9 @@ public class QuYuanBeiMi_Item : Item
 
     public override void ChangeType(AnimatorType type)
     {
-        // Sound is found by offset: the AnimatorType value plus 8503 must match the wanted
-        // SoundTypeEnum member.
-        GameManager.Instance.PlaySound((SoundTypeEnum) (type + 8503), AudioType.UI);
+        // Sound is found by offset: the AnimatorType value plus QuYuanBeiMi_LGT must match the
+        // wanted SoundTypeEnum member.
+        GameManager.Instance.PlaySound((SoundTypeEnum)((int)type + (int)SoundTypeEnum.QuYuanBeiMi_LGT), AudioType.UI);
         var index = (int) type;
         XieDaiAnima.SetInteger("Index", index);
         // The seventh step ends the sequence: after 3 s the boy replaces the figure.
