@@ -78,7 +78,7 @@ public class HYSR_Gong : Item
     /// </summary>
     public void Ange(float ange)
     {
-        Vector3 arg = transform.localEulerAngles;
+        Vector3 angles = transform.localEulerAngles;
 
         if (ange > 0)
         {
@@ -90,14 +90,14 @@ public class HYSR_Gong : Item
         }
 
         Idnex = Mathf.Clamp(Idnex, 0, Ang.Count - 1);
-        arg.z = Ang[Idnex];
+        angles.z = Ang[Idnex];
 
-        transform.localEulerAngles = arg;
+        transform.localEulerAngles = angles;
     }
 
     public void RemoveAnge(int idnex)
     {
-        Vector3 arg = transform.localEulerAngles;
+        Vector3 angles = transform.localEulerAngles;
 
         if (Ang.Count > 0)
         {
@@ -108,7 +108,7 @@ public class HYSR_Gong : Item
             if (Ang.Count > 0)
             {
                 Idnex = Mathf.Clamp(Idnex, 0, Ang.Count - 1);
-                arg.z = Ang[Idnex];
+                angles.z = Ang[Idnex];
             }
             else
             {
@@ -117,10 +117,10 @@ public class HYSR_Gong : Item
         }
         else
         {
-            arg.z = 0;
+            angles.z = 0;
         }
 
-        transform.localEulerAngles = arg;
+        transform.localEulerAngles = angles;
     }
 
     public override void OnReset()

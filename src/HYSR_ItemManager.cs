@@ -13,11 +13,11 @@ public class HYSR_ItemManager : IteManager
     private Camera GongCamera;
 
     /// <summary>
-    /// SunData keeps every sun for reset; ShotSun holds those still in the sky.
+    /// SunData keeps every sun for reset; RemainingSun holds those still in the sky.
     /// </summary>
     private List<HYSR_Item> SunData = new List<HYSR_Item>();
 
-    private List<HYSR_Item> ShotSun = new List<HYSR_Item>();
+    private List<HYSR_Item> RemainingSun = new List<HYSR_Item>();
 
     private GameObject Scene0;
 
@@ -40,7 +40,7 @@ public class HYSR_ItemManager : IteManager
             SunData.Add(item as HYSR_Item);
         }
 
-        ShotSun = new List<HYSR_Item>(SunData);
+        RemainingSun = new List<HYSR_Item>(SunData);
 
         // Unsubscribed in OnDestory; the handler reacts only to Type4 and Type5.
         GameManager.Instance.ButtonCallback += CallBack;
@@ -48,32 +48,32 @@ public class HYSR_ItemManager : IteManager
 
     public void RemoveSun(int idnex)
     {
-        HYSR_Item hYSR_Item = null;
+        HYSR_Item sun = null;
 
-        for (int i = 0; i < ShotSun.Count; i++)
+        for (int i = 0; i < RemainingSun.Count; i++)
         {
-            if (ShotSun[i].Idnex == idnex)
+            if (RemainingSun[i].Idnex == idnex)
             {
-                hYSR_Item = ShotSun[i];
+                sun = RemainingSun[i];
                 // Breaking right after Remove keeps the loop from skipping entries as the list
                 // shrinks.
-                ShotSun.Remove(hYSR_Item);         
+                RemainingSun.Remove(sun);         
                 break;
             }
         }
 
-        if (hYSR_Item)
+        if (sun)
         {
-            hYSR_Item.ShowItem(false);
-            HYSR_ItemBoom.ShowEffect(hYSR_Item.transform.position);
+            sun.ShowItem(false);
+            HYSR_ItemBoom.ShowEffect(sun.transform.position);
             // One sun left raises Type2Button (win mask), none left Type3Button (lose mask); both
             // disable the gong.
-            if (ShotSun.Count == 1)
+            if (RemainingSun.Count == 1)
             {
                 GameManager.Instance.ButtonCallback(ButtonType.Type2Button);
                 HYSR_Gong.Disable();
             }
-            else if (ShotSun.Count == 0)
+            else if (RemainingSun.Count == 0)
             {
                 GameManager.Instance.ButtonCallback(ButtonType.Type3Button);
                 HYSR_Gong.Disable();
@@ -105,10 +105,10 @@ public class HYSR_ItemManager : IteManager
 
     public override void OnReSet()
     {
-        ShotSun.Clear();
-        // A fresh copy keeps SunData intact while ShotSun shrinks.
-        ShotSun = new List<HYSR_Item>(SunData);
-        foreach (var item in ShotSun)
+        RemainingSun.Clear();
+        // A fresh copy keeps SunData intact while RemainingSun shrinks.
+        RemainingSun = new List<HYSR_Item>(SunData);
+        foreach (var item in RemainingSun)
         {
             item.ShowItem(true);
         }
