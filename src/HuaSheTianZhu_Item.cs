@@ -109,8 +109,7 @@ public class HuaSheTianZhu_Item : Item
         {
             for (int i = 0; i < Item.Length; i++)
             {
-                bool b = index == i;
-                Item[i].SetActive(b);
+                Item[i].SetActive(index == i);
             }
             Item[0].SetActive(true);
         }

@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class PanGu_ItemManager : IteManager
 {
-    private ShowItem showItems;
+    private ShowItem showItem;
 
     /// <summary>
     /// Expects "Scene/touchPos/pos" to hold a ShowItem component.
     /// </summary>
     public PanGu_ItemManager(Transform lookat) : base(lookat)
     {
-        showItems = lookat.Find("Scene/touchPos/pos").GetComponent<ShowItem>();
+        showItem = lookat.Find("Scene/touchPos/pos").GetComponent<ShowItem>();
     }
 
     public override void OnItemClick(bool isClick, RaycastHit raycastHit)
@@ -37,10 +37,10 @@ public class PanGu_ItemManager : IteManager
         // The strong effect plays on every button, including the one that hides.
         GameManager.Instance.ShowEffectPlane(EffectType.Strong,true);
 
-        bool _show = buttonType == ButtonType.Type1Button ? true : false;
-        if(!_show)
-            GameManager.Instance.ShowPicPlane(string.Empty,_show);
+        bool show = buttonType == ButtonType.Type1Button;
+        if(!show)
+            GameManager.Instance.ShowPicPlane(string.Empty,show);
 
-        showItems.Show(_show);
+        showItem.Show(show);
     }
 }

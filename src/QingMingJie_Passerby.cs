@@ -37,8 +37,8 @@ public class QingMingJie_Passerby : MonoBehaviour
 	{
         // Int Range excludes the max, so any prefab index is valid; an empty prefabsPath gives 0
         // and fails on lookup.
-        int rundom = Random.Range(0, prefabsPath.Length);
-        var people = GetPeoplo(rundom);
+        int index = Random.Range(0, prefabsPath.Length);
+        var people = GetPeoplo(index);
 
         people.GetComponent<QingMingJie_People>().ChangeType();
     }
@@ -73,8 +73,7 @@ public class QingMingJie_Passerby : MonoBehaviour
 
         if (returnPeople == null)
         {
-            string perFabPath = prefabsPath[index];
-            returnPeople = ResourcesManager.CreateGameObject(perFabPath);
+            returnPeople = ResourcesManager.CreateGameObject(prefabsPath[index]);
             returnPeople.transform.SetParent(parent);
             // New instances start at starPos too.
             returnPeople.transform.position = starPos.position;
