@@ -11,8 +11,8 @@ public class PaChangCheng_Camera : MonoBehaviour
     public Transform MoveTrans;
     public float smoothTime;  //平滑
     private Vector3 velocity;
-    Vector3 pos;
-    private Quaternion Quaternion;
+    Vector3 startPos;
+    private Quaternion startRotation;
 
     private void Start()
     {
@@ -23,8 +23,8 @@ public class PaChangCheng_Camera : MonoBehaviour
         transform.position = MoveTrans.position;
         // Saved after snapping to MoveTrans, so OnReset returns to that spot and not to where the
         // camera sat in the scene.
-        pos = this.transform.position;
-        Quaternion = transform.rotation;
+        startPos = this.transform.position;
+        startRotation = transform.rotation;
     }
 
     // Update is called once per frame
@@ -55,7 +55,7 @@ public class PaChangCheng_Camera : MonoBehaviour
     /// </summary>
     public void OnReset()
     {
-        transform.position = pos;
-        transform.rotation = Quaternion;
+        transform.position = startPos;
+        transform.rotation = startRotation;
     }
 }

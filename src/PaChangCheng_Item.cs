@@ -14,9 +14,9 @@ public class PaChangCheng_Item : MonoBehaviour
 
     private Transform PosTrans;
 
-    private Vector3 pos;
+    private Vector3 startPos;
 
-    private Quaternion Quaternion;
+    private Quaternion startRotation;
 
     public Vector3 Lookpos;
 
@@ -32,8 +32,8 @@ public class PaChangCheng_Item : MonoBehaviour
 
     private void Start()
     {
-        pos = this.transform.position;
-        Quaternion = transform.rotation;
+        startPos = this.transform.position;
+        startRotation = transform.rotation;
 
         // A child named "LookPos" must exist; Move and OnReset use it without a null check.
         LookPosTrans = transform.Find("LookPos");
@@ -134,7 +134,7 @@ public class PaChangCheng_Item : MonoBehaviour
         LookPosTrans.localPosition = new Vector3(0, 0.5f, 0);
         Idnex = 0;
         PosTrans = MovePos[0];
-        transform.position = pos;
-        transform.rotation = Quaternion;
+        transform.position = startPos;
+        transform.rotation = startRotation;
     }
 }
