@@ -11,11 +11,11 @@ public class HouZiLaoYue_ItemManager : IteManager
     {
         if (isClick)
         {
-            HouZiLaoYue_Item hZ = raycastHit.transform.GetComponent<HouZiLaoYue_Item>();
-            if (hZ)
+            HouZiLaoYue_Item item = raycastHit.transform.GetComponent<HouZiLaoYue_Item>();
+            if (item)
             {
                 // Clicking the item sets ripple strength to 5, which then fades out.
-                hZ.Setmaterial(5);
+                item.Setmaterial(5);
             }
         }
     }

@@ -24,24 +24,24 @@ public class HouZiXueYang_Item : Item
         // Touch is locked for TouchTime seconds so an animation is not interrupted.
         Invoke("CanTou", TouchTime);
 
-        SoundTypeEnum s = SoundTypeEnum.None;
+        SoundTypeEnum sound = SoundTypeEnum.None;
         switch (i)
         {
             case 1:
-                s = SoundTypeEnum.HouZiXueYang_DDT;
+                sound = SoundTypeEnum.HouZiXueYang_DDT;
                 break;
             case 2:
-                s = SoundTypeEnum.HuoZiXueYang_LLS;
+                sound = SoundTypeEnum.HuoZiXueYang_LLS;
                 break;
             case 3:
-                s = SoundTypeEnum.HouZiXueYang_PPS;
+                sound = SoundTypeEnum.HouZiXueYang_PPS;
                 break;
             case 4:
-                s = SoundTypeEnum.HouZiXueYang_DGG;
+                sound = SoundTypeEnum.HouZiXueYang_DGG;
                 break;
         }
 
-        GameManager.Instance.PlaySound(s);
+        GameManager.Instance.PlaySound(sound);
     }
 
     private void CanTou()

@@ -10,14 +10,14 @@ public class HuangXiangWenXi_ItemManager : IteManager
     public HuangXiangWenXi_ItemManager(Transform lookat) : base(lookat)
     {
         Desk = lookat.Find("Scene/Item/Desk").GetComponent<HuangXiangWenXi_Item>();
-        Transform tans = lookat.Find("Scene/People");
-        int count = tans.childCount;
+        Transform peopleRoot = lookat.Find("Scene/People");
+        int count = peopleRoot.childCount;
         People = new HuangXiangWenXi_People[count];
         // Every child of People must carry HuangXiangWenXi_People or later calls fail on null.
         for (int i = 0; i < count; i++)
         {
-            Debug.Log(tans.GetChild(i));
-            People[i] = tans.GetChild(i).GetComponent<HuangXiangWenXi_People>();
+            Debug.Log(peopleRoot.GetChild(i));
+            People[i] = peopleRoot.GetChild(i).GetComponent<HuangXiangWenXi_People>();
         }
     }
 

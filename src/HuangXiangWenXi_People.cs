@@ -42,9 +42,9 @@ public class HuangXiangWenXi_People : Item
 
     public void ChangeType(ButtonType buttonType)
     {
-        // Type1 leaves b false, so props are hidden for the tea pose even though the character
-        // shows.
-        bool b = false;
+        // Type1 leaves visible false, so props are hidden for the tea pose even though the
+        // character shows.
+        bool visible = false;
         switch (buttonType)
         {
             case ButtonType.Type1Button:
@@ -55,27 +55,27 @@ public class HuangXiangWenXi_People : Item
             case ButtonType.Type2Button:
                 // Visibility per button: Type2 shows Type2 and Type3 characters, Type3 shows Type1
                 // and Type3, Type4 shows only Type3.
-                b = ButtonType == ButtonType.Type2Button || ButtonType == ButtonType.Type3Button;
-                ShowItem(b);
-                if (b)
+                visible = ButtonType == ButtonType.Type2Button || ButtonType == ButtonType.Type3Button;
+                ShowItem(visible);
+                if (visible)
                 {
                     SetPositionAndRotation(WashPos, PoundRotate);
                     Animator.SetTrigger("WashButton");
                 }
                 break;
             case ButtonType.Type3Button:
-                b = ButtonType == ButtonType.Type1Button || ButtonType == ButtonType.Type3Button;
-                ShowItem(b);
-                if (b)
+                visible = ButtonType == ButtonType.Type1Button || ButtonType == ButtonType.Type3Button;
+                ShowItem(visible);
+                if (visible)
                 {
                     SetPositionAndRotation(PoundPos, PoundRotate);
                     Animator.SetTrigger("PoundButton");
                 }
                 break;
             case ButtonType.Type4Button:
-                b = ButtonType == ButtonType.Type3Button;
-                ShowItem(b);
-                if (b)
+                visible = ButtonType == ButtonType.Type3Button;
+                ShowItem(visible);
+                if (visible)
                 {
                     SetPositionAndRotation(SweepPos, startRotate);
                     Animator.SetTrigger("SweepButton");
@@ -86,7 +86,7 @@ public class HuangXiangWenXi_People : Item
         }
 
         // Props follow the same visibility as the character for the chosen button.
-        SetProps(b);
+        SetProps(visible);
     }
 
     private void SetPositionAndRotation(Vector3 pos, Vector3 rotate)

@@ -56,15 +56,15 @@ public class JiangNan_Item : MonoBehaviour
     private bool CanMove()
     {
         // Every fish is turned each frame, even when the school does not move.
-        int a = 0;
+        int facingCount = 0;
         for (int i = 0; i < items.Length; i++)
         {
             if (items[i].RotateTarget(WorldPos))
             {
-                a++;
+                facingCount++;
             }
         }
         // At least four fish must face the target; with fewer than four the school never moves.
-        return a >= 4;
+        return facingCount >= 4;
     }
 }

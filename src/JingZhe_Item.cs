@@ -41,14 +41,14 @@ public class JingZhe_Item : Item
 
     IEnumerator PlaySound()
     {
-        AudioSource audio = GameManager.Instance.PlaySound(SoundTypeEnum.JingZhe_Boom, AudioType.UI);
+        AudioSource thunder = GameManager.Instance.PlaySound(SoundTypeEnum.JingZhe_Boom, AudioType.UI);
         yield return null;
         // Waits a frame, then for the clip's length, so the rain starts after the thunder.
-        yield return new WaitForSeconds(audio.clip.length);
+        yield return new WaitForSeconds(thunder.clip.length);
         audioSource = GameManager.Instance.PlaySound(SoundTypeEnum.JingZhe_Rain, AudioType.Loop);
         // Rain fills the rest of a 12-second window; a thunder clip over 12 seconds makes this
         // wait zero.
-        yield return new WaitForSeconds(12f - audio.clip.length);
+        yield return new WaitForSeconds(12f - thunder.clip.length);
         GameManager.Instance.StopAudio(AudioType.Loop);
     }
 }

@@ -12,11 +12,11 @@ using UnityEngine;
 
         private GameObject EgretPrefabs; //白鹭 预制体
 
-        private JueJu_Item[] item;
+        private JueJu_Item[] orioles;
 
         public JueJu_ItemManager(Transform lookat) : base(lookat)
         {
-            item = lookat.Find("Scene/HuangLi").GetComponentsInChildren<JueJu_Item>();
+            orioles = lookat.Find("Scene/HuangLi").GetComponentsInChildren<JueJu_Item>();
             bailuPos = lookat.Find("Scene/BaiLuPos");
             EgretPrefabs = lookat.Find("Scene/BaiLuPos/BaiLu").gameObject;
         }
@@ -26,10 +26,10 @@ using UnityEngine;
             if (buttonType == ButtonType.Type1Button)
             {
                 //啼叫
-                for (int i = 0; i < item.Length; i++)
+                for (int i = 0; i < orioles.Length; i++)
                 {
 
-                    item[i].ShowItem(); //黄鹂物体 啼叫
+                    orioles[i].ShowItem(); //黄鹂物体 啼叫
                 }
             }
             else if (buttonType == ButtonType.Type2Button)

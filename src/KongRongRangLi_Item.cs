@@ -13,14 +13,14 @@ using UnityEngine;
               return;
           }
           string tringer = string.Empty;
-          SoundTypeEnum audioType = SoundTypeEnum.None; //孔融让梨音频
+          SoundTypeEnum sound = SoundTypeEnum.None; //孔融让梨音频
 
     
           switch (buttonType)
           {
               case ButtonType.None:
                   tringer = "Talk";
-                  audioType = SoundTypeEnum.KongRongRangLi_Talk;
+                  sound = SoundTypeEnum.KongRongRangLi_Talk;
                   // Only a tap on the character calls the callback, which the panel uses to lock
                   // its buttons.
                   GameManager.Instance.Callback();
@@ -28,21 +28,21 @@ using UnityEngine;
 
               case ButtonType.Type1Button:
                   tringer = "No";
-                  audioType = SoundTypeEnum.KongRongRangLi_GeGe;
+                  sound = SoundTypeEnum.KongRongRangLi_GeGe;
                   break;
               case ButtonType.Type2Button:
                   tringer = "No";
-                  audioType = SoundTypeEnum.KongRongRangLi_DiDi;
+                  sound = SoundTypeEnum.KongRongRangLi_DiDi;
                   break;
               case ButtonType.Type3Button:
                   tringer = "Yes";
-                  audioType = SoundTypeEnum.KongRongRangLi_Yes;
+                  sound = SoundTypeEnum.KongRongRangLi_Yes;
                   break;
 
           }
           // Button types outside the switch leave the trigger string empty.
           Animator.SetTrigger(tringer);
-          AudioSource = GameManager.Instance.PlaySound(audioType);
+          AudioSource = GameManager.Instance.PlaySound(sound);
 
       }
 

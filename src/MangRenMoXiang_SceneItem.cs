@@ -20,9 +20,9 @@ public class MangRenMoXiang_SceneItem : MonoBehaviour
             else
             {
                 // Random.Range with ints excludes the upper bound, so this yields 0 or 1.
-                int ada = Random.Range(0, 2);
+                int roll = Random.Range(0, 2);
 
-                if (ada == 0)
+                if (roll == 0)
                 {
                     other.GetComponent<MangRenMoXiang_Move>().PlayAnimation(AnimaName);
                 }

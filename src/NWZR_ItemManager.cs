@@ -19,10 +19,10 @@ public class NWZR_ItemManager : IteManager
         }
         SoundTypeEnum sound = SoundTypeEnum.None;
         // The collider's name selects both the sound and the animation; unknown names play None.
-        string str = raycastHit.transform.name;
+        string part = raycastHit.transform.name;
         if (isClick)
         {
-            switch (str)
+            switch (part)
             {
                 case "Tou":
                     sound = SoundTypeEnum.NWZR_Tou;
@@ -53,7 +53,7 @@ public class NWZR_ItemManager : IteManager
                     break;
             }
         }
-        NWZR_Boy.PlayAnimatoin(str);
+        NWZR_Boy.PlayAnimatoin(part);
 
         AudioSource = GameManager.Instance.PlaySound(sound, AudioType.Common,false,1f);
     }
