@@ -67,10 +67,10 @@ public class MangRenMoXiang_ItemManager : IteManager
                 {
                     // Taps on objects without MangRenMoXiang_ClickItem are ignored, and the open
                     // picture stays visible.
-                    MangRenMoXiang_ClickItem ClickItem = raycastHit.transform.GetComponent<MangRenMoXiang_ClickItem>();
-                    if (ClickItem)
+                    MangRenMoXiang_ClickItem picItem = raycastHit.transform.GetComponent<MangRenMoXiang_ClickItem>();
+                    if (picItem)
                     {
-                        GameManager.Instance.ShowPicPlane("Texture/" + ClickItem.ClickItemPicPath, true);
+                        GameManager.Instance.ShowPicPlane("Texture/" + picItem.ClickItemPicPath, true);
                     }
 
                   
