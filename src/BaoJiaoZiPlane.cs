@@ -296,8 +296,7 @@ public class BaoJiaoZiPlane : ItemTooltipPlane
     void PlaySound(ButtonType buttonType)
     {
         // Button sounds are offset from the button number; Type3 gives sound 5104.
-        SoundTypeEnum type = (SoundTypeEnum)((int)buttonType + 5101);
-        GameManager.Instance.PlaySound(type, AudioType.UI, false, 1);
+        GameManager.Instance.PlaySound(SoundTypeEnum.BGM_BaoJiaoZi + (int)buttonType, AudioType.UI, false, 1);
     }
 
     protected override void OnResetButton()

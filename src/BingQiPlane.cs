@@ -14,7 +14,7 @@ public class BingQiPlane : ItemTooltipPlane
 
         #endregion
         // Narration id is the button number plus 9701; Type1 gives 9702.
-        AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)((int)buttonType + 9701));
+        AudioSource = GameManager.Instance.PlaySound(SoundTypeEnum.BGM_BingQi + (int)buttonType);
         GameManager.Instance.OnButtonClick(buttonType);
         return false;
     }

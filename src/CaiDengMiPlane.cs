@@ -54,7 +54,7 @@ public class CaiDengMiPlane : ItemTooltipPlane
         ChangeCameraLook();
         // The question clip is found by offsetting the button type by 11301, matching the answer
         // clips at 11306.
-        AudioSource=GameManager.Instance.PlaySound((SoundTypeEnum)((int)buttonType + 11301), AudioType.UI);
+        AudioSource=GameManager.Instance.PlaySound(SoundTypeEnum.BGM_CaiDengMi + (int)buttonType, AudioType.UI);
         StartCoroutine(WaitQustion());
     }
 

@@ -25,7 +25,7 @@ public class DGQL_ItemManager : IteManager
             GameManager.Instance.ShowPicPlane("Texture/" + raycastHit.transform.name, true);
             // The sound id is ButtonType plus 1501, so the SoundTypeEnum values must keep that
             // offset.
-            AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)(item.ButtonType + 1501), AudioType.Common);
+            AudioSource = GameManager.Instance.PlaySound(SoundTypeEnum.BGM_DGQL + (int)item.ButtonType, AudioType.Common);
             
         }
         else

@@ -10,7 +10,7 @@ public class FengPlane : ItemTooltipPlane
             return true;
         }
         // Narration id is ButtonType plus 10001. Returning true blocks the click.
-        AudioSource = GameManager.Instance.PlaySound((SoundTypeEnum)(buttonType + 10001));
+        AudioSource = GameManager.Instance.PlaySound(SoundTypeEnum.BGM_Feng + (int)buttonType);
         return false;
     }
 }

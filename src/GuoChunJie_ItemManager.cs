@@ -37,8 +37,7 @@ public class GuoChunJie_ItemManager : IteManager
         if (isPlayAudio)
         {
             // Sound ids sit at a fixed offset of 6201 from the button value.
-            SoundTypeEnum guoChunJie_SoundTypeEnum = (SoundTypeEnum)((int)buttonType+6201);
-            audioSource = GameManager.Instance.PlaySound(guoChunJie_SoundTypeEnum,AudioType.UI);
+            audioSource = GameManager.Instance.PlaySound(SoundTypeEnum.BGM_GuoChunJie + (int)buttonType, AudioType.UI);
         }
     }
 
