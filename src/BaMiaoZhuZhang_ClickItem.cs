@@ -57,9 +57,9 @@ public class BaMiaoZhuZhang_ClickItem : MonoBehaviour
     /// <summary>
     /// 改变材质
     /// </summary>
-    /// <param name="color"></param>
-    public void ChangeType(int color)
+    /// <param name="colorIndex"></param>
+    public void ChangeType(int colorIndex)
     {
-        MeshRenderer.material.color = Colors[color];
+        MeshRenderer.material.color = Colors[colorIndex];
     }
 }

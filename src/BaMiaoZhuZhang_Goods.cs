@@ -28,26 +28,26 @@ public class BaMiaoZhuZhang_Goods : MonoBehaviour
     /// <summary>
     /// 显示物体
     /// </summary>
-    /// <param name="color">目标透明度</param>
-    public void ShowItem(float color)
+    /// <param name="alpha">目标透明度</param>
+    public void ShowItem(float alpha)
     {      
-        StartCoroutine(ChangeColor(color));
+        StartCoroutine(ChangeColor(alpha));
     }
 
     /// <summary>
     /// Fades every renderer to the target alpha at Speed per second; starting from 0 at speed 2, a
     /// full fade takes about half a second.
     /// </summary>
-    IEnumerator ChangeColor(float color)
+    IEnumerator ChangeColor(float alpha)
     {
-        Color Color = Color.white;
-        Color.a = renderers[0].material.color.a;
-        while (Mathf.Abs(Color.a - color) > 0.01f)
+        Color color = Color.white;
+        color.a = renderers[0].material.color.a;
+        while (Mathf.Abs(color.a - alpha) > 0.01f)
         {
-            Color.a = Mathf.MoveTowards(Color.a, color, Speed * Time.deltaTime);
+            color.a = Mathf.MoveTowards(color.a, alpha, Speed * Time.deltaTime);
             for (int i = 0; i <renderers.Length; i++)
             {
-                renderers[i].material.color = Color;
+                renderers[i].material.color = color;
             }
             yield return null;
         }

@@ -21,15 +21,15 @@ public class BaMiaoZhuZhang_Item : Item
         BaMiaoZhuZhang_Goods = GetComponentsInChildren<BaMiaoZhuZhang_Goods>();
         for (int i = 0; i < BaMiaoZhuZhang_Goods.Length; i++)
         {
-            int num1 = i - 1;
-            int num2 = i + 1;
-            if (num1 >= 0)
+            int prev = i - 1;
+            int next = i + 1;
+            if (prev >= 0)
             {
-                BaMiaoZhuZhang_Goods[i].UpLv = BaMiaoZhuZhang_Goods[num1];
+                BaMiaoZhuZhang_Goods[i].UpLv = BaMiaoZhuZhang_Goods[prev];
             }       
-            if (num2 < BaMiaoZhuZhang_Goods.Length)
+            if (next < BaMiaoZhuZhang_Goods.Length)
             {
-                BaMiaoZhuZhang_Goods[i].NextLv = BaMiaoZhuZhang_Goods[num2];
+                BaMiaoZhuZhang_Goods[i].NextLv = BaMiaoZhuZhang_Goods[next];
             }                  
         }
     }
@@ -44,17 +44,17 @@ public class BaMiaoZhuZhang_Item : Item
         // the end animation on stage 3, the last grown one.
         if (buttonType != ButtonType.Type5Button)
         {
-            BaMiaoZhuZhang_Goods Item = BaMiaoZhuZhang_Goods[(int)buttonType - 1];
-            Item.ShowItem(1f);
-            if (Item.UpLv!=null)
+            BaMiaoZhuZhang_Goods stage = BaMiaoZhuZhang_Goods[(int)buttonType - 1];
+            stage.ShowItem(1f);
+            if (stage.UpLv!=null)
             {
-                Item.UpLv.ShowItem(0f);
+                stage.UpLv.ShowItem(0f);
             }
         }
         else
         {
-            BaMiaoZhuZhang_Goods Item = BaMiaoZhuZhang_Goods[(int)buttonType - 2];
-            Item.End();
+            BaMiaoZhuZhang_Goods stage = BaMiaoZhuZhang_Goods[(int)buttonType - 2];
+            stage.End();
         }
     }
 

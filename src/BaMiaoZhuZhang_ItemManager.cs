@@ -49,7 +49,7 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
     public override void OnItemClick(bool isClick, RaycastHit raycastHit)
     {
         // Clicks before any tool is chosen are ignored.
-        if ((int)CurType !=0)
+        if (CurType != ButtonType.None)
            {
             if (isClick)
             {
@@ -87,13 +87,13 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
     {
         // obj must hold a ButtonType then an int color index, as sent by the tool's callbacks.
         ButtonType Type = (ButtonType)obj[0];
-        int num =(int)obj[1];
+        int colorIndex =(int)obj[1];
 
         for (int i = 0; i < ClickItem.Length; i++)
         {           
             if (ClickItem[i].ButtonType == Type)
             {
-                ClickItem[i].ChangeType(num);
+                ClickItem[i].ChangeType(colorIndex);
                 break;
             }
         }

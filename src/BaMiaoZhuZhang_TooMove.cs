@@ -68,8 +68,8 @@ public class BaMiaoZhuZhang_TooMove : MonoBehaviour
     /// <summary>
     /// 每次移动到 点后 
     /// </summary>
-    /// <param name="items"></param>
-    private void OnMoveArrive(BaMiaoZhuZhang_Item items)
+    /// <param name="item"></param>
+    private void OnMoveArrive(BaMiaoZhuZhang_Item item)
     {
         if (Animator)
         {
@@ -90,16 +90,16 @@ public class BaMiaoZhuZhang_TooMove : MonoBehaviour
                 break;
         }
         GameManager.Instance.PlaySound(EndPlayType);
-        StartCoroutine(Grow(items, GrowTime));
+        StartCoroutine(Grow(item, GrowTime));
     }
 
     /// <summary>
     /// 延迟 生长
     /// </summary>
-    /// <param name="items"></param>
+    /// <param name="item"></param>
     /// <param name="time"></param>
     /// <returns></returns>
-    IEnumerator Grow(BaMiaoZhuZhang_Item items, float time)
+    IEnumerator Grow(BaMiaoZhuZhang_Item item, float time)
     {
         // The plot grows GrowTime seconds after arrival, behind the tool's own animation.
         yield return new WaitForSeconds(time);
@@ -108,14 +108,14 @@ public class BaMiaoZhuZhang_TooMove : MonoBehaviour
             GameManager.Instance.PlaySound(SoundTypeEnum.BaMiaoZhuZhang_Growp, AudioType.UI);
         }
 
-        items.ChangeType(ButtonType);
+        item.ChangeType(ButtonType);
 
         if (ButtonType != ButtonType.Type5Button)
         {
             // Circle color 0 follows watering and 1 follows fertilising; harvest leaves the color
             // as it is.
-            int num = ButtonType == ButtonType.Type2Button ? 0 : 1;        
-            GameManager.Instance.CallBackObj(new object[] { items.ButtonType, num });
+            int colorIndex = ButtonType == ButtonType.Type2Button ? 0 : 1;        
+            GameManager.Instance.CallBackObj(new object[] { item.ButtonType, colorIndex });
         }
     }
 
