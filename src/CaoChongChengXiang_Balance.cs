@@ -38,9 +38,9 @@ public class CaoChongChengXiang_Balance : MonoBehaviour {
         if (look != Vector3.zero)
         {
             //获得要旋转的角度
-            Quaternion qua = Quaternion.LookRotation(look);
+            Quaternion targetRotation = Quaternion.LookRotation(look);
             //告诉相机旋转
-            transform.rotation = Quaternion.Lerp(transform.rotation, qua, RatateSpeed);
+            transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, RatateSpeed);
         }
     }
 

@@ -7,7 +7,7 @@ public class CaoChongChengXiang_ItemManager : IteManager
 
     private CaoChongChengXiang_Item Elephant;
 
-    private int elephant;
+    private int elephantWeight;
 
     private int StoneCount;
 
@@ -15,7 +15,7 @@ public class CaoChongChengXiang_ItemManager : IteManager
 
     private List<CaoChongChengXiang_Item> Stone = new List<CaoChongChengXiang_Item>();
 
-    private bool hasElephant = true;
+    private bool elephantHidden = true;
 
     public CaoChongChengXiang_ItemManager(Transform lookat) : base(lookat)
     {
@@ -40,12 +40,12 @@ public class CaoChongChengXiang_ItemManager : IteManager
         switch (buttonType)
         {
             case ButtonType.Type1Button:
-                // Each press toggles the elephant; when it is on, elephant is 4 and raises the
-                // target by 20.
-                Elephant.ShowItem(hasElephant);
+                // Each press toggles the elephant; when it is on, elephantWeight is 4 and raises
+                // the target by 20.
+                Elephant.ShowItem(elephantHidden);
                 //加上一个大象片
-                hasElephant = !hasElephant;
-                elephant = hasElephant ? 0 : 4;
+                elephantHidden = !elephantHidden;
+                elephantWeight = elephantHidden ? 0 : 4;
                 break;
             case ButtonType.Type2Button:
                 // Capped at 5; more presses show the fifth stone again.
@@ -58,12 +58,12 @@ public class CaoChongChengXiang_ItemManager : IteManager
                 break;
         }
         //没放石子的时候，并且有大象
-        if (StoneCount == 0 && hasElephant)
+        if (StoneCount == 0 && elephantHidden)
         {
-            elephant = 0;
+            elephantWeight = 0;
         }
         // Example: elephant on and 3 stones gives 4*5-3*5 = 5; 5 stones gives 20-25 = -5.
-        y = elephant * 5 - StoneCount * 5;
+        y = elephantWeight * 5 - StoneCount * 5;
         //天平移动的距离
         Balance.AddStone(y);
 
@@ -82,8 +82,8 @@ public class CaoChongChengXiang_ItemManager : IteManager
     /// </summary>
     public override void OnReSet()
     {        
-        hasElephant = true;
-        elephant = 0;
+        elephantHidden = true;
+        elephantWeight = 0;
         StoneCount = 0;
         Balance.AddStone(0);
         foreach (Item item in Items)

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class DiDongYi_DirTool : MonoBehaviour
 {
-    private Vector3[] Poss;
+    private Vector3[] Directions;
 
     /// <summary>
     /// Cardinal vectors have length sqrt(2), the same as the diagonals such as (1,1). All eight
@@ -18,16 +18,16 @@ public class DiDongYi_DirTool : MonoBehaviour
     private Vector3 WestNorth = new Vector3(-1, 1);
     private Vector3 WestSouth = new Vector3(-1, -1);
 
-    private Dictionary<Vector3, DiDongYi_ItemManager.PosType> Pos = new Dictionary<Vector3, DiDongYi_ItemManager.PosType>();
+    private Dictionary<Vector3, DiDongYi_ItemManager.PosType> DirectionTypes = new Dictionary<Vector3, DiDongYi_ItemManager.PosType>();
 
     private void Start()
     {
         // The array order must match the PosType enum, because index i maps to (PosType)i.
-        Poss = new Vector3[] { East, West, South, North, EastNorth, EastSouth, WestNorth, WestSouth };
+        Directions = new Vector3[] { East, West, South, North, EastNorth, EastSouth, WestNorth, WestSouth };
 
         for (int i = 0; i < 8; i++)
         {
-            Pos.Add(Poss[i], (DiDongYi_ItemManager.PosType)i);
+            DirectionTypes.Add(Directions[i], (DiDongYi_ItemManager.PosType)i);
         }
 
         // Creates marker spheres at each direction times 10 in world space.
@@ -56,17 +56,16 @@ public class DiDongYi_DirTool : MonoBehaviour
     /// </summary>
     public DiDongYi_ItemManager.PosType GetDir(Vector3 inputPos)
     {
-        Vector3 MinPos = Poss[0];
+        Vector3 MinPos = Directions[0];
 
-        foreach (Vector3 item in Poss)
+        foreach (Vector3 item in Directions)
         {
             if (Vector3.Angle(item, inputPos) < Vector3.Angle(inputPos, MinPos))
             {
                 MinPos = item;
             }
         }
-        DiDongYi_ItemManager.PosType posType = Pos[MinPos];
-        return posType;
+        return DirectionTypes[MinPos];
     }
 
     private void OnDrawGizmos()

@@ -3,11 +3,11 @@ using UnityEngine;
 public class DiDongYi_Item : Item
 {
     public ItemType itemType;
-    private Quaternion Quaternion;
+    private Quaternion startRotation;
 
     protected override void Awake()
     {
-        Quaternion = transform.rotation;
+        startRotation = transform.rotation;
     }
 
     public void Show(bool show)
@@ -28,7 +28,7 @@ public class DiDongYi_Item : Item
                 transform.rotation = Quaternion.identity;
                 break;
             case ButtonType.Type2Button:
-                transform.rotation = Quaternion;
+                transform.rotation = startRotation;
                 transform.position = Vector3.zero;
                 break;
         }

@@ -79,8 +79,7 @@ public class DiDongYi_ItemManager : IteManager
         // Unprojects the touch at 30 units from the camera.
         Vector3 touchPos = Input.mousePosition;
         touchPos.z = 30;
-        var temp = GameManager.Instance.d3Camera.ScreenToWorldPoint(touchPos);
-        GetDir(temp);
+        GetDir(GameManager.Instance.d3Camera.ScreenToWorldPoint(touchPos));
     }
 
     private PosType GetDir(Vector3 touchPos)

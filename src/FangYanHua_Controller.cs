@@ -22,10 +22,8 @@ public class FangYanHua_Controller : MonoBehaviour
 
     public void CreateGameobjct(FangYanHua_ItemManager itemManager, Vector2 touchPos)
     {
-        string type = string.Empty;
-
         // itemtype must not be empty, or the index is out of range.
-        type = itemtype[Random.Range(0, itemtype.Length)];
+        string type = itemtype[Random.Range(0, itemtype.Length)];
 
         GameObject go = itemManager.GetItem(type);
 

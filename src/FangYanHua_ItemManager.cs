@@ -24,8 +24,7 @@ public class FangYanHua_ItemManager : IteManager
 
     public Vector3 GetWorld(Vector3 touchPos)
     {
-        Vector3 vector3 = GameManager.Instance.d3Camera.ScreenToWorldPoint(new Vector3(touchPos.x, touchPos.y, touchPos.z));
-        return vector3; ;
+        return GameManager.Instance.d3Camera.ScreenToWorldPoint(touchPos);
     }
 
     public GameObject GetItem(string path)
