@@ -10,7 +10,7 @@ public class BaiJiaXing_Item : Item
     public Animation Animation;
     public BaiJiaXing_Text BaiJiaXing_Text;
 
-    private string[] str;
+    private string[] pages;
     private Tweener Tweener;
 
     public string str1 = "李王张刘陈杨赵黄周吴徐孙胡朱高林何郭马罗";
@@ -28,7 +28,7 @@ public class BaiJiaXing_Item : Item
     /// </summary>
     protected override void  Awake()
     {
-        str = new string[]{ string.Empty, str1, str2, str3, str4, str5 };
+        pages = new string[]{ string.Empty, str1, str2, str3, str4, str5 };
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public class BaiJiaXing_Item : Item
     {
         BaiJiaXing_Text.OnReset();
         yield return new WaitForSeconds(OpenTime);
-        BaiJiaXing_Text.SetString(str[index]);
+        BaiJiaXing_Text.SetString(pages[index]);
     }
 
     /// <summary>

@@ -109,7 +109,7 @@ public class BaoJiaoZi_Lv1 : Item
 
     }
 
-    public void OnReset(bool resertButton = true)
+    public void OnReset(bool showBowl = true)
     {
         StopAllCoroutines();
 
@@ -120,7 +120,7 @@ public class BaoJiaoZi_Lv1 : Item
 
         RouXian.SetActive(false);
         // The bowl shows only on a full restart; between steps it stays hidden.
-        Wan.SetActive(resertButton);
+        Wan.SetActive(showBowl);
     }
 
 }

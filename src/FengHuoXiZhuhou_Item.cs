@@ -8,7 +8,7 @@ using UnityEngine;
 public class FengHuoXiZhuhou_Item : Item
 {
     public int Index;
-    FengHuoXiZhuHou_ItemManager IteManager;
+    FengHuoXiZhuHou_ItemManager Manager;
     BoxCollider BoxCollider;
 
     public float time = 2;
@@ -21,7 +21,7 @@ public class FengHuoXiZhuhou_Item : Item
 
     public void Init(FengHuoXiZhuHou_ItemManager iteManager)
     {
-        IteManager = iteManager;
+        Manager = iteManager;
     }
 
     public void OnClick(int index = 0)
@@ -45,22 +45,22 @@ public class FengHuoXiZhuhou_Item : Item
         else if (upOrDown == 2)
             down = -1;
         // Max is the item count, so this assumes Index values run 0..Max-1 with no gaps.
-        if (up != -1 && up < IteManager.Max)
+        if (up != -1 && up < Manager.Max)
         {
-            var item = IteManager.GetItem(up);
+            var item = Manager.GetItem(up);
             item.OnClick(2);
         }
 
         if (down != -1 && down >= 0)
         {
-            var item = IteManager.GetItem(down);
+            var item = Manager.GetItem(down);
             item.OnClick(1);
         }
     }
 
     void CreatEffect()
     {
-        IteManager.CreateEffect(transform);
+        Manager.CreateEffect(transform);
     }
 
     public override void OnReset()

@@ -38,13 +38,11 @@ public class Feng_Item : Item
     /// </summary>
     private IEnumerator Play()
     {
+        int i = 0;
+        while (i < Animators.Length)
         {
-            int i = 0;
-            while (i < Animators.Length)
-            {
-                yield return new WaitForSeconds(FlowerTime);
-                i = PlayAnimator(i, Animators[i]);
-            }
+            yield return new WaitForSeconds(FlowerTime);
+            i = PlayAnimator(i, Animators[i]);
         }
     }
 

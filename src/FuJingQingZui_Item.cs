@@ -8,10 +8,10 @@ public class FuJingQingZui_Item : Item
     /// </summary>
     public override void ChangeType(AnimatorType type)
     {
-        if (ButtonType == global::ButtonType.Type1Button)
+        if (ButtonType == ButtonType.Type1Button)
         {
-            var name = type == AnimatorType.Type1 ? "Start" : "Talk";
-            Animator.SetTrigger(name);
+            var trigger = type == AnimatorType.Type1 ? "Start" : "Talk";
+            Animator.SetTrigger(trigger);
         }
         else
         {

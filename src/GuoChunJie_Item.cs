@@ -5,7 +5,7 @@ public class GuoChunJie_Item : Item
     public override void OnReset()
     {
         // Hides the item and clears the shown flag.
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
         show = false;
     }
 }

@@ -34,7 +34,7 @@ public class GuoDuanWu_Item : Item
     protected override void OnShow(bool show)
     {
         // Non-Type4 stages hide themselves three seconds after being shown.
-        if(ButtonType!= global::ButtonType.Type4Button)
+        if(ButtonType!= ButtonType.Type4Button)
         Invoke("Hid",3);
     }
     public void Show(bool _show)

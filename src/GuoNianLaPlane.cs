@@ -13,20 +13,20 @@ public class GuoNianLaPlane : ItemTooltipPlane
     /// <summary>
     /// Reset stays disabled until Type1Button has been clicked at least once.
     /// </summary>
-    private bool resetButton = false;
+    private bool canReset = false;
 
     protected override void OnResetButton()
     {
         ChooseButton = null;
-        resetButton = false;
-        ReSetButton.interactable = resetButton;
+        canReset = false;
+        ReSetButton.interactable = canReset;
     }
 
     public override bool OnItemButtonClick(ButtonType buttonType)
     {
         if (buttonType == ButtonType.Type1Button)
         {
-            resetButton = true;
+            canReset = true;
         }
         GameManager.Instance.OnButtonClick(buttonType);
         StartCoroutine(CloseButton());
@@ -40,7 +40,7 @@ public class GuoNianLaPlane : ItemTooltipPlane
         SetAllItemButton(false);
         yield return new WaitForSeconds(ButtonTime);
         SetAllItemButton(true);
-        ReSetButton.interactable = resetButton;
+        ReSetButton.interactable = canReset;
         // Sending None after the lock tells the scene the current action has finished.
         GameManager.Instance.OnButtonClick(ButtonType.None);
     }

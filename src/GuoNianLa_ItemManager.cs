@@ -4,7 +4,7 @@ public class GuoNianLa_ItemManager : IteManager
 {
     GuoNianLa_NianShou GuoNianLa_NianShou;
     GuonianLa_Man[] GuonianLa_Man;
-    int Index;
+    int ClothIndex;
     AudioSource AudioSource;
     public GuoNianLa_ItemManager(Transform lookat) : base(lookat)
     {
@@ -22,12 +22,12 @@ public class GuoNianLa_ItemManager : IteManager
         if (buttonType == ButtonType.Type1Button)
         {
             // Type1Button sets the cloth index to 1; it stays 1 until reset sets it back to 0.
-            Index = 1;
+            ClothIndex = 1;
         }
         foreach (var item in GuonianLa_Man)
         {
             var show = item.ButtonType == buttonType;
-            item.GetCloth(Index);
+            item.SetCloth(ClothIndex);
             if (item.ButtonType == ButtonType.Type1Button)
             {
                 // The Type1Button figure also shows for None, but without the second flag.
@@ -68,7 +68,7 @@ public class GuoNianLa_ItemManager : IteManager
         {
             item.OnReset();
         }
-        Index = 0;
+        ClothIndex = 0;
         GuoNianLa_NianShou.OnReset();
     }
 }

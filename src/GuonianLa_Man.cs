@@ -25,7 +25,7 @@ public class GuonianLa_Man : Item
     /// <summary>
     /// index must be within Cloth, otherwise the array access throws.
     /// </summary>
-    public void GetCloth(int index)
+    public void SetCloth(int index)
     {
         Renderer.material.mainTexture = Cloth[index];
     }
@@ -56,27 +56,27 @@ public class GuonianLa_Man : Item
         gameObject.SetActive(show);
         if (show && action)
         {
-            SoundTypeEnum s = SoundTypeEnum.None;
+            SoundTypeEnum firstSound = SoundTypeEnum.None;
             // Both sounds default to None; Type1Button sets only the first, other button types
             // play nothing.
-            SoundTypeEnum s1 = s;
+            SoundTypeEnum secondSound = firstSound;
             switch (ButtonType)
             {
                 case ButtonType.Type1Button:
-                    s = SoundTypeEnum.GuoNianLa_HaHa;
+                    firstSound = SoundTypeEnum.GuoNianLa_HaHa;
                     break;
 
                 case ButtonType.Type2Button:
-                    s = SoundTypeEnum.GuoNianLa_Hei;
-                    s1 = SoundTypeEnum.GuoNianLa_HaHa;
+                    firstSound = SoundTypeEnum.GuoNianLa_Hei;
+                    secondSound = SoundTypeEnum.GuoNianLa_HaHa;
                     break;
 
                 case ButtonType.Type3Button:
-                    s = SoundTypeEnum.GuoNianLa_BianPao;
-                    s1 = SoundTypeEnum.GuoNianLa_HaHa;
+                    firstSound = SoundTypeEnum.GuoNianLa_BianPao;
+                    secondSound = SoundTypeEnum.GuoNianLa_HaHa;
                     break;
             }
-            StartCoroutine(PlaySound(s, s1));
+            StartCoroutine(PlaySound(firstSound, secondSound));
         }
     }
 }
