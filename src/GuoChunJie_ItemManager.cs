@@ -7,13 +7,13 @@ public class GuoChunJie_ItemManager : IteManager
     public GuoChunJie_ItemManager(Transform lookat) : base(lookat)
     {
 
-        var item = lookat.Find("Scene/Item");
-        var count = item.childCount;
+        var itemRoot = lookat.Find("Scene/Item");
+        var count = itemRoot.childCount;
         GuoChunJie_Item = new GuoChunJie_Item[count];
         for (int i = 0; i < count; i++)
         {
-            GuoChunJie_Item[i] = item.GetChild(i).GetComponent<GuoChunJie_Item>();
-            item.GetChild(i).gameObject.SetActive(false);
+            GuoChunJie_Item[i] = itemRoot.GetChild(i).GetComponent<GuoChunJie_Item>();
+            itemRoot.GetChild(i).gameObject.SetActive(false);
         }
     }
 
