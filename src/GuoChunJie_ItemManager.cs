@@ -7,13 +7,13 @@ public class GuoChunJie_ItemManager : IteManager
     public GuoChunJie_ItemManager(Transform lookat) : base(lookat)
     {
 
-        var item = lookat.Find("Scene/Item");
-        var count = item.childCount;
+        var itemRoot = lookat.Find("Scene/Item");
+        var count = itemRoot.childCount;
         GuoChunJie_Item = new GuoChunJie_Item[count];
         for (int i = 0; i < count; i++)
         {
-            GuoChunJie_Item[i] = item.GetChild(i).GetComponent<GuoChunJie_Item>();
-            item.GetChild(i).gameObject.SetActive(false);
+            GuoChunJie_Item[i] = itemRoot.GetChild(i).GetComponent<GuoChunJie_Item>();
+            itemRoot.GetChild(i).gameObject.SetActive(false);
         }
     }
 
@@ -37,8 +37,7 @@ public class GuoChunJie_ItemManager : IteManager
         if (isPlayAudio)
         {
             // Sound ids sit at a fixed offset of 6201 from the button value.
-            SoundTypeEnum guoChunJie_SoundTypeEnum = (SoundTypeEnum)((int)buttonType+6201);
-            audioSource = GameManager.Instance.PlaySound(guoChunJie_SoundTypeEnum,AudioType.UI);
+            audioSource = GameManager.Instance.PlaySound(SoundTypeEnum.BGM_GuoChunJie + (int)buttonType, AudioType.UI);
         }
     }
 
