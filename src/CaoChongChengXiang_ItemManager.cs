@@ -15,7 +15,7 @@ public class CaoChongChengXiang_ItemManager : IteManager
 
     private List<CaoChongChengXiang_Item> Stone = new List<CaoChongChengXiang_Item>();
 
-    private bool elephantHidden = true;
+    private bool hasElephant = true;
 
     public CaoChongChengXiang_ItemManager(Transform lookat) : base(lookat)
     {
@@ -42,10 +42,10 @@ public class CaoChongChengXiang_ItemManager : IteManager
             case ButtonType.Type1Button:
                 // Each press toggles the elephant; when it is on, elephantWeight is 4 and raises
                 // the target by 20.
-                Elephant.ShowItem(elephantHidden);
+                Elephant.ShowItem(hasElephant);
                 //加上一个大象片
-                elephantHidden = !elephantHidden;
-                elephantWeight = elephantHidden ? 0 : 4;
+                hasElephant = !hasElephant;
+                elephantWeight = hasElephant ? 0 : 4;
                 break;
             case ButtonType.Type2Button:
                 // Capped at 5; more presses show the fifth stone again.
@@ -58,7 +58,7 @@ public class CaoChongChengXiang_ItemManager : IteManager
                 break;
         }
         //没放石子的时候，并且有大象
-        if (StoneCount == 0 && elephantHidden)
+        if (StoneCount == 0 && hasElephant)
         {
             elephantWeight = 0;
         }
@@ -82,7 +82,7 @@ public class CaoChongChengXiang_ItemManager : IteManager
     /// </summary>
     public override void OnReSet()
     {        
-        elephantHidden = true;
+        hasElephant = true;
         elephantWeight = 0;
         StoneCount = 0;
         Balance.AddStone(0);
