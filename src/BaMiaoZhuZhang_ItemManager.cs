@@ -14,7 +14,7 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
         ClickItem = GetComponent<BaMiaoZhuZhang_ClickItem>(lookat.Find("Scene/ClickItem"));
         baMiaoZhuZhang_Items = GetComponent<BaMiaoZhuZhang_Item>(lookat.Find("Scene/Goods"));
         Controller = lookat.Find("Controller").GetComponent<BaMiaoZhuZhang_Controller>();
-        // Registered here and removed in OnDestory, so a destroyed manager is not called back.
+        // Registered here and removed in OnDestroy, so a destroyed manager is not called back.
         GameManager.Instance.CallbackObj += ChangeColor;
     }
 
@@ -117,9 +117,9 @@ public class BaMiaoZhuZhang_ItemManager : IteManager
         GameManager.Instance.ShowHelper(HelperType.Touch, false);
     }
 
-    public override void OnDestory()
+    public override void OnDestroy()
     {
-        base.OnDestory();
+        base.OnDestroy();
         if (GameManager.Instance)
         {
             GameManager.Instance.CallbackObj -= ChangeColor;

@@ -28,7 +28,7 @@ public class BaiNiaoChaoFengPlane : ItemTooltipPlane
     {
         // A second click on the already-chosen control button is ignored; look and reset can be
         // chosen again.
-        if (IsCurentButton(ControlButton)) return;
+        if (IsCurrentButton(ControlButton)) return;
         ChooseButton = ControlButton.gameObject;
         ShowButtonEffect(ControlButton.gameObject);       
         ChangeType();

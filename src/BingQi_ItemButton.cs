@@ -20,7 +20,7 @@ public class BingQi_ItemButton : ItemButton{
     protected override void OnClick()
     {
         // Ignored when already current or while narration still blocks it.
-        if (IsCurentButton(Button) || ItemTooltipPlane.OnItemButtonClick(this.ButtonType))
+        if (IsCurrentButton(Button) || ItemTooltipPlane.OnItemButtonClick(this.ButtonType))
         {
             return;
         }

@@ -23,7 +23,7 @@ public class CaiDengMi_ItemButton : ItemButton
     {
         // Skipped when this button is already chosen, or when the plane refuses the click while
         // narration is still playing.
-        if (IsCurentButton(Button) || ItemTooltipPlane.OnItemButtonClick(ButtonType))
+        if (IsCurrentButton(Button) || ItemTooltipPlane.OnItemButtonClick(ButtonType))
         {
             return;
         }

@@ -85,7 +85,7 @@ public class CaiDengMi_ItemManager : IteManager
     /// <summary>
     /// Unsubscribes only if the GameManager still exists, which it may not during shutdown.
     /// </summary>
-    public override void OnDestory()
+    public override void OnDestroy()
     {
         if (GameManager.Instance)
         {

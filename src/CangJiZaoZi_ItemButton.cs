@@ -24,7 +24,7 @@ public class CangJiZaoZi_ItemButton : ItemButton
     {
 
         // Pressing the current button again does nothing.
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

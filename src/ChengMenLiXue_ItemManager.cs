@@ -61,7 +61,7 @@ public class ChengMenLiXue_ItemManager : IteManager
     }
 
 
-    public override void OnDestory()
+    public override void OnDestroy()
     {
         if (GameManager.Instance)
         {

@@ -11,7 +11,7 @@ public class DaYuZhiShuiPlane : ItemTooltipPlane
         GameManager.Instance.PlayBGM(SoundTypeEnum.BGM_DaYuZhiShui);
     }
 
-    public override void SetAllItemButtonDisebleAndEnable(float time = 0)
+    public override void SetAllItemButtonDisableAndEnable(float time = 0)
     {
         PlayButtonSound(SoundTypeEnum.snd_button);
         StartCoroutine(SetButton(time));

@@ -4,6 +4,6 @@ public class DaYuZhiShui_ItemButton : ItemButton
     {
         GameManager.Instance.OnButtonClick(ButtonType);
         // All item buttons stay disabled for ResetTime seconds after a click.
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(ResetTime);
     }
 }

@@ -13,7 +13,7 @@ public class DiDongYiPlane : ItemTooltipPlane
     {
         // Re-pressing the current button, or pressing while a shake runs, only hides the scale
         // button.
-        if (IsCurentButton(LookButton) || !CanClick)
+        if (IsCurrentButton(LookButton) || !CanClick)
         {
             ShowScaleButton(false);
             return;
@@ -29,7 +29,7 @@ public class DiDongYiPlane : ItemTooltipPlane
 
     protected override void OnControlButton()
     {
-        if (IsCurentButton(ControlButton) || !CanClick)
+        if (IsCurrentButton(ControlButton) || !CanClick)
         {
             return;
         }

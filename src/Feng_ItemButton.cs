@@ -14,7 +14,7 @@ public class Feng_ItemButton : ItemButton
     {
         // Returns when the button is already chosen, or when the plane blocks input because
         // narration is still playing.
-        if (IsCurentButton(Button) || ItemTooltipPlane.OnItemButtonClick(ButtonType))
+        if (IsCurrentButton(Button) || ItemTooltipPlane.OnItemButtonClick(ButtonType))
         {
             return;
         }

@@ -12,7 +12,7 @@ public class FuJingQingZuiPlane : ItemTooltipPlane
     protected override void OnControlButton()
     {
         // Ignores repeat presses while this button is already chosen.
-        if (IsCurentButton(ControlButton))
+        if (IsCurrentButton(ControlButton))
         {
             return;
         }

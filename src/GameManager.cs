@@ -611,7 +611,7 @@ public sealed class GameManager : MonoBehaviour
         if(IteManager!=null)
         {
             // The item manager is disposed but its reference is kept until OnGetDate replaces it.
-            IteManager.OnDestory();
+            IteManager.OnDestroy();
         }
     }
 

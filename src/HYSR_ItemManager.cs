@@ -42,7 +42,7 @@ public class HYSR_ItemManager : IteManager
 
         RemainingSun = new List<HYSR_Item>(SunData);
 
-        // Unsubscribed in OnDestory; the handler reacts only to Type4 and Type5.
+        // Unsubscribed in OnDestroy; the handler reacts only to Type4 and Type5.
         GameManager.Instance.ButtonCallback += CallBack;
     }
 
@@ -120,7 +120,7 @@ public class HYSR_ItemManager : IteManager
         GameManager.Instance.PlayBGM(SoundTypeEnum.BGM_HYSRHot);
     }
 
-    public override void OnDestory()
+    public override void OnDestroy()
     {
         if (GameManager.Instance)
         {

@@ -16,7 +16,7 @@ public class HuaLuManPlane : ItemTooltipPlane
     public override bool OnItemButtonClick(ButtonType buttonType)
     {
         // Buttons stay locked for time seconds, then None ends the action.
-        SetAllItemButtonDisebleAndEnable(time);
+        SetAllItemButtonDisableAndEnable(time);
         GameManager.Instance.OnButtonClick(buttonType);
         StartCoroutine(Reset());
         return false;

@@ -5,7 +5,7 @@ public class HuangXiangWenXi_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Repeated clicks on the selected button are ignored.
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -88,7 +88,7 @@ public abstract class IteManager
     /// <summary>
     /// 课件注销，主要用于清理缓存
     /// </summary>
-    public virtual void OnDestory()
+    public virtual void OnDestroy()
     {
         // Afterwards Items is null, and the base OnButtonClick and OnReSet would throw if called
         // on this instance.

@@ -78,7 +78,7 @@ public class ItemButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs after ButtonDisebleAndEnable has made the button interactable again.
+    /// Runs after ButtonDisableAndEnable has made the button interactable again.
     /// </summary>
     protected virtual void OnButtonRestore()
     {
@@ -98,7 +98,7 @@ public class ItemButton : MonoBehaviour
     /// and runs OnButtonRestore. An inactive button can't be clicked anyway and is restored at
     /// once.
     /// </summary>
-    public void ButtonDisebleAndEnable(float time)
+    public void ButtonDisableAndEnable(float time)
     {
         StopRestore();
         SetInteractable(false);
@@ -134,9 +134,9 @@ public class ItemButton : MonoBehaviour
         }
     }
 
-    protected bool IsCurentButton(Button button)
+    protected bool IsCurrentButton(Button button)
     {
-        return ItemTooltipPlane.IsCurentButton(button);
+        return ItemTooltipPlane.IsCurrentButton(button);
     }
 
     /// <summary>

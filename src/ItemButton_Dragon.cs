@@ -17,7 +17,7 @@ public class ItemButton_Dragon : ItemButton
     /// </summary>
     protected override void OnClick()
     {
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -229,11 +229,11 @@ public abstract class ItemTooltipPlane : UIBase
     /// <summary>
     /// 设置所有物品是否可用
     /// </summary>
-    public virtual void SetAllItemButtonDisebleAndEnable(float time = 0)
+    public virtual void SetAllItemButtonDisableAndEnable(float time = 0)
     {
         foreach (ItemButton allbutton in ItemButton)
         {
-            allbutton.ButtonDisebleAndEnable(time);
+            allbutton.ButtonDisableAndEnable(time);
         }
     }
     public virtual void SetAllItemButton(bool interactable)
@@ -270,7 +270,7 @@ public abstract class ItemTooltipPlane : UIBase
     {
         // A second click on the already chosen reset button is ignored, so the reset runs once per
         // selection.
-        if (IsCurentButton(ReSetButton))
+        if (IsCurrentButton(ReSetButton))
             return;      
         // Called with no argument, this hides the effect and clears ChooseButton; the next lines
         // then set ChooseButton to the reset button.
@@ -286,7 +286,7 @@ public abstract class ItemTooltipPlane : UIBase
     {
         // LookButton is never stored as ChooseButton here, so this check only blocks a click after
         // a subclass or SetChooseButton has chosen it.
-        if (IsCurentButton(LookButton))
+        if (IsCurrentButton(LookButton))
             return;
         ShowScaleButton(true);
         OnLookButton();
@@ -343,7 +343,7 @@ public abstract class ItemTooltipPlane : UIBase
         ButtonEffect.transform.SetAsLastSibling();
     }
 
-    public bool IsCurentButton(Button button)
+    public bool IsCurrentButton(Button button)
     {
         return ChooseButton == button.gameObject;
     }

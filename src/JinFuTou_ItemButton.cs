@@ -18,7 +18,7 @@ public class JinFuTou_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Disables all buttons for 5 seconds so an axe animation cannot be interrupted.
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(5f);
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(5f);
         GameManager.Instance.OnButtonClick(ButtonType);
     }
 

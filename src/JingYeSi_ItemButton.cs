@@ -12,7 +12,7 @@ public class JingYeSi_ItemButton : ItemButton
         if (open)
         {
             // Re-enables the button at once while the lamp is on.
-            ButtonDisebleAndEnable(0);
+            ButtonDisableAndEnable(0);
         }
     }
 }

@@ -11,7 +11,7 @@ public class JingZhe_ItemButton : ItemButton
     {
         if (ButtonType == ButtonType.Type1Button)
         {
-            ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
+            ItemTooltipPlane.SetAllItemButtonDisableAndEnable(ResetTime);
         }
         else
         {

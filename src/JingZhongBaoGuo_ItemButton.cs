@@ -6,7 +6,7 @@ public class JingZhongBaoGuo_ItemButton : ItemButton
     {
         GameManager.Instance.OnButtonClick(ButtonType);
         // Locks all buttons for ResetTime so sequences do not overlap.
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(ResetTime);
         ItemTooltipPlane.OnItemButtonClick(ButtonType);
     }
 }

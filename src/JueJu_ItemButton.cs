@@ -11,7 +11,7 @@ using UnityEngine.UI;
             if (ButtonType == ButtonType.Type2Button)
             {
                 //设置 当然按钮不可用 因为有出现白鹭动画的时间
-                ItemTooltipPlane.SetAllItemButtonDisebleAndEnable();
+                ItemTooltipPlane.SetAllItemButtonDisableAndEnable();
             }
             GameManager.Instance.OnButtonClick(ButtonType);
         }

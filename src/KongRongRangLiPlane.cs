@@ -20,7 +20,7 @@ using UnityEngine;
         private void DisableButton()
         {
             // Time here is the length of the button lock in seconds.
-            SetAllItemButtonDisebleAndEnable(Time);
+            SetAllItemButtonDisableAndEnable(Time);
         }
 
         protected override void OnDestroy()

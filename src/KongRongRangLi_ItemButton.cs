@@ -9,7 +9,7 @@ public class KongRongRangLi_ItemButton : ItemButton
     protected override void OnClick()
     {
         //选择按钮
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime); //禁用其他按钮
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(ResetTime); //禁用其他按钮
         Button.interactable = true; //打开当前按钮
         ShowButtonEffect(gameObject);
         ItemTooltipPlane.SetChooseButton(Button);

@@ -19,7 +19,7 @@ public class LaoHuBaiShi_ItemButton : ItemButton
         GameManager.Instance.ShowHelper(HelperType.Touch, false);
         GameManager.Instance.ShowEffectPlane(EffectType.Soft);//展示柔光
         // Locks all buttons for the duration of the animation.
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable();
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable();
 
         GameManager.Instance.OnButtonClick(ButtonType); //让系统确定点击 （音频）
 

@@ -7,7 +7,7 @@ public class MangRenMoXiang_ItemButton : ItemButton
     {
         // Tapping the already chosen button does nothing, so the camera and plane are not reset
         // again.
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -12,7 +12,7 @@ public class MaskPlane : UIBase
     {
     }
 
-    public void ShowMaskSmoonth(Color color, float speed, float waitTime)
+    public void ShowMaskSmooth(Color color, float speed, float waitTime)
     {
         // First sibling puts the mask behind the other children of the same parent.
         transform.SetAsFirstSibling();

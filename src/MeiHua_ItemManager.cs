@@ -79,7 +79,7 @@ public class MeiHua_ItemManager : IteManager
         }
     }
 
-    public override void OnDestory()
+    public override void OnDestroy()
     {
         if(Pool != null)
         {

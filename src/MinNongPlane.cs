@@ -38,9 +38,9 @@ public class MinNongPlane : ItemTooltipPlane
         ReSetButton.interactable = false;
     }
 
-    public override void SetNextBotton(ButtonType curButotnType, bool interactable)
+    public override void SetNextBotton(ButtonType curButtonType, bool interactable)
     {
-        base.SetNextBotton(curButotnType, interactable);
+        base.SetNextBotton(curButtonType, interactable);
 
         // Reset is allowed once the next step is unlocked.
         ReSetButton.interactable = true;

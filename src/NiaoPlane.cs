@@ -45,7 +45,7 @@ public class NiaoPlane : ItemTooltipPlane
             }
 
         }
-        SetAllItemButtonDisebleAndEnable(resetTime);
+        SetAllItemButtonDisableAndEnable(resetTime);
 
         ChangeCamera(0, 0, 5, 5, 3, 10, 0, 0, 0, 60);
         CameraController.Instance.LockCameraRotateAndScale(true);

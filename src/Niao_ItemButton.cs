@@ -18,7 +18,7 @@ public class Niao_ItemButton : ItemButton
 
         // Does nothing when this button is already chosen or the plane refuses, for example while
         // narration plays.
-        if (IsCurentButton(Button) || ItemTooltipPlane.OnItemButtonClick(ButtonType))
+        if (IsCurrentButton(Button) || ItemTooltipPlane.OnItemButtonClick(ButtonType))
         {
             return;
         }

@@ -35,7 +35,7 @@ public class PanGu_ItemPlane : ItemTooltipPlane
     protected override void OnControlButton()
     {
         // Repeat presses are skipped so the camera move and button effect aren't replayed.
-        if (IsCurentButton(ControlButton))
+        if (IsCurrentButton(ControlButton))
             return;
         ShowButtonEffect(ControlButton.gameObject);
         ShowScaleButton(false);

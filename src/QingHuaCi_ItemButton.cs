@@ -10,7 +10,7 @@ public class QingHuaCi_ItemButton : ItemButton
     /// </summary>
     protected override void OnClick()
     {
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
             return;
 
         // Selection, scene change and effect happen only if the plane accepts, so they stay in

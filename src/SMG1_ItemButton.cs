@@ -5,7 +5,7 @@ public class SMG1_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Clicking the button that is already chosen does nothing.
-        if (ItemTooltipPlane.IsCurentButton(Button))
+        if (ItemTooltipPlane.IsCurrentButton(Button))
         {
             return;
         }

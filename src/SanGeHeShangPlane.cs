@@ -25,9 +25,9 @@ public class SanGeHeShangPlane : ItemTooltipPlane {
     /// Every press disables Reset again and re-enables it after the same delay as the item buttons,
     /// so a scene cannot be reset mid-sequence.
     /// </summary>
-    public override void SetAllItemButtonDisebleAndEnable(float time = 0)
+    public override void SetAllItemButtonDisableAndEnable(float time = 0)
     {
-        base.SetAllItemButtonDisebleAndEnable(time);
+        base.SetAllItemButtonDisableAndEnable(time);
         ReSetButton.interactable = false;
         StartCoroutine(SetResetButton(time));
     }

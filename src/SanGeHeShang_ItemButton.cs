@@ -7,7 +7,7 @@ public class SanGeHeShang_ItemButton : ItemButton {
     protected override void OnClick()
     {
         GameManager.Instance.OnButtonClick(ButtonType);
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(ResetTime);
         ItemTooltipPlane.SetChooseButton(Button);
         ShowButtonEffect(gameObject);
         PlaySound();

@@ -37,7 +37,7 @@ public class ShenBiMaLiang_Controller : Item
         SetRenderTexture(Ship1, Texture2Ds[1]);
         D2Ship[1].gameObject.SetActive(false);
         maskPlane = GameManager.Instance.ShowPlane(UIType.MaskPlane, string.Empty) as MaskPlane;
-        maskPlane.ShowMaskSmoonth(Color.white, 2f, 1);
+        maskPlane.ShowMaskSmooth(Color.white, 2f, 1);
         // The 3D ship appears one second into the mask fade, which hides the swap.
         yield return new WaitForSeconds(1f);
         D3Ship.transform.localScale = Vector3.one;

@@ -9,7 +9,7 @@ public class ShiErYueLingHua_ItemManager : IteManager
     public ShiErYueLingHua_ItemManager(Transform lookat) : base(lookat)
     {
         Cards = lookat.Find("Item").GetComponentsInChildren<ShiErYueLingHua_Item>();
-        // ResetOtherCard is registered here and removed in OnDestory.
+        // ResetOtherCard is registered here and removed in OnDestroy.
         GameManager.Instance.Callback += ResetOtherCard;
     }
 
@@ -73,7 +73,7 @@ public class ShiErYueLingHua_ItemManager : IteManager
             GameManager.Instance.StopAudio(AudioType.Song);
     }
 
-    public override void OnDestory()
+    public override void OnDestroy()
     {
         if(GameManager.Instance && GameManager.Instance.Callback != null)
             GameManager.Instance.Callback -= ResetOtherCard;

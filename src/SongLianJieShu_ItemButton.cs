@@ -5,7 +5,7 @@ public class SongLianJieShu_ItemButton : ItemButton
 {
     protected override void OnClick()
     {
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

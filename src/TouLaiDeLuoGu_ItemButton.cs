@@ -16,7 +16,7 @@ public class TouLaiDeLuoGu_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Tapping the button that is already chosen does nothing.
-        if (ItemTooltipPlane.IsCurentButton(Button))
+        if (ItemTooltipPlane.IsCurrentButton(Button))
         {
             return;
         }

@@ -7,7 +7,7 @@ public class XiaoKeDou_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Re-choosing the current button does nothing.
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -24,7 +24,7 @@ public class XiaoZhongYi_ItemManager : IteManager
     public XiaoZhongYi_ItemManager(Transform lookat)
         : base(lookat)
     {
-        // Subscribes to the static EasyTouch events. OnDestory must unsubscribe.
+        // Subscribes to the static EasyTouch events. OnDestroy must unsubscribe.
         Start();
     }
     private void Start()
@@ -110,12 +110,12 @@ public class XiaoZhongYi_ItemManager : IteManager
     /// The events are static, so without this the handlers would keep running after the scene
     /// closes.
     /// </summary>
-    public override void OnDestory()
+    public override void OnDestroy()
     {
         EasyTouch.On_TouchStart -= OnTouchStart;
         EasyTouch.On_TouchDown -= OnTouch;
         EasyTouch.On_TouchUp -= OnTouchUp;
-        base.OnDestory();
+        base.OnDestroy();
     }
 
 }

@@ -15,7 +15,7 @@ public class YiFuZhuangJin_ItemButton : ItemButton
     /// </summary>
     protected override void OnClick()
     {
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -12,7 +12,7 @@ public class ZhengChengGong_ItemButton : ItemButton
     {
         click = true;
         // All item buttons are disabled for ResetTime.
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(ResetTime);
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(ResetTime);
         GameManager.Instance.OnButtonClick(ButtonType);
     }
     protected override void OnButtonRestore()

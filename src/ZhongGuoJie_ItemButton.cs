@@ -7,7 +7,7 @@ public class ZhongGuoJie_ItemButton : ItemButton
 {
     protected override void OnClick()
     {
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -22,7 +22,7 @@ public class ZhongGuoYing_ItemManager : IteManager
         ClickItem= lookat.Find("Item/Scene").gameObject;
         // The prefab stays inactive as a template; only its clones are switched on.
         itemPrefab.SetActive(false);
-        // Subscribed here and removed in OnDestory, so the manager must be destroyed through that
+        // Subscribed here and removed in OnDestroy, so the manager must be destroyed through that
         // path to avoid a stale handler.
         GameManager.Instance.CallbackObj += CreateItemCallBack;
     }
@@ -84,9 +84,9 @@ public class ZhongGuoYing_ItemManager : IteManager
         GameManager.Instance.CallbackBool(true);
     }
 
-    public override void OnDestory()
+    public override void OnDestroy()
     {
-        base.OnDestory();
+        base.OnDestroy();
         if (GameManager.Instance)
         {
             GameManager.Instance.CallbackObj -= CreateItemCallBack;

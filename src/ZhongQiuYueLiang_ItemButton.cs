@@ -15,7 +15,7 @@ public class ZhongQiuYueLiang_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Ignores repeat clicks on the current button.
-        if (IsCurentButton(Button))
+        if (IsCurrentButton(Button))
         {
             return;
         }

@@ -6,7 +6,7 @@ public class ZiLuRanBu_ItemButton : ItemButton
     protected override void OnClick()
     {
         // Disables all buttons with time 0; OnResetButton re-enables them.
-        ItemTooltipPlane.SetAllItemButtonDisebleAndEnable(0);
+        ItemTooltipPlane.SetAllItemButtonDisableAndEnable(0);
         GameManager.Instance.OnButtonClick(ButtonType);
     }
 }

@@ -13,7 +13,7 @@ public class ZuoJingGuanTianPlane : ItemTooltipPlane
 
     protected override void OnControlButton()
     {
-        if (IsCurentButton(ControlButton))
+        if (IsCurrentButton(ControlButton))
         {
             return;
         }

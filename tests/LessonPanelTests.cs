@@ -145,14 +145,14 @@ public class LessonPanelTests
         Stage.Click(plane, "Pear1");
         Assert.True(Stage.Playing(SoundTypeEnum.KongRongRangLi_GeGe));
         Assert.True(On(plane, "Pear1") && !On(plane, "Pear2") && !On(plane, "Pear3"));
-        Assert.True(plane.IsCurentButton(pear1) && effect.activeSelf);
+        Assert.True(plane.IsCurrentButton(pear1) && effect.activeSelf);
         Assert.Same(pear1.transform, effect.transform.parent);
 
         Host.RunSeconds(1.8f);
         Assert.False(On(plane, "Pear2"));
         Host.RunSeconds(0.2f);
         Assert.True(On(plane, "Pear1") && On(plane, "Pear2") && On(plane, "Pear3"));
-        Assert.False(plane.IsCurentButton(pear1) || effect.activeSelf);
+        Assert.False(plane.IsCurrentButton(pear1) || effect.activeSelf);
         Stage.NoExceptions();
     }
 

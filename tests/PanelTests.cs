@@ -104,7 +104,7 @@ public class PanelTests
         GameManager game = Game();
 
         MaskPlane mask = (MaskPlane)game.ShowPlane(UIType.MaskPlane, string.Empty);
-        mask.ShowMaskSmoonth(Color.white, 2f, 1f);
+        mask.ShowMaskSmooth(Color.white, 2f, 1f);
         Host.RunSeconds(0.25f);
         Assert.InRange(mask.Image.color.a, 0.4f, 0.6f);
         Host.RunSeconds(1f);
