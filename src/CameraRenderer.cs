@@ -145,10 +145,12 @@ public class CameraRenderer : MonoBehaviour
     private void RunCamera(int index, Vector3Int parameter)
     {
         // The old texture is stopped before the new one takes a device.
-        if (webCam != null && webCam.isPlaying)
-            webCam.Stop();
         if (webCam != null)
+        {
+            if (webCam.isPlaying)
+                webCam.Stop();
             Destroy(webCam);
+        }
         deviceName = devices[index].name;
         webCam = new WebCamTexture(deviceName, parameter.x, parameter.y, parameter.z);
         GetComponent<MeshRenderer>().material.mainTexture = webCam;
